@@ -1,4 +1,3 @@
-using LTCDevice;
 using System;
 using System.CodeDom.Compiler;
 using System.Linq;

@@ -1,4 +1,3 @@
-using OBDERENDevice.MultiByteField;
 using System;
 using System.Collections.Generic;
 using System.Linq;
