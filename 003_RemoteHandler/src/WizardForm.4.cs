@@ -3,13 +3,11 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using LTCDevice.Register;
-using LTCDevice.Extensions;
+using static RemoteHandler.LTCDevice.Register;
 
 
 namespace RemoteHandler
 {
-    using ButtonEvent = Device.ButtonEvent;
     using Buttons = Device.Buttons;
 
     public partial class WizardForm : Form
