@@ -382,14 +382,14 @@ namespace LTCWizard
     }
 
     /// <summary>
-    /// Ports are sorted numerically, so COM10 follows COM9 instead of COM1. Convert.ToInt32 throws
-    /// on any port name that is not "COM" followed by digits.
+    /// Ports are sorted by the number in their name, so COM10 follows COM9 instead of COM1 and
+    /// /dev/ttyUSB10 follows /dev/ttyUSB9; a name without digits counts as 0.
     /// </summary>
     private void FillComports()
     {
       string[] ports = SerialPort.GetPortNames();
       var p =
-        from port in ports.OrderBy(port => Convert.ToInt32(port.Replace("COM", String.Empty)))
+        from port in ports.OrderBy(port => Convert.ToInt32("0" + new string(port.Where(char.IsDigit).ToArray())))
         select port;
 
       // clear existing entries

@@ -1883,7 +1883,9 @@ namespace RemoteHandler
             [Description("LMC DC")]
             LMCD = 5,
             [Description("LTC 230V")]
-            LTC230V = 6
+            LTC230V = 6,
+            [Description("Generator")]
+            Generator = 7
         }
 
         public delegate void CustomTriggerEventDelegate(Device device,int description);

@@ -301,8 +301,8 @@ namespace RemoteHandler
 
                     case "PeripherialStatus.WifiAddressHI":
                     case "PeripherialStatus.WifiAddressLO":
-                    case "PeripherialStatus.WifiNetMaskHI":
-                    case "PeripherialStatus.WifiNetMaskLO":
+                    case "PeripherialStatus.WifiNetmaskHI":
+                    case "PeripherialStatus.WifiNetmaskLO":
                     case "PeripherialStatus.WifiGatewayHI":
                     case "PeripherialStatus.WifiGatewayLO":
                         BeginInvoke(new Action(() =>
@@ -871,7 +871,7 @@ namespace RemoteHandler
             if (y != 0) _Device["CollisionSettings.VelocityLimit_Y"].Value = y;
             if (z != 0) _Device["CollisionSettings.VelocityLimit_Z"].Value = z;
             if (tiltx != 0) _Device["CollisionSettings.TiltLimit_X"].Value = tiltx;
-            if (tilty != 0) _Device["CollisionSettings.TiltLimit_y"].Value = tilty;
+            if (tilty != 0) _Device["CollisionSettings.TiltLimit_Y"].Value = tilty;
             UpdateControls();
 
         }
