@@ -869,13 +869,13 @@ namespace RemoteHandler
             this.groupBox7.Controls.Add(this.rbRefRunUp);
             this.groupBox7.Controls.Add(this.rbRefRunBoth);
             this.groupBox7.Controls.Add(this.rbRefRunBothOnce);
-            this.groupBox7.Location = new System.Drawing.Point(10, 50);
-            this.groupBox7.Size = new System.Drawing.Size(200, 120);
+            this.groupBox7.Location = new System.Drawing.Point(10, 45);
+            this.groupBox7.Size = new System.Drawing.Size(200, 115);
             this.groupBox7.Text = "Reference run direction";
             // 
             // rbRefRunDown
             // 
-            this.rbRefRunDown.Location = new System.Drawing.Point(10, 20);
+            this.rbRefRunDown.Location = new System.Drawing.Point(10, 18);
             this.rbRefRunDown.Size = new System.Drawing.Size(180, 20);
             this.rbRefRunDown.Tag = "0";
             this.rbRefRunDown.Text = "Down";
@@ -883,7 +883,7 @@ namespace RemoteHandler
             // 
             // rbRefRunUp
             // 
-            this.rbRefRunUp.Location = new System.Drawing.Point(10, 43);
+            this.rbRefRunUp.Location = new System.Drawing.Point(10, 41);
             this.rbRefRunUp.Size = new System.Drawing.Size(180, 20);
             this.rbRefRunUp.Tag = "1";
             this.rbRefRunUp.Text = "Up";
@@ -891,7 +891,7 @@ namespace RemoteHandler
             // 
             // rbRefRunBoth
             // 
-            this.rbRefRunBoth.Location = new System.Drawing.Point(10, 66);
+            this.rbRefRunBoth.Location = new System.Drawing.Point(10, 64);
             this.rbRefRunBoth.Size = new System.Drawing.Size(180, 20);
             this.rbRefRunBoth.Tag = "2";
             this.rbRefRunBoth.Text = "Both ways";
@@ -899,7 +899,7 @@ namespace RemoteHandler
             // 
             // rbRefRunBothOnce
             // 
-            this.rbRefRunBothOnce.Location = new System.Drawing.Point(10, 89);
+            this.rbRefRunBothOnce.Location = new System.Drawing.Point(10, 87);
             this.rbRefRunBothOnce.Size = new System.Drawing.Size(180, 20);
             this.rbRefRunBothOnce.Tag = "3";
             this.rbRefRunBothOnce.Text = "Both ways once";
@@ -909,7 +909,7 @@ namespace RemoteHandler
             // 
             this.groupBox15.Controls.Add(this.chkRefMode2);
             this.groupBox15.Controls.Add(this.chkRefMode4);
-            this.groupBox15.Location = new System.Drawing.Point(10, 175);
+            this.groupBox15.Location = new System.Drawing.Point(220, 45);
             this.groupBox15.Size = new System.Drawing.Size(200, 75);
             this.groupBox15.Text = "Reference request";
             // 
@@ -931,124 +931,124 @@ namespace RemoteHandler
             // 
             // chkReferenceMenu
             // 
-            this.chkReferenceMenu.Location = new System.Drawing.Point(10, 255);
-            this.chkReferenceMenu.Size = new System.Drawing.Size(200, 20);
+            this.chkReferenceMenu.Location = new System.Drawing.Point(230, 130);
+            this.chkReferenceMenu.Size = new System.Drawing.Size(190, 20);
             this.chkReferenceMenu.Text = "Reference menu";
             this.chkReferenceMenu.CheckedChanged += new System.EventHandler(this.ChkReferenceMenu_CheckedChanged);
             // 
             // lblrefCurrentM1
             // 
-            this.lblrefCurrentM1.Location = new System.Drawing.Point(10, 285);
-            this.lblrefCurrentM1.Size = new System.Drawing.Size(50, 15);
+            this.lblrefCurrentM1.Location = new System.Drawing.Point(10, 170);
+            this.lblrefCurrentM1.Size = new System.Drawing.Size(55, 15);
             // 
             // lblrefCurrentM2
             // 
-            this.lblrefCurrentM2.Location = new System.Drawing.Point(60, 285);
-            this.lblrefCurrentM2.Size = new System.Drawing.Size(50, 15);
+            this.lblrefCurrentM2.Location = new System.Drawing.Point(70, 170);
+            this.lblrefCurrentM2.Size = new System.Drawing.Size(55, 15);
             // 
             // lblrefCurrentM3
             // 
-            this.lblrefCurrentM3.Location = new System.Drawing.Point(110, 285);
-            this.lblrefCurrentM3.Size = new System.Drawing.Size(50, 15);
+            this.lblrefCurrentM3.Location = new System.Drawing.Point(130, 170);
+            this.lblrefCurrentM3.Size = new System.Drawing.Size(55, 15);
             // 
             // lblrefCurrentM4
             // 
-            this.lblrefCurrentM4.Location = new System.Drawing.Point(160, 285);
-            this.lblrefCurrentM4.Size = new System.Drawing.Size(50, 15);
+            this.lblrefCurrentM4.Location = new System.Drawing.Point(190, 170);
+            this.lblrefCurrentM4.Size = new System.Drawing.Size(55, 15);
             // 
             // referenceModepanel
             // 
-            this.referenceModepanel.Location = new System.Drawing.Point(220, 50);
-            this.referenceModepanel.Size = new System.Drawing.Size(340, 380);
+            this.referenceModepanel.Location = new System.Drawing.Point(5, 195);
+            this.referenceModepanel.Size = new System.Drawing.Size(540, 240);
             this.referenceModepanel.AutoScroll = true;
             // 
             // tablespecificationPanel
             // 
             this.tablespecificationPanel.Location = new System.Drawing.Point(5, 5);
-            this.tablespecificationPanel.Size = new System.Drawing.Size(550, 430);
+            this.tablespecificationPanel.Size = new System.Drawing.Size(540, 430);
             this.tablespecificationPanel.AutoScroll = true;
             // 
             // simpleUpDown2
             // 
-            this.simpleUpDown2.Location = new System.Drawing.Point(565, 5);
+            this.simpleUpDown2.Location = new System.Drawing.Point(550, 5);
             this.simpleUpDown2.Size = new System.Drawing.Size(218, 330);
             this.simpleUpDown2.ButtonEvent += new RemoteHandler.SimpleUpDown.ButtonEventDelegate(this.simpleUpDown_ButtonEvent);
             // 
             // genericSettingsPanel
             // 
             this.genericSettingsPanel.Location = new System.Drawing.Point(5, 5);
-            this.genericSettingsPanel.Size = new System.Drawing.Size(550, 430);
+            this.genericSettingsPanel.Size = new System.Drawing.Size(540, 430);
             this.genericSettingsPanel.AutoScroll = true;
             // 
             // simpleUpDown3
             // 
-            this.simpleUpDown3.Location = new System.Drawing.Point(565, 5);
+            this.simpleUpDown3.Location = new System.Drawing.Point(550, 5);
             this.simpleUpDown3.Size = new System.Drawing.Size(218, 330);
             this.simpleUpDown3.ButtonEvent += new RemoteHandler.SimpleUpDown.ButtonEventDelegate(this.simpleUpDown_ButtonEvent);
             // 
             // userSettingPanel
             // 
             this.userSettingPanel.Location = new System.Drawing.Point(5, 5);
-            this.userSettingPanel.Size = new System.Drawing.Size(550, 430);
+            this.userSettingPanel.Size = new System.Drawing.Size(540, 430);
             this.userSettingPanel.AutoScroll = true;
             // 
             // simpleUpDown6
             // 
-            this.simpleUpDown6.Location = new System.Drawing.Point(565, 5);
+            this.simpleUpDown6.Location = new System.Drawing.Point(550, 5);
             this.simpleUpDown6.Size = new System.Drawing.Size(218, 330);
             this.simpleUpDown6.ButtonEvent += new RemoteHandler.SimpleUpDown.ButtonEventDelegate(this.simpleUpDown_ButtonEvent);
             // 
             // i2tSettingPanel
             // 
             this.i2tSettingPanel.Location = new System.Drawing.Point(5, 5);
-            this.i2tSettingPanel.Size = new System.Drawing.Size(550, 430);
+            this.i2tSettingPanel.Size = new System.Drawing.Size(540, 430);
             this.i2tSettingPanel.AutoScroll = true;
             // 
             // simpleUpDown7
             // 
-            this.simpleUpDown7.Location = new System.Drawing.Point(565, 5);
+            this.simpleUpDown7.Location = new System.Drawing.Point(550, 5);
             this.simpleUpDown7.Size = new System.Drawing.Size(218, 330);
             this.simpleUpDown7.ButtonEvent += new RemoteHandler.SimpleUpDown.ButtonEventDelegate(this.simpleUpDown_ButtonEvent);
             // 
             // collisionSettingPanel
             // 
             this.collisionSettingPanel.Location = new System.Drawing.Point(5, 5);
-            this.collisionSettingPanel.Size = new System.Drawing.Size(550, 300);
+            this.collisionSettingPanel.Size = new System.Drawing.Size(540, 300);
             this.collisionSettingPanel.AutoScroll = true;
             // 
             // simpleUpDown5
             // 
-            this.simpleUpDown5.Location = new System.Drawing.Point(565, 5);
+            this.simpleUpDown5.Location = new System.Drawing.Point(550, 5);
             this.simpleUpDown5.Size = new System.Drawing.Size(218, 330);
             this.simpleUpDown5.ButtonEvent += new RemoteHandler.SimpleUpDown.ButtonEventDelegate(this.simpleUpDown_ButtonEvent);
             // 
             // errorSettingPanel
             // 
             this.errorSettingPanel.Location = new System.Drawing.Point(5, 5);
-            this.errorSettingPanel.Size = new System.Drawing.Size(550, 430);
+            this.errorSettingPanel.Size = new System.Drawing.Size(540, 430);
             this.errorSettingPanel.AutoScroll = true;
             // 
             // simpleUpDown8
             // 
-            this.simpleUpDown8.Location = new System.Drawing.Point(565, 5);
+            this.simpleUpDown8.Location = new System.Drawing.Point(550, 5);
             this.simpleUpDown8.Size = new System.Drawing.Size(218, 330);
             this.simpleUpDown8.ButtonEvent += new RemoteHandler.SimpleUpDown.ButtonEventDelegate(this.simpleUpDown_ButtonEvent);
             // 
             // panelSafety
             // 
             this.panelSafety.Location = new System.Drawing.Point(5, 5);
-            this.panelSafety.Size = new System.Drawing.Size(550, 430);
+            this.panelSafety.Size = new System.Drawing.Size(540, 430);
             this.panelSafety.AutoScroll = true;
             // 
             // simpleUpDown4
             // 
-            this.simpleUpDown4.Location = new System.Drawing.Point(565, 5);
+            this.simpleUpDown4.Location = new System.Drawing.Point(550, 5);
             this.simpleUpDown4.Size = new System.Drawing.Size(218, 330);
             this.simpleUpDown4.ButtonEvent += new RemoteHandler.SimpleUpDown.ButtonEventDelegate(this.simpleUpDown_ButtonEvent);
             // 
             // simpleUpDown1
             // 
-            this.simpleUpDown1.Location = new System.Drawing.Point(565, 5);
+            this.simpleUpDown1.Location = new System.Drawing.Point(550, 5);
             this.simpleUpDown1.Size = new System.Drawing.Size(218, 330);
             this.simpleUpDown1.ButtonEvent += new RemoteHandler.SimpleUpDown.ButtonEventDelegate(this.simpleUpDown_ButtonEvent);
             // 
@@ -1146,24 +1146,24 @@ namespace RemoteHandler
             // 
             // label60
             // 
-            this.label60.Location = new System.Drawing.Point(565, 345);
+            this.label60.Location = new System.Drawing.Point(550, 345);
             this.label60.Size = new System.Drawing.Size(100, 15);
             this.label60.Text = "Analog input";
             // 
             // lblAnalogInputLevel
             // 
-            this.lblAnalogInputLevel.Location = new System.Drawing.Point(670, 345);
+            this.lblAnalogInputLevel.Location = new System.Drawing.Point(655, 345);
             this.lblAnalogInputLevel.Size = new System.Drawing.Size(110, 15);
             // 
             // label62
             // 
-            this.label62.Location = new System.Drawing.Point(565, 367);
+            this.label62.Location = new System.Drawing.Point(550, 367);
             this.label62.Size = new System.Drawing.Size(100, 15);
             this.label62.Text = "Safety input";
             // 
             // lblAnalogInputState
             // 
-            this.lblAnalogInputState.Location = new System.Drawing.Point(670, 367);
+            this.lblAnalogInputState.Location = new System.Drawing.Point(655, 367);
             this.lblAnalogInputState.Size = new System.Drawing.Size(110, 15);
             // 
             // panel2

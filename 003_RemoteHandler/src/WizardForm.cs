@@ -572,7 +572,9 @@ namespace RemoteHandler
                 }
 
                 // At least one page must have been reinserted, otherwise indexing TabPages[0]
-                // throws.
+                // throws. The last page is selected first so that the first one is shown by a real
+                // change of selection (Mono leaves a reinserted page hidden otherwise).
+                mainTab.SelectedIndex = mainTab.TabPages.Count - 1;
                 mainTab.SelectedTab = mainTab.TabPages[0];
                 mainTab.SelectedIndexChanged += wizardTab_SelectedIndexChanged;
                 mainTab.Selecting += wizardTab_Selecting;
