@@ -497,43 +497,6 @@ namespace RemoteHandler
 
             _Device.LTCDevice.MessageParsedEvent += new LTCDevice.MessageParsedEventDelegate(LTCDevice_MessageParsedEvent);
 
-            int DefaultOffset = 10;
-            
-            // Start is not in WizardAdmin, so it gets no checkbox. Each checkbox is 23 pixels
-            // below the previous one, starting at 10.
-            foreach (WizardSteps s in this.WizardAdmin)
-            {
-                if ((s == WizardSteps.DistanceSetup) || (s == WizardSteps.ReferenceMode))
-                {
-                    continue;
-                }
-                CheckBox tab = new CheckBox();
-
-                tab.Location = new System.Drawing.Point(10, DefaultOffset);
-                tab.Size = new System.Drawing.Size(280, 17);
-                tab.Tag = s;
-                // The initial tick state comes from whatever _CurrentTabConfiguration holds when
-                // the box is created. CurrentTabConfiguration is assigned only after the boxes
-                // exist.
-                tab.Checked = ((_CurrentTabConfiguration & (int)s) == (int)s);
-
-
-                tab.CheckedChanged += new EventHandler(AdminCheckbox);
-
-                if (s == WizardSteps.Directions)
-                {
-                    tab.Text = "Travel settings";
-                }
-                else
-                {
-                    tab.Text = EnumDescriptionTypeConverter.GetEnumDescription(s);
-                }
-
-                this.panelAccessControl.Controls.Add(tab);
-                DefaultOffset += 23;
-            }
-
-
             // A licence with a nonzero WizardTabs value overrides the access mask stored on the
             // device. A zero value falls back to the device register.
             if ((this.License != null) && (this.License.WizardTabs != 0))
@@ -550,6 +513,40 @@ namespace RemoteHandler
                 {
                     CurrentTabConfiguration = _Device["GenericSettings.ModbusPass3"].Value;
                 }
+            }
+
+            int DefaultOffset = 10;
+            
+            // Start is not in WizardAdmin, so it gets no checkbox. Each checkbox is 23 pixels
+            // below the previous one, starting at 10.
+            foreach (WizardSteps s in this.WizardAdmin)
+            {
+                if ((s == WizardSteps.DistanceSetup) || (s == WizardSteps.ReferenceMode))
+                {
+                    continue;
+                }
+                CheckBox tab = new CheckBox();
+
+                tab.Location = new System.Drawing.Point(10, DefaultOffset);
+                tab.Size = new System.Drawing.Size(280, 17);
+                tab.Tag = s;
+                // The initial tick state comes from the access mask assigned above.
+                tab.Checked = ((_CurrentTabConfiguration & (int)s) == (int)s);
+
+
+                tab.CheckedChanged += new EventHandler(AdminCheckbox);
+
+                if (s == WizardSteps.Directions)
+                {
+                    tab.Text = "Travel settings";
+                }
+                else
+                {
+                    tab.Text = EnumDescriptionTypeConverter.GetEnumDescription(s);
+                }
+
+                this.panelAccessControl.Controls.Add(tab);
+                DefaultOffset += 23;
             }
 
             // WizardMap must hold at least one step by this point, or indexing it throws
