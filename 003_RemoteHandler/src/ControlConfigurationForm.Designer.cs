@@ -137,10 +137,10 @@ namespace RemoteHandler
         private void btnDeviceEdit_Click(object sender, EventArgs e)
         {
             System.Collections.Generic.List<string> configTables = RemoteDevice.RegisterRange.
-                Where(r => r.Type == OBDERENDevice.RegisterRange.RangeTypes.Configuration || r.Type == OBDERENDevice.RegisterRange.RangeTypes.Control).Select(r => r.Name).ToList();
+                Where(r => r.Type == LTCDevice.RegisterRange.RangeTypes.Configuration || r.Type == LTCDevice.RegisterRange.RangeTypes.Control).Select(r => r.Name).ToList();
             TableEditor tableEditor = new TableEditor();
             tableEditor.FullNameField = true;
-            tableEditor.Registers = RemoteDevice.Registers.Where(r => configTables.Contains(r.Table)).ToList() as System.Collections.Generic.List<OBDERENDevice.Register>;
+            tableEditor.Registers = RemoteDevice.Registers.Where(r => configTables.Contains(r.Table)).ToList() as System.Collections.Generic.List<LTCDevice.Register>;
             tableEditor.Table = "Remote device";
             tableEditor.Size = new System.Drawing.Size(400, 600);
             tableEditor.DescriptionColumnWidth = 250;

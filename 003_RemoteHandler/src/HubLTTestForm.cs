@@ -1,4 +1,4 @@
-using LTCDevice;
+using static RemoteHandler.LTCDevice;
 using RemoteHandler.Properties;
 using System;
 using System.Data;

@@ -1,4 +1,4 @@
-using LTCDevice;
+using static RemoteHandler.LTCDevice;
 using System;
 using System.Net.Sockets;
 using System.Windows.Forms;

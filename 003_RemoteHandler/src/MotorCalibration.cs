@@ -1,5 +1,5 @@
-using OBDERENDevice;
-using OBDERENDevice.Register;
+using static RemoteHandler.LTCDevice;
+using static RemoteHandler.LTCDevice.Register;
 using System;
 using System.ComponentModel;
 using System.Drawing;
