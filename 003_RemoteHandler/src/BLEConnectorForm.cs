@@ -24,9 +24,9 @@ namespace RemoteHandler
         void Init()
         {
             string[] ports = SerialPort.GetPortNames();
-            // Port names are sorted by their number after "COM", so COM10 follows COM9 instead of
-            // COM1; a name that does not reduce to an integer makes Convert.ToInt32 throw.
-            var ports2 = ports.OrderBy(port => Convert.ToInt32(port.Replace("COM", string.Empty)));
+            // Port names are sorted by their number, so COM10 follows COM9 instead of COM1; the
+            // number is taken from the digits of any port name (COM10, /dev/ttyUSB10).
+            var ports2 = ports.OrderBy(port => Convert.ToInt32("0" + new string(port.Where(char.IsDigit).ToArray())));
             cmdSerials.Items.Clear();
             foreach (var port in ports2)
             {

@@ -300,6 +300,11 @@ namespace RemoteHandler {
             _Device.RegisterChanged -= _Device_RegisterChanged;
         }
 
+        private void btnCancel_Click(object sender, EventArgs e) {
+            // The form is also opened modeless, where a DialogResult alone does not close it.
+            Close();
+        }
+
         private void HubLTTestForm_Shown(object sender, EventArgs e) {
             // Row headers are named here because the grid's rows only exist once the DataSource is
             // bound and the form is shown.
@@ -487,6 +492,7 @@ namespace RemoteHandler {
             this.btnCancel.TabIndex = 58;
             this.btnCancel.Text = "Cancel";
             this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
             // 
             // lblOEMTitle
             // 

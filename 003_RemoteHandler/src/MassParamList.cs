@@ -290,7 +290,7 @@ namespace RemoteHandler
                     continue;
                 }
 
-                if (slashes.StartsWith("--") || slashes.StartsWith("#") || slashes.StartsWith(";"))
+                if (slashes.StartsWith("--") || slashes.StartsWith("#") || slashes.StartsWith(";") || slashes.StartsWith("//"))
                     continue;
 
                 string[] tmp2 = slashes.Split('=');

@@ -613,9 +613,9 @@ namespace RemoteHandler
         {
 
             string[] allPorts = SerialPort.GetPortNames();
-            // Sorts by port number so COM10 follows COM9 instead of COM1. Convert.ToInt32 throws
-            // for a name that is not "COM" followed by digits.
-            var ports = allPorts.OrderBy(port => Convert.ToInt32(port.Replace("COM", string.Empty))).ToArray();
+            // Sorts by port number so COM10 follows COM9 instead of COM1. The number is taken from
+            // the digits of any port name (COM10, /dev/ttyUSB10).
+            var ports = allPorts.OrderBy(port => Convert.ToInt32("0" + new string(port.Where(char.IsDigit).ToArray()))).ToArray();
 
             cmdSelectPort.Items.Clear();
             foreach (var port in ports)

@@ -131,13 +131,13 @@ namespace RemoteHandler
             if (e.ColumnIndex != 0)
             {
                 ushort num;
-                this._EnableUpdate = false;
-                EditRegister register = new EditRegister();
                 // The value cell's text must parse as 0..65535 for the editor to open.
                 if (!ushort.TryParse(this.dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString(), out num))
                 {
                     return;
                 }
+                this._EnableUpdate = false;
+                EditRegister register = new EditRegister();
                 register.Value = num;
                 register.RegisterName = this.dataGridView1.Rows[e.RowIndex].Cells[0].Value.ToString();
                 // The address is taken by row position, which relies on rows matching _Registers

@@ -35,6 +35,7 @@ namespace RemoteHandler
         private System.Windows.Forms.Label lblCurrentM1;
         private System.Windows.Forms.Label label10;
         private System.Windows.Forms.Panel infoPanel;
+        private System.Windows.Forms.Button btnErrorReset;
 
         /// <summary> 
         /// Verwendete Ressourcen bereinigen.
@@ -86,6 +87,7 @@ namespace RemoteHandler
             this.lblCurrentM1 = new System.Windows.Forms.Label();
             this.label10 = new System.Windows.Forms.Label();
             this.infoPanel = new System.Windows.Forms.Panel();
+            this.btnErrorReset = new System.Windows.Forms.Button();
             this.infoPanel.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -423,10 +425,23 @@ namespace RemoteHandler
             this.infoPanel.Size = new System.Drawing.Size(218, 222);
             this.infoPanel.TabIndex = 57;
             // 
+            // btnErrorReset
+            // 
+            this.btnErrorReset.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
+                        | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnErrorReset.Location = new System.Drawing.Point(0, 307);
+            this.btnErrorReset.Name = "btnErrorReset";
+            this.btnErrorReset.Size = new System.Drawing.Size(218, 23);
+            this.btnErrorReset.TabIndex = 58;
+            this.btnErrorReset.Text = "Reset error";
+            this.btnErrorReset.UseVisualStyleBackColor = true;
+            this.btnErrorReset.Click += new System.EventHandler(this.btnErrorReset_Click);
+            // 
             // SimpleUpDown
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.btnErrorReset);
             this.Controls.Add(this.infoPanel);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.lblPosition);
