@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using RemoteHandler;
@@ -30,6 +31,86 @@ namespace Tests
             list.SelectedIndex = 0;
             Assert.Equal(0, field.Value);
             Assert.Equal(2, raised);
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        static LTCDevice.Register Reg(string name, ushort address, string help = "")
+        {
+            return new LTCDevice.Register { Table = "T", Name = name, Address = address, HelpText = help };
+        }
+
+        [Fact]
+        public void IntelHexGivesImageInAddressOrderWithExtendedAddressesAndGapsErased()
+        {
+            string hex = string.Join("\n",
+                ":020000040001F9",              // extended linear address 0x0001xxxx
+                ":02001000334477",              // 0x10010: 33 44
+                ":020000021000EC",              // extended segment address 0x1000 * 16 = 0x10000
+                ":020008001122C3",              // 0x10008: 11 22
+                ":00000001FF", ":0100000055AA"); // nothing after end of file counts
+            byte[] image = new IntelHexParser.Serializer().Deserialize(hex);
+
+            Assert.Equal(10, image.Length);                            // 0x10008 .. 0x10011
+            Assert.Equal(new byte[] { 0x11, 0x22, 0xFF, 0xFF }, image.Take(4));
+            Assert.Equal(new byte[] { 0x33, 0x44 }, image.Skip(8));
+            Assert.Throws<FormatException>(() => new IntelHexParser.Serializer().Deserialize(":020008001122C4"));
+        }
+
+        [Fact]
+        public void MassParamListRunsScriptLines()
+        {
+            var form = new MassParamList();
+            var written = new List<string>();
+            form.ParseCallback += (key, value) => written.Add(key + "=" + value);
+            form.Show();
+            Find<TextBox>(form, "txtKey").Text = "{Key}";
+            Find<TextBox>(form, "txtValue").Text = "70000";
+            Find<TextBox>(form, "txtParams").Text = "// A=1\n# B=2\n-- C=3\nSLEEP=10\nT.A=5;\nT.Low={Key}-low\nT.High={Key}-high\nT.Key={Key}\nno value";
+            Find<Button>(form, "btnSet").PerformClick();
+            form.Close();
+
+            // 70000 = 0x1_1170: low half 4464, high half 1; the key itself takes the value as UInt16 (fails: 0).
+            Assert.Equal(new[] { "T.A=5", "T.Low=4464", "T.High=1", "T.Key=0" }, written);
+        }
+
+        [Fact]
+        public void TableEditorWritesAnEditedValueIntoItsRegister()
+        {
+            var register = Reg("Speed", 200);
+            register.Value = 7;
+            var editor = new TableEditor { Registers = new List<LTCDevice.Register> { register } };
+            var grid = editor.Controls.OfType<DataGridView>().Single();
+            var cell = grid.Rows[0].Cells[1];
+            Assert.Equal("7", cell.Value);
+
+            cell.Value = "42";
+            Assert.Equal(42, register.Value);
+            cell.Value = "no number";                 // refused: the register keeps its value
+            Assert.Equal(42, register.Value);
+            Assert.Equal("42", cell.Value);
+        }
+
+        [Fact]
+        public void SearchFormFiltersByNameHelpTextAndAddress()
+        {
+            var form = new SearchForm();
+            form.Show();
+            form.Registers = new List<LTCDevice.Register> { Reg("Speed", 120), Reg("Offset", 312, "height offset"), Reg("Limit", 45) };
+            var rows = form.Controls.OfType<DataGridView>().Single().Rows;
+            var search = Find<TextBox>(form, "txtSearch");
+            Func<string[]> visible = () => rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => ((Device.Field)r.Cells[0].Value).Address.ToString()).ToArray();
+
+            search.Text = "HEIGHT";
+            Assert.Equal(new[] { "312" }, visible());
+            search.Text = "12";
+            Assert.Equal(new[] { "120", "312" }, visible());
+            search.Text = "";
+            Assert.Equal(3, visible().Length);
+            form.Close();
         }
     }
 }

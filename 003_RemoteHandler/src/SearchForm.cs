@@ -233,6 +233,7 @@ namespace RemoteHandler
             if (ushort.TryParse(this.txtSearch.Text, out num))
             {
             }
+            DataGridViewRow current = null;
             foreach (DataGridViewRow row in (IEnumerable) this.dataGridView1.Rows)
             {
                 Device.Field field = row.Cells[0].Value as Device.Field;
@@ -240,7 +241,24 @@ namespace RemoteHandler
                 // text contains the search text ignoring case, or if its address digits contain
                 // it. For example, "12" keeps addresses 12, 120 and 312. Empty text keeps every
                 // row.
-                row.Visible = ((field.Address == num) || (field.FriendlyName.ToLower().Contains(this.txtSearch.Text.ToLower()) || field.HelpText.ToLower().Contains(this.txtSearch.Text.ToLower()))) || field.Address.ToString().Contains(this.txtSearch.Text);
+                bool visible = ((field.Address == num) || (field.FriendlyName.ToLower().Contains(this.txtSearch.Text.ToLower()) || field.HelpText.ToLower().Contains(this.txtSearch.Text.ToLower()))) || field.Address.ToString().Contains(this.txtSearch.Text);
+                // Mono refuses to hide the row at the currency manager's position even while
+                // binding is suspended, so that row is hidden after the position has moved.
+                if (!visible && row.Index == manager.Position)
+                {
+                    current = row;
+                    continue;
+                }
+                row.Visible = visible;
+            }
+            foreach (DataGridViewRow row in (IEnumerable) this.dataGridView1.Rows)
+            {
+                if (current != null && row.Visible && row != current)
+                {
+                    manager.Position = row.Index;
+                    current.Visible = false;
+                    break;
+                }
             }
             manager.ResumeBinding();
             this.dataGridView1.Refresh();
