@@ -69,6 +69,7 @@ namespace RemoteHandler
             this.txtLicense.ReadOnly = true;
             this.txtLicense.Size = new System.Drawing.Size(360, 80);
             this.txtLicense.TabIndex = 3;
+            this.txtLicense.TabStop = false;
             // 
             // btnOk
             // 

@@ -48,7 +48,6 @@ namespace RemoteHandler
             this.nudValue.Name = "nudValue";
             this.nudValue.Size = new System.Drawing.Size(90, 20);
             this.nudValue.TabIndex = 1;
-            this.nudValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudValue.ValueChanged += new System.EventHandler(this.nudValue_ValueChanged);
             // 
             // cbOptions

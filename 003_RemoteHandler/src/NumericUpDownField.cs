@@ -39,7 +39,8 @@ namespace RemoteHandler
         public bool BoldText
         {
             get { return lblText.Font.Bold; }
-            set { lblText.Font = new Font(Font, value ? FontStyle.Bold : FontStyle.Regular); }
+            // Without bold the label takes the control's font again (null resets it).
+            set { lblText.Font = value ? new Font(Font, FontStyle.Bold) : null; }
         }
 
         /// <summary>Raw register value. Setting it shows the value without raising ValueChanged.</summary>
