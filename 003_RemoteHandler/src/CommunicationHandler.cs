@@ -187,10 +187,8 @@ namespace RemoteHandler
             for (int i = 0; i < iter; i++)
             {
                 List<ushort> datas = values.Skip(i * 30).Take(30).ToList();
-                // Blocks are offset from the lowest defined register address, not from
-                // range.Start, so the two match only when the range's first address holds a
-                // register.
-                if (datas.Count > 0) this.WriteTable(device.LTCDevice, (ushort)(registers[0].Address + (i * 30)), datas);
+                // Blocks are offset from range.Start, where the collected values begin.
+                if (datas.Count > 0) this.WriteTable(device.LTCDevice, (ushort)(range.Start + (i * 30)), datas);
             }
         }
 

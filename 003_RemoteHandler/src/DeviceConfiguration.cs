@@ -17,8 +17,7 @@ namespace RemoteHandler
         /// <summary>
         /// Writes one file per entry of Device.AvailableParamtersetVersions, named
         /// "V&lt;version&gt;_" plus the target file name in the target's folder; targetfile itself
-        /// is never written. Returns false only when the source cannot be opened, because dev is
-        /// null and dereferencing it throws before any check.
+        /// is never written. Returns false when the source cannot be opened.
         /// </summary>
         public static bool ConvertConfiguration(string sourcefile, string targetfile)
         {
@@ -27,6 +26,8 @@ namespace RemoteHandler
             // WhoAmI and parameter set are filled by address.
             Device.Restore parser = new Device.Restore(sourcefile);
             DeviceConfiguration dev = Open(sourcefile);
+            if (dev == null)
+                return false;
             DeviceConfiguration target = new DeviceConfiguration();
 
             target.Device = new Device(dev.Device.LTCDevice.WhoAmI, dev.Device.LTCDevice.ParameterSetID);
@@ -35,9 +36,6 @@ namespace RemoteHandler
                 r.Value = parser.GetValue(r.Address);
             }
             target.Metadata = new MetaDataDescriptor(dev.Metadata);
-
-            if (target == null)
-                return false;
 
             foreach (int x in Device.AvailableParamtersetVersions)
             {
@@ -99,7 +97,7 @@ namespace RemoteHandler
                 }
                 // The directory of targetfile must exist, because Save opens a StreamWriter there.
                 FileInfo dcf = new FileInfo(targetfile);
-                dc.Save(dcf.Directory.FullName + "\\" + "V" + x.ToString() + "_" + dcf.Name);
+                dc.Save(Path.Combine(dcf.Directory.FullName, "V" + x.ToString() + "_" + dcf.Name));
             }
             return true;
         }
