@@ -58,6 +58,16 @@ namespace Tests
             Assert.All(device.LTCDevice.ConfigCollection.Concat(device.LTCDevice.DataCollection).SelectMany(c => c.Items),
                 i => Assert.Equal(i.RegisterNumbers.Count, i.Registers.Count));
 
+            // The mass parameter list's command bank for this type names registers of this map.
+            var bank = new CommandBankHandler(Device.GetResourceTextFile("CommandBank-" + (device.WhoAmI == Device.WhoAmIs.LTCD ? "LTC" : device.WhoAmI.ToString()) + ".xml"));
+            Assert.NotEmpty(bank.Commands);
+            foreach (var line in bank.Commands.SelectMany(c => c.CommandText.Split('\n')))
+                Assert.True(device[line.Split('=')[0].Trim()].Address != 0, line);
+
+            var doc = device.GenerateDoc(Device.GetResourceTextFile("DocumentationTemplate.html"));
+            Assert.DoesNotContain("{$", doc);
+            Assert.Contains("<td class=\"register\">101</td>", doc);
+
             var layout = DeviceConfiguration.OpenResource(Device.GetResourceTextFile("ParamSet-I" + whoami + "-V" + version + "-Layout.xml"));
             Assert.Equal(whoami, layout.Device.LTCDevice.WhoAmI);
             Assert.Equal(whoami == tablesOf ? -1 : tablesOf, layout.Device.LTCDevice.Map);
@@ -70,6 +80,88 @@ namespace Tests
 
             Assert.Null(device.LTCDevice);
             Assert.Equal(0, device.ParameterSetID);
+        }
+
+        static string TempDir()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "maptests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        static Device Reopen(string file)
+        {
+            // As the programs open a file: a fresh device of the file's type, values by address.
+            var opened = DeviceConfiguration.Open(file);
+            var restore = new Device.Restore(file);
+            var device = new Device(opened.Device.LTCDevice.WhoAmI, opened.Device.LTCDevice.ParameterSetID);
+            device.Registers.ForEach(r => r.Value = restore.GetValue(r.Address));
+            return device;
+        }
+
+        [Fact]
+        public void SavedConfigurationRestoresItsValuesByAddress()
+        {
+            var dir = TempDir();
+            var config = new DeviceConfiguration { Device = new Device(Device.WhoAmIs.LTC, 11) };
+            config.Device["TableSpecification.SpeedTarget"].Value = 40;
+            config.Device["SystemStatus.ErrorType"].Value = 5;
+            config.Device.SSID = "lab";
+            config.Metadata.Customer = "ACME";
+            // Firmware 40040 build 100: the file carries motor 1's sense direction for motor 3.
+            config.Device["SelfDescriptor.FirmwareVersion"].Value = 40040;
+            config.Device["SelfDescriptor.BuildIndex"].Value = 100;
+            config.Device["MotorDrive.Motor1.InvertSenseDirection"].Value = 1;
+
+            config.Save(Path.Combine(dir, "full.ltc"));
+            config.Save(Path.Combine(dir, "minimal.ltc"), true);
+
+            var full = Reopen(Path.Combine(dir, "full.ltc"));
+            Assert.Equal(11, full.ParameterSetID);
+            Assert.Equal(40, full["TableSpecification.SpeedTarget"].Value);
+            Assert.Equal(5, full["SystemStatus.ErrorType"].Value);
+            Assert.Equal("lab", full.SSID);
+            Assert.Equal(1, full["MotorDrive.Motor3.InvertSenseDirection"].Value);
+            Assert.Equal("ACME", DeviceConfiguration.Open(Path.Combine(dir, "full.ltc")).Metadata.Customer);
+            // The minimal file keeps the configuration tables only.
+            var minimal = new Device.Restore(Path.Combine(dir, "minimal.ltc"));
+            Assert.Equal(40, minimal.GetValue(config.Device["TableSpecification.SpeedTarget"].Address));
+            Assert.False(minimal.PropertyExists(config.Device["SystemStatus.ErrorType"].Address));
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void ConversionWritesEveryParameterSetVersion()
+        {
+            var dir = TempDir();
+            var v11 = new DeviceConfiguration { Device = new Device(Device.WhoAmIs.LTC, 11) };
+            v11.Device["TableSpecification.SpeedTarget"].Value = 35;
+            v11.Device["MotorDrive.Common.MotorBlockedEvent"].Value = 3;
+            v11.Save(Path.Combine(dir, "v11.ltc"));
+            var v7 = new DeviceConfiguration { Device = new Device(Device.WhoAmIs.LTC, 7) };
+            v7.Device["TableSpecification.MechanicalMargin"].Value = 12;
+            v7.Device["MotorDrive.MotorBlockedEvent"].Value = 4;
+            v7.Save(Path.Combine(dir, "v7.ltc"));
+
+            Assert.True(DeviceConfiguration.ConvertConfiguration(Path.Combine(dir, "v11.ltc"), Path.Combine(dir, "a.ltc")));
+            Assert.True(DeviceConfiguration.ConvertConfiguration(Path.Combine(dir, "v7.ltc"), Path.Combine(dir, "b.ltc")));
+            Assert.False(DeviceConfiguration.ConvertConfiguration(Path.Combine(dir, "missing.ltc"), Path.Combine(dir, "c.ltc")));
+
+            foreach (var version in new[] { 7, 8, 10, 11 })
+            {
+                var converted = Reopen(Path.Combine(dir, "V" + version + "_a.ltc"));
+                Assert.Equal(version, converted.ParameterSetID);
+                Assert.Equal(35, converted["TableSpecification.SpeedTarget"].Value);
+                Assert.Equal(version == 7 ? 0 : 3, converted["MotorDrive.Common.MotorBlockedEvent"].Value);
+            }
+            // From V7 to V10 the single margin and the motor-blocked settings move to their new names.
+            var moved = Reopen(Path.Combine(dir, "V10_b.ltc"));
+            Assert.Equal(12, moved["TableSpecification.MechanicalMarginTop"].Value);
+            Assert.Equal(12, moved["TableSpecification.MechanicalMarginBottom"].Value);
+            Assert.Equal(4, moved["MotorDrive.Common.MotorBlockedEvent"].Value);
+            Assert.Equal(6, moved["GenericSettings.BaudRate"].Value);
+            Assert.Equal(90, moved["GenericSettings.DriveTemperatureLimit"].Value);
+            Directory.Delete(dir, true);
         }
     }
 }
