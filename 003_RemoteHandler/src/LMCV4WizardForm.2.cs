@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using RemoteHandler.DeviceLayer.Device;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,8 +1,6 @@
 using System.Management;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using Common;
-using Common.Lmid;
 using Microsoft.Win32;
 using RemoteHandler.Properties;
 

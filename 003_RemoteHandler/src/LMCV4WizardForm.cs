@@ -4,8 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using ServiceTool;
-using LTCDevice;
+using static RemoteHandler.LTCDevice;
 using RemoteHandler.Properties;
 
 namespace RemoteHandler
