@@ -170,8 +170,8 @@ namespace RemoteHandler
                     // partly updated address can show until its other half arrives.
                     case "PeripherialStatus.WifiAddressHI":
                     case "PeripherialStatus.WifiAddressLO":
-                    case "PeripherialStatus.WifiNetMaskHI":
-                    case "PeripherialStatus.WifiNetMaskLO":
+                    case "PeripherialStatus.WifiNetmaskHI":
+                    case "PeripherialStatus.WifiNetmaskLO":
                     case "PeripherialStatus.WifiGatewayHI":
                     case "PeripherialStatus.WifiGatewayLO":
                         BeginInvoke(new Action(() =>

@@ -575,17 +575,17 @@ namespace RemoteHandler
 
                     case ("PeripherialStatus.WifiAddressHI"):
                     case("PeripherialStatus.WifiAddressLO"):
-                    case("PeripherialStatus.WifiNetMaskHI"):
-                    case("PeripherialStatus.WifiNetMaskLO"):
+                    case("PeripherialStatus.WifiNetmaskHI"):
+                    case("PeripherialStatus.WifiNetmaskLO"):
                     case("PeripherialStatus.WifiGatewayHI"):
                     case("PeripherialStatus.WifiGatewayLO"):
                         this.BeginInvoke(new Action(() =>FillWifiData()));
                         break;
 
-                    case ("MotorStatusM1.DynamicOverCurrentLevel"):
-                    case ("MotorStatusM2.DynamicOverCurrentLevel"):
-                    case ("MotorStatusM3.DynamicOverCurrentLevel"):
-                    case ("MotorStatusM4.DynamicOverCurrentLevel"):
+                    case ("MotorStatus.M1.DynamicOverCurrentLevel"):
+                    case ("MotorStatus.M2.DynamicOverCurrentLevel"):
+                    case ("MotorStatus.M3.DynamicOverCurrentLevel"):
+                    case ("MotorStatus.M4.DynamicOverCurrentLevel"):
                         // The label shows the over-current level of the current motor whichever
                         // motor raised the event.
                         this.BeginInvoke(new Action(() => { lblOC.Text = _Device[MotorStatus+"DynamicOverCurrentLevel"].Value.ToString(); }));
@@ -878,16 +878,16 @@ namespace RemoteHandler
         private void btnNewConfiguration_Click(object sender, EventArgs e)
         {
             // Loads the software defaults, then applies the first reference-mode and normal-mode
-            // presets to motor indexes 0 to 3.
+            // presets to motors 1 to 4.
             _Device["SystemControl.LoadSoftwareDefault"].Value = 1;
-            Device.ApplyPredefinedSettings(_Device, Device.PredefinedReferenceModeSettings[0],0);
             Device.ApplyPredefinedSettings(_Device, Device.PredefinedReferenceModeSettings[0],1);
             Device.ApplyPredefinedSettings(_Device, Device.PredefinedReferenceModeSettings[0],2);
             Device.ApplyPredefinedSettings(_Device, Device.PredefinedReferenceModeSettings[0],3);
-            Device.ApplyPredefinedSettings(_Device, Device.PredefinedNormalModeSettings[0],0);
+            Device.ApplyPredefinedSettings(_Device, Device.PredefinedReferenceModeSettings[0],4);
             Device.ApplyPredefinedSettings(_Device, Device.PredefinedNormalModeSettings[0],1);
             Device.ApplyPredefinedSettings(_Device, Device.PredefinedNormalModeSettings[0],2);
             Device.ApplyPredefinedSettings(_Device, Device.PredefinedNormalModeSettings[0],3);
+            Device.ApplyPredefinedSettings(_Device, Device.PredefinedNormalModeSettings[0],4);
         }
 
         private void btnSave2_Click(object sender, EventArgs e)
