@@ -505,6 +505,7 @@ namespace RemoteHandler
             // 
             this.rbLMC1CH.Location = new System.Drawing.Point(10, 75);
             this.rbLMC1CH.Name = "rbLMC1CH";
+            this.rbLMC1CH.Size = new System.Drawing.Size(80, 24);
             this.rbLMC1CH.Tag = "1";
             this.rbLMC1CH.Text = "1 CH";
             this.rbLMC1CH.CheckedChanged += new System.EventHandler(this.RbLMC2CH_CheckedChanged);
@@ -513,6 +514,7 @@ namespace RemoteHandler
             // 
             this.rbLMC2CH.Location = new System.Drawing.Point(95, 75);
             this.rbLMC2CH.Name = "rbLMC2CH";
+            this.rbLMC2CH.Size = new System.Drawing.Size(80, 24);
             this.rbLMC2CH.Tag = "2";
             this.rbLMC2CH.Text = "2 CH";
             this.rbLMC2CH.CheckedChanged += new System.EventHandler(this.RbLMC2CH_CheckedChanged);
@@ -521,6 +523,7 @@ namespace RemoteHandler
             // 
             this.rbLMC3CH.Location = new System.Drawing.Point(180, 75);
             this.rbLMC3CH.Name = "rbLMC3CH";
+            this.rbLMC3CH.Size = new System.Drawing.Size(80, 24);
             this.rbLMC3CH.Tag = "3";
             this.rbLMC3CH.Text = "3 CH";
             this.rbLMC3CH.CheckedChanged += new System.EventHandler(this.RbLMC2CH_CheckedChanged);
@@ -529,6 +532,7 @@ namespace RemoteHandler
             // 
             this.rbLMC4CH.Location = new System.Drawing.Point(265, 75);
             this.rbLMC4CH.Name = "rbLMC4CH";
+            this.rbLMC4CH.Size = new System.Drawing.Size(80, 24);
             this.rbLMC4CH.Tag = "4";
             this.rbLMC4CH.Text = "4 CH";
             this.rbLMC4CH.CheckedChanged += new System.EventHandler(this.RbLMC2CH_CheckedChanged);

@@ -914,8 +914,9 @@ namespace RemoteHandler
             this.tbTMStrong.Location = new System.Drawing.Point(8, 230);
             this.tbTMStrong.Name = "tbTMStrong";
             this.tbTMStrong.Size = new System.Drawing.Size(250, 45);
-            this.tbTMStrong.Minimum = 1;
             this.tbTMStrong.Maximum = 5;
+            this.tbTMStrong.Minimum = 1;
+            this.tbTMStrong.Value = 1;
             this.tbTMStrong.ValueChanged += new System.EventHandler(this.tbTMStrong_ValueChanged);
             // 
             // simpleUpDown7
@@ -947,8 +948,9 @@ namespace RemoteHandler
             this.tbReferenceStrong.Location = new System.Drawing.Point(8, 55);
             this.tbReferenceStrong.Name = "tbReferenceStrong";
             this.tbReferenceStrong.Size = new System.Drawing.Size(250, 45);
-            this.tbReferenceStrong.Minimum = 1;
             this.tbReferenceStrong.Maximum = 5;
+            this.tbReferenceStrong.Minimum = 1;
+            this.tbReferenceStrong.Value = 1;
             this.tbReferenceStrong.ValueChanged += new System.EventHandler(this.tbReferenceStrong_ValueChanged);
             // 
             // referenceModepanel
@@ -997,8 +999,9 @@ namespace RemoteHandler
             this.tbNormalmodeStrong.Location = new System.Drawing.Point(550, 140);
             this.tbNormalmodeStrong.Name = "tbNormalmodeStrong";
             this.tbNormalmodeStrong.Size = new System.Drawing.Size(218, 45);
-            this.tbNormalmodeStrong.Minimum = 1;
             this.tbNormalmodeStrong.Maximum = 5;
+            this.tbNormalmodeStrong.Minimum = 1;
+            this.tbNormalmodeStrong.Value = 1;
             this.tbNormalmodeStrong.ValueChanged += new System.EventHandler(this.tbNormalmodeStrong_ValueChanged);
             // 
             // lblNormalCurrent
