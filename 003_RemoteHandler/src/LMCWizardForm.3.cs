@@ -53,7 +53,6 @@ namespace RemoteHandler
             InitializeComponent();
         }
 
-        public CommunicationHandler Comm { get; set; }
         public Device WizardDevice
         {
             get { return _Device; }
