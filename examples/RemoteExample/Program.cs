@@ -27,6 +27,7 @@ namespace RemoteExample
             panel.Controls.AddRange(new Control[] { keypad, new LMCWifiControl() });
             form.Controls.Add(panel);
             form.Shown += (s, e) => keypad.Connect();
+            form.FormClosed += (s, e) => keypad.Disconnect();
             Application.Run(form);
         }
     }
