@@ -28,7 +28,7 @@ namespace Tests
 
         [Theory]
         [InlineData(0, 10349, 11, 0)]
-        [InlineData(1, 40040, 10, 0xB320)]
+        [InlineData(1, 40040, 4, 0xB320)]
         public void ModelFinderIdentifiesTheUnit(int whoami, int firmware, int paramset, int vendor)
         {
             using (var unit = new SimulatedUnit("--whoami " + whoami + " --firmware " + firmware + " --paramset " + paramset
@@ -88,6 +88,33 @@ namespace Tests
         {
             using (var unit = new SimulatedUnit("--firmware 10349 --paramset 11 --set 2000=77"))
                 ReadTableAndWriteRegister(unit, new CommunicationHandler(new ConnectionConfig { Port = unit.OpenSerialLine() }));
+        }
+
+        [Fact]
+        public void ConfigDownloaderUploadsAConfigurationAndReadsItBack()
+        {
+            using (var unit = new SimulatedUnit("--whoami 0 --firmware 10349 --paramset 11"))
+            {
+                var communication = new CommunicationHandler(new ConnectionConfig { Port = unit.OpenSerialLine() });
+                var dut = new Device(Device.WhoAmIs.LTC, 11);
+                foreach (var register in dut.Registers)
+                    register.Value = (ushort)(register.Address % 251 + 1);
+                dut.Channel = communication;
+                var downloader = new ConfigDownloader(10349)
+                {
+                    Communication = communication,
+                    DUT = dut,
+                    Configuration = new DeviceConfiguration { Device = dut }
+                };
+                bool success = false;
+                downloader.OnSuccess += () => success = true;
+                downloader.AttachEvent();
+
+                Assert.True(downloader.DoWork().Wait(60000));
+                Assert.True(success);
+                Assert.Equal(dut["MotorDrive.Motor1.InvertSenseDirection"].Value, unit[dut["MotorDrive.Motor1.InvertSenseDirection"].Address]);
+                communication.Close();
+            }
         }
 
         [Fact]
