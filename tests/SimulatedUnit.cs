@@ -79,6 +79,22 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Waits until the unit, started with -v, logs a request that ends with the text.
+        /// </summary>
+        public void WaitForRequest(string text)
+        {
+            var read = System.Threading.Tasks.Task.Run(() =>
+            {
+                string line;
+                while ((line = _Simulator.StandardOutput.ReadLine()) != null && !line.EndsWith(text))
+                {
+                }
+                return line != null;
+            });
+            Assert.True(read.Wait(5000) && read.Result, text + " not received");
+        }
+
         public static void WaitFor(Func<bool> condition, int milliseconds = 5000)
         {
             var watch = Stopwatch.StartNew();

@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ControlConfigHandler;
+using RemoteHandler;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The library's remote controls against the simulated unit's text port, hosted as
+    /// examples/RemoteExample hosts them.
+    /// </summary>
+    public class RemoteControlTests
+    {
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Waits while the form's message loop runs, so the controls' BeginInvoke calls get done.
+        /// </summary>
+        static void Pump(Func<bool> condition)
+        {
+            SimulatedUnit.WaitFor(() =>
+            {
+                Application.DoEvents();
+                return condition();
+            });
+        }
+
+        static void Mouse(Control button, string handler)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+        }
+
+        static Form Host(Control control)
+        {
+            var form = new Form();
+            form.Controls.Add(control);
+            form.Show();
+            return form;
+        }
+
+        [Fact]
+        public void KeypadPressReachesTheUnitAndPolledValuesShow()
+        {
+            // MoveProgress 1: the unit reports a move, so the control keeps the key pressed.
+            using (var unit = new SimulatedUnit("--set 2000=720 --set 12000=1 --set 14006=3"))
+            {
+                var keypad = new RemoteKeyboardControl { Config = new ControlConfig { IPAddress = "127.0.0.1", Port = (ushort)unit.TextPort } };
+                var form = Host(keypad);
+                keypad.Connect();
+                Pump(() => Find<Label>(keypad, "txtHeight").Text == "720");
+                // The error type is read only by the poll of every second.
+                Pump(() => Find<Label>(keypad, "lblError").Visible);
+
+                keypad.Keypress(Device.Buttons.Favorite2);
+                Pump(() => unit[2002] == 2);
+                keypad.Keypress(Device.Buttons.Up);
+                Pump(() => unit[2002] == 5);
+
+                // The lock mutes the unit's own keypad again after each release.
+                keypad.KeyboardMute = true;
+                keypad.Keyrelease(Device.Buttons.Up);
+                Pump(() => unit[2002] == 0 && unit[3004] == 1);
+                keypad.Disconnect();
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void LMCWifiControlShowsThePositionAndSendsTheMotorsKeyCommands()
+        {
+            var map = Path.GetTempFileName();
+            File.WriteAllText(map, Device.GetResourceTextFile("Device-I1-V3-Map.xml"));
+            // The control connects to port 15000 only.
+            using (var unit = new SimulatedUnit("--text 15000 -v --map \"" + map + "\" --set 10000=350 --set 10001=420"))
+            {
+                var control = new LMCWifiControl();
+                var form = Host(control);
+                Find<TextBox>(control, "txtAddress").Text = "127.0.0.1";
+                Find<Button>(control, "btnConnect").PerformClick();
+                var display = Find<Label>(control, "txtHeight");
+                Pump(() => display.Text == "350");
+
+                Find<RadioButton>(control, "radioButton1").Checked = true;
+                Assert.Equal("420", display.Text);
+                Mouse(Find<Button>(control, "btnUp"), "OnMouseDown");
+                unit.WaitForRequest("#CMD up 1");
+                Mouse(Find<Button>(control, "btnUp"), "OnMouseUp");
+                unit.WaitForRequest("#CMD idle 1");
+                control.CloseConnection();
+                form.Close();
+            }
+            File.Delete(map);
+        }
+    }
+}
