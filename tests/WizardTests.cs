@@ -79,6 +79,28 @@ namespace Tests
         }
 
         [Fact]
+        public void AUnitOfAnotherVendorIsRefusedWithTheLicenceMessageAlone()
+        {
+            using (var unit = new SimulatedUnit("--whoami 0 --paramset 11 --vendor 5"))
+            using (var main = new LTCWizard.MainForm())
+            {
+                string port = unit.OpenSerialLine();
+                var shown = new List<string>();
+                WhenOpen<Form>(form =>
+                {
+                    if (form == main)
+                        return;
+                    shown.Add(form.Text);
+                    form.Close();
+                }, () => Call(main, "RunFinder", port));
+
+                Assert.Equal("License error", shown.First());                                 // then the activation dialog
+                Assert.DoesNotContain("Error", shown);                                        // no "Communication failed!"
+                Assert.True(Get<bool>(main, "_ConnectionError"));                             // the action stops
+            }
+        }
+
+        [Fact]
         public void WizardOpensWithThePagesOfTheUnitsMaskAndAFieldEditReachesTheUnit()
         {
             // GenericSettings.WizardAccess (38010): basic and travel pages and the admin page.

@@ -351,14 +351,14 @@ namespace LTCWizard
 
         // Without the device feature, a device is still allowed when its vendor is 0 or matches
         // the licence's company; any other vendor is refused and marked as a connection error,
-        // which stops the calling action.
+        // which stops the calling action (set on the field, so no "Communication failed!" box follows).
         if (!LTCLicenseChecker.CheckLicense(LicenseInfoAttribute.LTCLicenseEntries.Feature_Device))
         {
           if ((_Finder.VendorID != LTCLicenseChecker.CurrentLicense.CompanyIdentifier) && (_Finder.VendorID != 0))
           {
             MessageBox.Show("No license to open this device", "License error", MessageBoxButtons.OK, MessageBoxIcon.Information);
             LTCLicenseChecker.RunActivationForm(this.LicenseFile, true);
-            ConnectionError = true;
+            _ConnectionError = true;
           }
         }
       }
