@@ -1730,7 +1730,10 @@ namespace RemoteHandler
             [Description("Motor LT test (4)")]
             AutoLTTest = 4,
             [Description("Short circuit (5)")]
-            ShortCircuit = 5
+            ShortCircuit = 5,
+            Single = 6,
+            Burst = 7,
+            Cycle = 8
         }
 
         public enum KEYBOARD_TYPE
@@ -1811,6 +1814,15 @@ namespace RemoteHandler
             [Description("Port 5")]
             Port5 = 5
         }
+
+        // Codes written to TestSettings.*.Direction, SystemControl.UserSettingsAction, MagicInput,
+        // Save/Load/Clear, HubCommand and LTCRegWAddress (values as the wizards and HubLTTestForm write them).
+        public enum Directions { Positive = 0, Negative = 1 }
+        public enum UserSettingsActions { Backup = 1, Restore = 2 }
+        public enum MagicInputs { PathParamDetect = 4 }
+        public enum NVMActions { Save = 1, Load = 2, LoadStorageSettings = 3, ClearStorageSettings = 4, Clear = 5, LoadDefaults = 6 }
+        public enum HubCommand { ERRORACK = 1, STARTLT = 5 }
+        public enum LTCRegAddresses { I2CReset = 1 }
 
         [TypeConverter(typeof(EnumDescriptionTypeConverter))]
         public enum Motors

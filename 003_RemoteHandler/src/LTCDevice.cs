@@ -368,6 +368,7 @@ namespace RemoteHandler
                 Information,
                 Configuration,
                 Control,
+                PatchConfiguration,
             };
         }
         [Serializable]

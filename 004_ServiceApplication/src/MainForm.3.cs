@@ -1,5 +1,5 @@
 using RemoteHandler;
-using RemoteHandler.LTCDevice;
+using static RemoteHandler.LTCDevice;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -213,8 +213,8 @@ namespace ServiceApplication
             }));            
             switch (_Device.WhoAmI)
             {
-                case WhoAmIs.LTC6804_2:
-                case WhoAmIs.LTC6804_1:
+                case WhoAmIs.LTCD:
+                case WhoAmIs.LTC:
                     LTCRegisterChanged(e);
                     break;
                 case WhoAmIs.LMC:
@@ -223,12 +223,12 @@ namespace ServiceApplication
                         LMCRegisterChanged(e);
                     }));
                     break;
-                case WhoAmIs.LTCHub:
+                case WhoAmIs.Hub:
                     {
                         HUBRegisterChanged( e);
                         break;
                     }
-                case WhoAmIs.LTCBattery:
+                case WhoAmIs.Battery:
                     {
                         BatteryRegisterChanged(e);
                         break;
@@ -260,7 +260,7 @@ namespace ServiceApplication
                             item.Click += NewConfigtableitem_Click;
                             configurationToolStripMenuItem.DropDownItems.Add(item);
                             break;
-                        case RegisterRange.RangeTypes.Info:
+                        case RegisterRange.RangeTypes.Information:
                             item.Click += NewInfotableitem_Click;
                             informationTablesToolStripMenuItem.DropDownItems.Add(item);
                             break;
@@ -461,7 +461,7 @@ namespace ServiceApplication
                 DeviceAdded = true;
                 switch (_Device.WhoAmI)
                 {
-                    case WhoAmIs.LTCBattery:
+                    case WhoAmIs.Battery:
                         panelLTC.Visible = false;
                         panelHub.Visible = false;
                         panelLMC.Visible = false;
@@ -501,8 +501,8 @@ namespace ServiceApplication
                             }
                             break;
                         }
-                    case WhoAmIs.LTC6804_1:
-                    case WhoAmIs.LTC6804_2:
+                    case WhoAmIs.LTC:
+                    case WhoAmIs.LTCD:
                         {
                             if (foundConfig.Device.LTCDevice.ParameterSetID > 8) 
                             { 
@@ -532,7 +532,7 @@ namespace ServiceApplication
 
                             break;
                         }
-                    case WhoAmIs.LTCHub:
+                    case WhoAmIs.Hub:
                         {
                             tsWizard.Visible = false;
                             tsWizard.Enabled = true;
@@ -559,7 +559,7 @@ namespace ServiceApplication
                                 fdata.DescriptionColumnVisible, fdata.DescriptionColumnWith, fdata.ValueColumnWith,TableTypes.Configuration);
 
                             break;
-                        case TableTypes.Monitor:
+                        case TableTypes.Information:
                             CreateViewer(fdata.Title, fdata.TableName, fdata.Guid, new Point(fdata.Location.X, fdata.Location.Y), new Size(fdata.Size.Width, fdata.Size.Height),
                                 fdata.DescriptionColumnVisible, fdata.DescriptionColumnWith, fdata.ValueColumnWith, fdata.PollInterval);
                             break;
@@ -727,8 +727,8 @@ namespace ServiceApplication
                 case Device.WhoAmIs.LMC:
                     _Downloader.DUT["SystemControl.Save"].Value = 0;
                     break;
-                case Device.WhoAmIs.LTC6804_1:
-                case Device.WhoAmIs.LTC6804_2:
+                case Device.WhoAmIs.LTC:
+                case Device.WhoAmIs.LTCD:
                     {
                         // For LTC6804 devices, only parameter sets 7 and 11 trigger a save; other
                         // sets are not saved before the reset. Set 7 writes 0 and then 1 to Save.

@@ -26,7 +26,7 @@ namespace ServiceApplication
             switch (_Device.WhoAmI)
             {
                 case Device.WhoAmIs.LTC:
-                case Device.WhoAmIs.CombidriveMC1:
+                case Device.WhoAmIs.LTC230V:
                     // LTC and CombidriveMC1 reset the position for the whole system, while an LMC
                     // resets only the currently selected motor.
                     _Device["SystemControl.ResetPosition"].Value = (ushort)1;
@@ -326,7 +326,7 @@ namespace ServiceApplication
             _Device["TestSettings.Motor2.Direction"].Value = (ushort) Device.Directions.Negative;
             _Device["TestSettings.Motor3.Direction"].Value = (ushort) Device.Directions.Negative;
             _Device["TestSettings.Motor4.Direction"].Value = (ushort) Device.Directions.Negative;
-            _Device["SystemControl.SystemMode"].Value = (ushort) Device.SystemModes.TestMode;
+            _Device["SystemControl.SystemMode"].Value = (ushort) Device.SystemModes.SpeedTestMode;
         }
 
         private void TsDirectSpeedDown_MouseDown(object sender, MouseEventArgs e)
@@ -336,7 +336,7 @@ namespace ServiceApplication
             _Device["TestSettings.Motor2.Direction"].Value = (ushort) Device.Directions.Positive;
             _Device["TestSettings.Motor3.Direction"].Value = (ushort) Device.Directions.Positive;
             _Device["TestSettings.Motor4.Direction"].Value = (ushort) Device.Directions.Positive;
-            _Device["SystemControl.SystemMode"].Value = (ushort) Device.SystemModes.TestMode;
+            _Device["SystemControl.SystemMode"].Value = (ushort) Device.SystemModes.SpeedTestMode;
         }
 
         private void TsDirectSpeed_MouseUp(object sender, MouseEventArgs e)
@@ -344,7 +344,7 @@ namespace ServiceApplication
             if (!DeviceAdded || !Connected) return;
             // Releasing the button returns the device to Normal mode, which ends the test-mode
             // movement.
-            _Device["SystemControl.SystemMode"].Value = (ushort) Device.SystemModes.Normal;
+            _Device["SystemControl.SystemMode"].Value = (ushort) Device.SystemModes.Idle;
         }
 
 
@@ -464,11 +464,11 @@ namespace ServiceApplication
             // nothing.
             switch (_Device.WhoAmI)
             {
-                case Device.WhoAmIs.HUB:
+                case Device.WhoAmIs.Hub:
                     HUBLTTest();
                     break;
                 case Device.WhoAmIs.LTC:
-                case Device.WhoAmIs.CombidriveMC1:
+                case Device.WhoAmIs.LTC230V:
                     LTCLTTest();
                     break;
                 default:
@@ -672,7 +672,7 @@ namespace ServiceApplication
             switch (_Device.WhoAmI)
             {
                 case Device.WhoAmIs.LTC:
-                case Device.WhoAmIs.CombidriveMC1:
+                case Device.WhoAmIs.LTC230V:
                     _Device.ApplySpecification();
                     break;
                 case Device.WhoAmIs.LMC:

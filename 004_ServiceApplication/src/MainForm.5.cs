@@ -313,7 +313,7 @@ namespace ServiceApplication
             switch (_Device.WhoAmI)
             {
                 case Device.WhoAmIs.LTC:
-                case Device.WhoAmIs.LTCHub:
+                case Device.WhoAmIs.Hub:
                     LTCWizard();
                     break;
                 case Device.WhoAmIs.LMC:
@@ -353,10 +353,10 @@ namespace ServiceApplication
             Device.Buttons activeButton = (Device.Buttons)int.Parse((sender as Button).Tag.ToString());
             switch (activeButton)
             {
-                case Device.Buttons.LMCUP:
+                case Device.Buttons.Up:
                     _Device.SetGroupRegister("TestSettings.M" + LMCMotor.ToString() + ".Direction", 1);
                     break;
-                case Device.Buttons.LMCDOWN:
+                case Device.Buttons.Down:
                     _Device.SetGroupRegister("TestSettings.M" + LMCMotor.ToString() + ".Direction", 0);
                     break;
             }
@@ -400,7 +400,7 @@ namespace ServiceApplication
             if (chkLMCAutomove.Checked) return;
             if (rbLMCNormalMode.Checked)
             {
-                _Device["KeyboardParameters.KeyboardCommand"].Value = (ushort)(Device.Buttons.NA);
+                _Device["KeyboardParameters.KeyboardCommand"].Value = (ushort)(Device.Buttons.Stop);
             }
             else
             {
@@ -423,7 +423,7 @@ namespace ServiceApplication
         {
             if (_WifiModuleConnection == null)
             {
-                _WifiModuleConnection = new SerialTerminal();
+                _WifiModuleConnection = new SerialTerminalForm();
                 _WifiModuleConnection.FormClosed += _WifiModuleConnection_FormClosed;
                 _WifiModuleConnection.Port = Settings.WifiSerialPort;
                 _WifiModuleConnection.Show(this);
@@ -483,7 +483,7 @@ namespace ServiceApplication
         {
             if (_Device != null)
             {
-                _Device["SystemControl.SystemMode"].Value = (ushort)Device.Buttons.HUBREFRUN;
+                _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.ReferenceMode;
             }
         }
 
@@ -620,7 +620,7 @@ namespace ServiceApplication
         private void TsResetAll_Click(object sender, EventArgs e)
         {
             if (!(DeviceAdded && Connected)) return;
-            _Device["SystemControl.LTCRegWAddress"].Value = (ushort)Device.Registers.I2CReset;
+            _Device["SystemControl.LTCRegWAddress"].Value = (ushort)Device.LTCRegAddresses.I2CReset;
             // Writing the value register is what triggers the write to the address set just
             // before, so the address must be written first; the value itself is not used.
             _Device["SystemControl.LTCRegWValue"].Value = 1;// any value

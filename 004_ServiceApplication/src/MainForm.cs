@@ -99,8 +99,8 @@ namespace ServiceApplication
         panelHubConfigIndex.Controls.Add(rb);
       }
 
-      btnUp.Tag = Device.Buttons.ForwardButton;
-      btnDown.Tag = Device.Buttons.BackwardButton;
+      btnUp.Tag = Device.Buttons.Up;
+      btnDown.Tag = Device.Buttons.Down;
 
       _ChartForms = new List<ChartForm>();
       tsUpdateInfo.Text = "Version: " + AppInfo.AssemblyVersion;
@@ -128,7 +128,7 @@ namespace ServiceApplication
     private void FillComports()
     {
       string[] ports = SerialPort.GetPortNames();
-      var orderedPorts = ports.OrderBy(port => Convert.ToInt32(port.Replace("COM", string.Empty)));
+      var orderedPorts = ports.OrderBy(port => Convert.ToInt32("0" + new string(port.Where(char.IsDigit).ToArray())));
 
       //Fill com port selection list
       connectToolStripMenuItem.DropDownItems.Clear();
@@ -259,7 +259,7 @@ namespace ServiceApplication
     private void CreateEditor(string title, string tablename)
     {
       string guid = Guid.NewGuid().ToString();
-      CreateEditor(title, tablename, guid, new Point(), new Size(), true, 0, 0, Device.TableTypes.Register);
+      CreateEditor(title, tablename, guid, new Point(), new Size(), true, 0, 0, Device.TableTypes.Configuration);
 
     }
 
@@ -279,7 +279,7 @@ namespace ServiceApplication
 
     private void CreateMotorComparatorForm()
     {
-      if (_Device.WhoAmI != Device.WhoAmIs.FendatorLTC0512)
+      if (_Device.WhoAmI != Device.WhoAmIs.LMC)
         return;
 
       if (CheckFormIsOpen("MotorComparatorForm", "MotorComparatorForm"))
@@ -289,7 +289,7 @@ namespace ServiceApplication
       frm.Size = new Size(1000, 400);
       switch (_Device.WhoAmI)
       {
-        case Device.WhoAmIs.FendatorLTC0512:
+        case Device.WhoAmIs.LMC:
           #region keys
           frm.AddKeys(_Device.GetRegisters("MotorSpecification.M1").Select(f => f.FullName).ToList());
           frm.AddKeys(_Device.GetRegisters("I2tSettings.M1").Select(f => f.FullName).ToList());
@@ -312,7 +312,7 @@ namespace ServiceApplication
           frm.AddRegisters(_Device.GetRegisters("SimpleModeSettings."));
           frm.AddRegisters(_Device.GetRegisters("TestSettings."));
           break;
-        case Device.WhoAmIs.FendatorLDC0512:
+        case Device.WhoAmIs.LMCD:
         default:
           break;
       }
@@ -333,7 +333,7 @@ namespace ServiceApplication
       List<RemoteHandler.LTCDevice.Register> regs;
       switch (tableType)
       {
-        case Device.TableTypes.Register:
+        case Device.TableTypes.Configuration:
           regs = _Device.GetRegisters(tablename);
           if (regs == null)
           {
@@ -344,7 +344,7 @@ namespace ServiceApplication
           f.Registers = regs;
           f.Table = tablename;
           break;
-        case Device.TableTypes.LMC:
+        case Device.TableTypes.All:
           f.Registers = _Device.LTCDevice.Registers;
           f.Table = tablename;
           break;
@@ -402,7 +402,7 @@ namespace ServiceApplication
       List<RemoteHandler.LTCDevice.Register> regs;
       if (tablename == "DataViewerCollection")
       {
-        regs = _Device.LTCDevice.DataCollection.Where(c => c.Type == Device.TableTypes.Data).First().Items[0].Registers;
+        regs = _Device.LTCDevice.DataCollection.Where(c => c.Type == Device.TableTypes.DataViewerCollection).First().Items[0].Registers;
       }
       else
       {
@@ -443,7 +443,7 @@ namespace ServiceApplication
         Guid = guid,
         Title = title,
         TableName = tablename,
-        TableType = Device.TableTypes.Special,
+        TableType = Device.TableTypes.Information,
         PropertyName = tablename,
         Location = new Point(f.Location.X, f.Location.Y),
         Size = new Size(size.Width, size.Height),
