@@ -54,7 +54,7 @@ namespace ServiceApplication
         /// The device of a configuration file with the file's register values, as OpenConfiguration
         /// builds it; null when the file is no configuration.
         /// </summary>
-        public static Device Load(string file)
+        public static Device LoadDevice(string file)
         {
             var cfg = DeviceConfiguration.Open(file);
             if (cfg == null) return null;
@@ -68,7 +68,7 @@ namespace ServiceApplication
         public void Compare()
         {
             _Result.Items.Clear();
-            Device a = Load(FileA), b = Load(FileB);
+            Device a = LoadDevice(FileA), b = LoadDevice(FileB);
             if (a == null || b == null)
             {
                 _Summary.Text = "Invalid configuration: " + (a == null ? FileA : FileB);

@@ -351,9 +351,7 @@ namespace ServiceApplication
             if (_CheckListForm != null) _CheckListForm.Close();
             if (_DataDumpForm != null) _DataDumpForm.Close();
             if (_STProgrammer != null) _STProgrammer.Close();
-            // _Communication is used here without a null check, so this handler assumes a
-            // connection has been created.
-            _Communication.Close();
+            _Communication?.Close();
             ConnectionError = false;
             Connected = false;
             this.Poll = false;

@@ -400,6 +400,9 @@ namespace ServiceApplication
                 MessageBox.Show($"Invalid configuration:\n\n{filename}", "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             else
             {
+                // The configuration open before is closed first, as "Close config" does.
+                if (Connected) tsCloseConnection_Click(null, null);
+                RemoveDevice();
                 string layoutFile = "";
                 Restore restore = new Restore(filename);
                 _Configuration = new DeviceConfiguration();
@@ -453,8 +456,6 @@ namespace ServiceApplication
                 _Configuration.Device.FillUpCollections();
                 Text = new FileInfo(filename).Name + " - LTC Service Application";
 
-                // The handler is attached to the new device only; the device being replaced is not
-                // detached here.
                 _Device.RegisterChanged += _Device_RegisterChanged;
                 if (_Communication != null) _Communication.AddDevice(_Device.LTCDevice);
                 FillConfigCollections();
@@ -702,9 +703,9 @@ namespace ServiceApplication
                         // value, for example 1 and 1 give 0 for motor 3.
                         if (_Device.MaxMotorCount == 3 && _Device.FirmwareBuild == 100) // make sure the motor invert values differ if they are the same
                         {
-                            if (_Device["MotorDrive.Motor1.InvertSenseDirection"].Value == _Device["MotorDrive.Motor2.InvertSenseDirection"].Value)
+                            if (_Downloader.DUT["MotorDrive.Motor1.InvertSenseDirection"].Value == _Downloader.DUT["MotorDrive.Motor2.InvertSenseDirection"].Value)
                             {
-                                _Device["MotorDrive.Motor3.InvertSenseDirection"].Value = (ushort)(_Device["MotorDrive.Motor1.InvertSenseDirection"].Value == 1 ? 0 : 1);
+                                _Downloader.DUT["MotorDrive.Motor3.InvertSenseDirection"].Value = (ushort)(_Downloader.DUT["MotorDrive.Motor1.InvertSenseDirection"].Value == 1 ? 0 : 1);
                             }
                         }
                         break;
@@ -779,7 +780,7 @@ namespace ServiceApplication
                 
                     Restore restore = new Restore(_Downloader.Filename);
                     _Downloader.DUT = new Device(_Downloader.Configuration.Device.LTCDevice.WhoAmI, _Downloader.Configuration.Device.LTCDevice.ParameterSetID);
-                    _Downloader.DUT.FirmwareVersion = _Finder.Firmware;
+                    _Downloader.DUT.FirmwareVersion = _Finder?.Firmware ?? _Device.FirmwareVersion;
                     _Downloader.DUT.LTCDevice.SlaveID = SlaveAddress;
                     foreach (Register r in _Downloader.DUT.LTCDevice.Registers)
                     {

@@ -38,9 +38,8 @@ namespace ServiceApplication
         private void tsBackup_Click(object sender, EventArgs e)
         {
             _Configuration.Save(BackupDirectory + _Device.Backup2Filename);
-            // The mass parameter lists record BackupFilename, while the configuration itself is
-            // saved under Backup2Filename.
-            _MassParamLists.ForEach(f => f.LastFile = BackupDirectory + _Device.BackupFilename);
+            // The mass parameter lists record the backup just written.
+            _MassParamLists.ForEach(f => f.LastFile = BackupDirectory + _Device.Backup2Filename);
         }
 
         private void txtSlaveAddress_KeyDown(object sender, KeyEventArgs e)
