@@ -1,5 +1,5 @@
 using RemoteHandler;
-using RemoteHandler.LTCDevice;
+using static RemoteHandler.LTCDevice;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -213,8 +213,8 @@ namespace ServiceApplication
             }));            
             switch (_Device.WhoAmI)
             {
-                case WhoAmIs.LTC6804_2:
-                case WhoAmIs.LTC6804_1:
+                case WhoAmIs.LTCD:
+                case WhoAmIs.LTC:
                     LTCRegisterChanged(e);
                     break;
                 case WhoAmIs.LMC:
@@ -223,12 +223,12 @@ namespace ServiceApplication
                         LMCRegisterChanged(e);
                     }));
                     break;
-                case WhoAmIs.LTCHub:
+                case WhoAmIs.Hub:
                     {
                         HUBRegisterChanged( e);
                         break;
                     }
-                case WhoAmIs.LTCBattery:
+                case WhoAmIs.Battery:
                     {
                         BatteryRegisterChanged(e);
                         break;
@@ -260,7 +260,7 @@ namespace ServiceApplication
                             item.Click += NewConfigtableitem_Click;
                             configurationToolStripMenuItem.DropDownItems.Add(item);
                             break;
-                        case RegisterRange.RangeTypes.Info:
+                        case RegisterRange.RangeTypes.Information:
                             item.Click += NewInfotableitem_Click;
                             informationTablesToolStripMenuItem.DropDownItems.Add(item);
                             break;
@@ -400,6 +400,9 @@ namespace ServiceApplication
                 MessageBox.Show($"Invalid configuration:\n\n{filename}", "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             else
             {
+                // The configuration open before is closed first, as "Close config" does.
+                if (Connected) tsCloseConnection_Click(null, null);
+                RemoveDevice();
                 string layoutFile = "";
                 Restore restore = new Restore(filename);
                 _Configuration = new DeviceConfiguration();
@@ -453,15 +456,13 @@ namespace ServiceApplication
                 _Configuration.Device.FillUpCollections();
                 Text = new FileInfo(filename).Name + " - LTC Service Application";
 
-                // The handler is attached to the new device only; the device being replaced is not
-                // detached here.
                 _Device.RegisterChanged += _Device_RegisterChanged;
                 if (_Communication != null) _Communication.AddDevice(_Device.LTCDevice);
                 FillConfigCollections();
                 DeviceAdded = true;
                 switch (_Device.WhoAmI)
                 {
-                    case WhoAmIs.LTCBattery:
+                    case WhoAmIs.Battery:
                         panelLTC.Visible = false;
                         panelHub.Visible = false;
                         panelLMC.Visible = false;
@@ -501,8 +502,8 @@ namespace ServiceApplication
                             }
                             break;
                         }
-                    case WhoAmIs.LTC6804_1:
-                    case WhoAmIs.LTC6804_2:
+                    case WhoAmIs.LTC:
+                    case WhoAmIs.LTCD:
                         {
                             if (foundConfig.Device.LTCDevice.ParameterSetID > 8) 
                             { 
@@ -532,7 +533,7 @@ namespace ServiceApplication
 
                             break;
                         }
-                    case WhoAmIs.LTCHub:
+                    case WhoAmIs.Hub:
                         {
                             tsWizard.Visible = false;
                             tsWizard.Enabled = true;
@@ -559,7 +560,7 @@ namespace ServiceApplication
                                 fdata.DescriptionColumnVisible, fdata.DescriptionColumnWith, fdata.ValueColumnWith,TableTypes.Configuration);
 
                             break;
-                        case TableTypes.Monitor:
+                        case TableTypes.Information:
                             CreateViewer(fdata.Title, fdata.TableName, fdata.Guid, new Point(fdata.Location.X, fdata.Location.Y), new Size(fdata.Size.Width, fdata.Size.Height),
                                 fdata.DescriptionColumnVisible, fdata.DescriptionColumnWith, fdata.ValueColumnWith, fdata.PollInterval);
                             break;
@@ -702,9 +703,9 @@ namespace ServiceApplication
                         // value, for example 1 and 1 give 0 for motor 3.
                         if (_Device.MaxMotorCount == 3 && _Device.FirmwareBuild == 100) // make sure the motor invert values differ if they are the same
                         {
-                            if (_Device["MotorDrive.Motor1.InvertSenseDirection"].Value == _Device["MotorDrive.Motor2.InvertSenseDirection"].Value)
+                            if (_Downloader.DUT["MotorDrive.Motor1.InvertSenseDirection"].Value == _Downloader.DUT["MotorDrive.Motor2.InvertSenseDirection"].Value)
                             {
-                                _Device["MotorDrive.Motor3.InvertSenseDirection"].Value = (ushort)(_Device["MotorDrive.Motor1.InvertSenseDirection"].Value == 1 ? 0 : 1);
+                                _Downloader.DUT["MotorDrive.Motor3.InvertSenseDirection"].Value = (ushort)(_Downloader.DUT["MotorDrive.Motor1.InvertSenseDirection"].Value == 1 ? 0 : 1);
                             }
                         }
                         break;
@@ -727,8 +728,8 @@ namespace ServiceApplication
                 case Device.WhoAmIs.LMC:
                     _Downloader.DUT["SystemControl.Save"].Value = 0;
                     break;
-                case Device.WhoAmIs.LTC6804_1:
-                case Device.WhoAmIs.LTC6804_2:
+                case Device.WhoAmIs.LTC:
+                case Device.WhoAmIs.LTCD:
                     {
                         // For LTC6804 devices, only parameter sets 7 and 11 trigger a save; other
                         // sets are not saved before the reset. Set 7 writes 0 and then 1 to Save.
@@ -779,7 +780,7 @@ namespace ServiceApplication
                 
                     Restore restore = new Restore(_Downloader.Filename);
                     _Downloader.DUT = new Device(_Downloader.Configuration.Device.LTCDevice.WhoAmI, _Downloader.Configuration.Device.LTCDevice.ParameterSetID);
-                    _Downloader.DUT.FirmwareVersion = _Finder.Firmware;
+                    _Downloader.DUT.FirmwareVersion = _Finder?.Firmware ?? _Device.FirmwareVersion;
                     _Downloader.DUT.LTCDevice.SlaveID = SlaveAddress;
                     foreach (Register r in _Downloader.DUT.LTCDevice.Registers)
                     {
