@@ -46,10 +46,6 @@ namespace ServiceApplication
             }
         }
 
-        public string FileA { get { return _FileA.Text; } set { _FileA.Text = value; } }
-        public string FileB { get { return _FileB.Text; } set { _FileB.Text = value; } }
-        public ListView Result { get { return _Result; } }
-
         /// <summary>
         /// The device of a configuration file with the file's register values, as OpenConfiguration
         /// builds it; null when the file is no configuration.
@@ -65,13 +61,13 @@ namespace ServiceApplication
             return dev;
         }
 
-        public void Compare()
+        private void Compare()
         {
             _Result.Items.Clear();
-            Device a = LoadDevice(FileA), b = LoadDevice(FileB);
+            Device a = LoadDevice(_FileA.Text), b = LoadDevice(_FileB.Text);
             if (a == null || b == null)
             {
-                _Summary.Text = "Invalid configuration: " + (a == null ? FileA : FileB);
+                _Summary.Text = "Invalid configuration: " + (a == null ? _FileA.Text : _FileB.Text);
                 return;
             }
             var other = b.Registers.GroupBy(r => r.FullName).ToDictionary(g => g.Key, g => g.First());

@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using RemoteHandler;
+using ServiceApplication;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// ServiceApplication's jobs through MainForm's own handlers. The form is created but not shown
+    /// (so the start's licence check stays out of the way); the modal dialogs its handlers open are
+    /// answered by Dialogs.
+    /// </summary>
+    public class ServiceApplicationTests : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        readonly string _Dir = Path.Combine(Path.GetTempPath(), "sa-" + Guid.NewGuid().ToString("N"));
+        readonly MainForm _Form = new MainForm();
+
+        public ServiceApplicationTests()
+        {
+            Directory.CreateDirectory(_Dir);
+            _Form.CreateControl();
+        }
+
+        public void Dispose()
+        {
+            _Form.Dispose();
+            Directory.Delete(_Dir, true);
+        }
+
+        internal static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
+        }
+
+        internal static void Click(object o, string handler)
+        {
+            Call(o, handler, null, EventArgs.Empty);
+        }
+
+        internal static T Get<T>(object o, string name)
+        {
+            var f = o.GetType().GetField(name, Any);
+            return (T)(f != null ? f.GetValue(o) : o.GetType().GetProperty(name, Any).GetValue(o));
+        }
+
+        internal static void Pump(Func<bool> done, int seconds = 10)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(done(), "timed out");
+        }
+
+        string Layout(int whoami, int paramset)
+        {
+            string file = Path.Combine(_Dir, "I" + whoami + "V" + paramset + ".ltc");
+            File.WriteAllText(file, Device.GetResourceTextFile("ParamSet-I" + whoami + "-V" + paramset + "-Layout.xml"));
+            return file;
+        }
+
+        Device DeviceOf(MainForm form)
+        {
+            return Get<Device>(form, "_Device");
+        }
+
+        [Fact]
+        public void OpenSaveCloseAndOpenAgainKeepsTheEditedValue()
+        {
+            string saved = Path.Combine(_Dir, "saved.ltc");
+            Dialogs.Answer(Layout(0, 11));
+            Click(_Form, "tsOpenConfig_Click");
+            Assert.Equal(Device.WhoAmIs.LTC, DeviceOf(_Form).WhoAmI);
+            DeviceOf(_Form)["TableSpecification.SpeedTarget"].Value = 1234;
+
+            Dialogs.Answer(saved);
+            Click(_Form, "tsSaveConfig_Click");
+            Assert.Equal("saved.ltc", _Form.Text);
+            Click(_Form, "tsCloseConfig_Click");
+            Assert.Null(DeviceOf(_Form));
+
+            Dialogs.Answer(saved);
+            Click(_Form, "tsOpenConfig_Click");
+            Assert.Equal(1234, DeviceOf(_Form)["TableSpecification.SpeedTarget"].Value);
+        }
+
+        [Fact]
+        public void ConvertWritesAFilePerParameterSetWithTheValuesAndSaysSo()
+        {
+            string source = Path.Combine(_Dir, "source.ltc");
+            Call(_Form, "OpenConfiguration", Layout(0, 7), false);
+            DeviceOf(_Form)["TableSpecification.SpeedTarget"].Value = 321;
+            Get<DeviceConfiguration>(_Form, "_Configuration").Save(source, false);
+
+            var messages = Dialogs.Answer(source, Path.Combine(_Dir, "converted.ltc"));
+            Click(_Form, "convertConfigurationToolStripMenuItem_Click");
+
+            Assert.Equal(new[] { "Info" }, messages);
+            foreach (int set in Device.AvailableParamtersetVersions)
+                Assert.Equal(321, ConfigurationComparator.LoadDevice(Path.Combine(_Dir, "V" + set + "_converted.ltc"))["TableSpecification.SpeedTarget"].Value);
+        }
+
+        [Fact]
+        public void ComparatorListsTheRegisterThatDiffers()
+        {
+            string a = Path.Combine(_Dir, "a.ltc"), b = Path.Combine(_Dir, "b.ltc");
+            Call(_Form, "OpenConfiguration", Layout(0, 11), false);
+            var config = Get<DeviceConfiguration>(_Form, "_Configuration");
+            config.Save(a, false);
+            DeviceOf(_Form)["TableSpecification.SpeedTarget"].Value = 77;
+            // a table the comparator leaves out
+            DeviceOf(_Form)["SystemControl.Save"].Value = 1;
+            config.Save(b, false);
+
+            Click(_Form, "configurationComparatorToolStripMenuItem_Click");
+            var comparator = _Form.OwnedForms.OfType<ConfigurationComparator>().Single();
+            var files = comparator.Controls.OfType<ComboBox>().ToArray();
+            files[1].Text = a;
+            files[0].Text = b;
+            comparator.Controls.OfType<Button>().Single().PerformClick();
+
+            var rows = comparator.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().ToList();
+            Assert.Equal("TableSpecification.SpeedTarget", Assert.Single(rows).Text);
+            Assert.Equal("77", rows[0].SubItems[2].Text);
+            comparator.Close();
+        }
+    }
+
+    /// <summary>
+    /// Answers the modal dialogs of Mono's WinForms that a handler opens: each file dialog gets the
+    /// next path, each message box is closed and its caption recorded.
+    /// </summary>
+    static class Dialogs
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        public static List<string> Answer(params string[] files)
+        {
+            // Mono's file dialog starts in the desktop folder and refuses every name while that is missing.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
+            var queue = new Queue<string>(files);
+            var captions = new List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            int idle = 0;
+            timer.Tick += (s, e) =>
+            {
+                idle++;
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (f.GetType().GetField("owner", Any)?.GetValue(f) is FileDialog dialog && f.Visible && queue.Count > 0)
+                    {
+                        // the click is queued, so that this timer can close the messages it may show
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = queue.Dequeue();
+                        f.BeginInvoke(new Action(() => typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty })));
+                        idle = 0;
+                    }
+                    else if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+                    {
+                        captions.Add(f.Text);
+                        f.Close();
+                        idle = 0;
+                    }
+                }
+                if (queue.Count == 0 && idle > 40)
+                    timer.Dispose();
+            };
+            timer.Start();
+            return captions;
+        }
+    }
+}
