@@ -131,13 +131,13 @@ namespace RemoteHandler
             if (e.ColumnIndex != 0)
             {
                 ushort num;
-                this._EnableUpdate = false;
-                EditRegister register = new EditRegister();
                 // The value cell's text must parse as 0..65535 for the editor to open.
                 if (!ushort.TryParse(this.dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString(), out num))
                 {
                     return;
                 }
+                this._EnableUpdate = false;
+                EditRegister register = new EditRegister();
                 register.Value = num;
                 register.RegisterName = this.dataGridView1.Rows[e.RowIndex].Cells[0].Value.ToString();
                 // The address is taken by row position, which relies on rows matching _Registers
@@ -233,6 +233,7 @@ namespace RemoteHandler
             if (ushort.TryParse(this.txtSearch.Text, out num))
             {
             }
+            DataGridViewRow current = null;
             foreach (DataGridViewRow row in (IEnumerable) this.dataGridView1.Rows)
             {
                 Device.Field field = row.Cells[0].Value as Device.Field;
@@ -240,7 +241,24 @@ namespace RemoteHandler
                 // text contains the search text ignoring case, or if its address digits contain
                 // it. For example, "12" keeps addresses 12, 120 and 312. Empty text keeps every
                 // row.
-                row.Visible = ((field.Address == num) || (field.FriendlyName.ToLower().Contains(this.txtSearch.Text.ToLower()) || field.HelpText.ToLower().Contains(this.txtSearch.Text.ToLower()))) || field.Address.ToString().Contains(this.txtSearch.Text);
+                bool visible = ((field.Address == num) || (field.FriendlyName.ToLower().Contains(this.txtSearch.Text.ToLower()) || field.HelpText.ToLower().Contains(this.txtSearch.Text.ToLower()))) || field.Address.ToString().Contains(this.txtSearch.Text);
+                // Mono refuses to hide the row at the currency manager's position even while
+                // binding is suspended, so that row is hidden after the position has moved.
+                if (!visible && row.Index == manager.Position)
+                {
+                    current = row;
+                    continue;
+                }
+                row.Visible = visible;
+            }
+            foreach (DataGridViewRow row in (IEnumerable) this.dataGridView1.Rows)
+            {
+                if (current != null && row.Visible && row != current)
+                {
+                    manager.Position = row.Index;
+                    current.Visible = false;
+                    break;
+                }
             }
             manager.ResumeBinding();
             this.dataGridView1.Refresh();
