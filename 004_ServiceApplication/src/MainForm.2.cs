@@ -429,7 +429,7 @@ namespace ServiceApplication
                 case "TestSettings.Motor1.PWM":
                     this.BeginInvoke(new Action(() =>
                     {
-                        if (e.Value < tbPWM.Maximum)
+                        if (e.Value > tbPWM.Maximum) return;
                         tbPWM.Value = (int)e.Value;
                         nudLTCPWM.Value = (Decimal)e.Value;
                     }));
@@ -604,7 +604,7 @@ namespace ServiceApplication
                     if ("TestSettings.M" + LMCMotor + ".PWM" == e.Name)
                     {
                         lblPWMValue.Text = e.Value.ToString();
-                        tbLMCPWM.Value = (int)e.Value;
+                        if (e.Value <= tbLMCPWM.Maximum) tbLMCPWM.Value = (int)e.Value;
                     }
 
                     break;
@@ -615,7 +615,7 @@ namespace ServiceApplication
                     if ("TestSettings.M" + LMCMotor + ".Current" == e.Name)
                     {
                         lblCurrentValue.Text = e.Value.ToString();
-                        tbLMCCurrent.Value = (int)e.Value;
+                        if (e.Value <= tbLMCCurrent.Maximum) tbLMCCurrent.Value = (int)e.Value;
                     }
                     break;
 
@@ -626,7 +626,7 @@ namespace ServiceApplication
                     if ("TestSettings.M" + LMCMotor + ".SpeedReference" == e.Name)
                     {
                         lblSpeedValue.Text = e.Value.ToString();
-                        tbLMCSpeed.Value = (int)e.Value;
+                        if (e.Value <= tbLMCSpeed.Maximum) tbLMCSpeed.Value = (int)e.Value;
                     }
 
                     break;

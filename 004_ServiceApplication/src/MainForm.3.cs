@@ -215,9 +215,11 @@ namespace ServiceApplication
             {
                 case WhoAmIs.LTCD:
                 case WhoAmIs.LTC:
+                case WhoAmIs.LTC230V:
                     LTCRegisterChanged(e);
                     break;
                 case WhoAmIs.LMC:
+                case WhoAmIs.LMCD:
                     BeginInvoke(new Action(() =>
                     {
                         LMCRegisterChanged(e);
@@ -468,19 +470,20 @@ namespace ServiceApplication
                         panelLMC.Visible = false;
                         panelBattery.Visible = true;
                         tsHubDeviceAction.Visible = false;
-                        tsLTCMove.Visible = false;
+                        tsLTCDeviceAction.Visible = false;
                         tsLTCMove.Visible = false;
                         tsLongTermTest.Visible = false;
                         tsWizard.Visible = false;
                         break;
                     case WhoAmIs.LMC:
+                    case WhoAmIs.LMCD:
                         {
                             panelLTC.Visible = false;
                             panelHub.Visible = false;
                             panelBattery.Visible = false;
                             panelLMC.Visible = true;
                             tsHubDeviceAction.Visible = false;
-                            tsLTCMove.Visible = true;
+                            tsLTCDeviceAction.Visible = true;
                             tsLTCMove.Visible = false;
                             tsLongTermTest.Visible = false;
                             tsWizard.Visible = true;
@@ -504,6 +507,7 @@ namespace ServiceApplication
                         }
                     case WhoAmIs.LTC:
                     case WhoAmIs.LTCD:
+                    case WhoAmIs.LTC230V:
                         {
                             if (foundConfig.Device.LTCDevice.ParameterSetID > 8) 
                             { 
@@ -541,6 +545,7 @@ namespace ServiceApplication
                             panelLTC.Visible = false;
                             panelHub.Visible = true;
                             panelLMC.Visible = false;
+                            panelBattery.Visible = false;
                             tsLTCDeviceAction.Visible = false;
                             tsLTCMove.Visible = false;
                             tsHubDeviceAction.Visible = true;
@@ -726,10 +731,12 @@ namespace ServiceApplication
             switch (_Downloader.DUT.WhoAmI)
             {
                 case Device.WhoAmIs.LMC:
+                case Device.WhoAmIs.LMCD:
                     _Downloader.DUT["SystemControl.Save"].Value = 0;
                     break;
                 case Device.WhoAmIs.LTC:
                 case Device.WhoAmIs.LTCD:
+                case Device.WhoAmIs.LTC230V:
                     {
                         // For LTC6804 devices, only parameter sets 7 and 11 trigger a save; other
                         // sets are not saved before the reset. Set 7 writes 0 and then 1 to Save.

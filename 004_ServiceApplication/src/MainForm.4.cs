@@ -26,12 +26,14 @@ namespace ServiceApplication
             switch (_Device.WhoAmI)
             {
                 case Device.WhoAmIs.LTC:
+                case Device.WhoAmIs.LTCD:
                 case Device.WhoAmIs.LTC230V:
                     // LTC and CombidriveMC1 reset the position for the whole system, while an LMC
                     // resets only the currently selected motor.
                     _Device["SystemControl.ResetPosition"].Value = (ushort)1;
                     break;
                 case Device.WhoAmIs.LMC:
+                case Device.WhoAmIs.LMCD:
                     _Device["MotorControl.M" + LMCMotor + ".ResetPosition"].Value = (ushort)1;
                     break;
             }
@@ -468,6 +470,7 @@ namespace ServiceApplication
                     HUBLTTest();
                     break;
                 case Device.WhoAmIs.LTC:
+                case Device.WhoAmIs.LTCD:
                 case Device.WhoAmIs.LTC230V:
                     LTCLTTest();
                     break;
@@ -672,10 +675,12 @@ namespace ServiceApplication
             switch (_Device.WhoAmI)
             {
                 case Device.WhoAmIs.LTC:
+                case Device.WhoAmIs.LTCD:
                 case Device.WhoAmIs.LTC230V:
                     _Device.ApplySpecification();
                     break;
                 case Device.WhoAmIs.LMC:
+                case Device.WhoAmIs.LMCD:
                     // An LMC applies the specification per motor, numbered 1 to 4. LTC and
                     // CombidriveMC1 apply it in a single call.
                     _Device.LMCApplySpecification(1);

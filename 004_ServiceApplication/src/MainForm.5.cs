@@ -312,10 +312,13 @@ namespace ServiceApplication
             switch (_Device.WhoAmI)
             {
                 case Device.WhoAmIs.LTC:
+                case Device.WhoAmIs.LTCD:
+                case Device.WhoAmIs.LTC230V:
                 case Device.WhoAmIs.Hub:
                     LTCWizard();
                     break;
                 case Device.WhoAmIs.LMC:
+                case Device.WhoAmIs.LMCD:
                     // Parameter set 3 gets the older LMC wizard; every other parameter set opens
                     // the V4 wizard.
                     if (_Device.ParameterSetID == 3)
@@ -373,15 +376,15 @@ namespace ServiceApplication
             Device.Buttons activeButton = SetTestDirection(sender);
             if (rbLMCPWMMode.Checked)
             {
-                _Device["MotorControl.MotorMode"].Value = 1;
+                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = 1;
             }
             else if (rbLMCCurrentMode.Checked)
             {
-                _Device["MotorControl.MotorMode"].Value = 2;
+                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = 2;
             }
             else if (rbLMCSpeedMode.Checked)
             {
-                _Device["MotorControl.MotorMode"].Value = 3;
+                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = 3;
             }
             else if (rbLMCNormalMode.Checked)
             {

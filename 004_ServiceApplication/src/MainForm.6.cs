@@ -136,6 +136,8 @@ namespace ServiceApplication
       {
         _Connected = value;
         lblConnection.Text = value ? "Open" : "Closed";
+        // The device command toolbars start disabled (designer) and follow the connection.
+        tsLTCDeviceAction.Enabled = tsHubDeviceAction.Enabled = value;
       }
     }
 
