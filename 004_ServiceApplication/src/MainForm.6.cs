@@ -136,8 +136,13 @@ namespace ServiceApplication
       {
         _Connected = value;
         lblConnection.Text = value ? "Open" : "Closed";
-        // The device command toolbars start disabled (designer) and follow the connection.
-        tsLTCDeviceAction.Enabled = tsHubDeviceAction.Enabled = value;
+        // These start disabled (designer) and follow the connection.
+        foreach (var c in new Control[] { tsLTCDeviceAction, tsHubDeviceAction, sysModePanel, phTestPanel, lmcsysModePanel, panelHubConfigIndex })
+          c.Enabled = value;
+        foreach (var i in new ToolStripItem[] { tsCloseConnection, tsStartPoll, tsStartPollConfig, tsRefeshAll, tsDirectSpeedUp, tsDirectSpeedDown,
+          tsDirectPWMControlLeft, tsDirectPWMControlUp, tsDirectPWMControlDown, tsDirectPWMControlRight,
+          tsDirectCurrentControlLeft, tsDirectCurrentControlUp, tsDirectCurrentControlDown, tsDirectCurrentControlRight })
+          i.Enabled = value;
       }
     }
 
