@@ -9,6 +9,10 @@ using RemoteHandler;
 using ServiceApplication;
 using Xunit;
 
+// The programs' settings classes share the test host's user.config and the forms share one message
+// loop: test classes that save settings or show forms in parallel break each other.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     /// <summary>
