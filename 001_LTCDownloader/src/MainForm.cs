@@ -337,6 +337,12 @@ namespace LTCDownloader
             {
                 _Device = new Device(_Configuration.Device.LTCDevice.WhoAmI, _Configuration.Device.LTCDevice.ParameterSetID);
             }
+            if (_Device.LTCDevice == null)
+            {
+                _Configuration = null;
+                MessageBox.Show("Unknown device version! Please update this software!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
 
             // Every register starts from the value stored at its address in the file.
             foreach (LTCDevice.Register reg in _Device.LTCDevice.Registers)
@@ -367,7 +373,8 @@ namespace LTCDownloader
             string[] comports = SerialPort.GetPortNames();
             // Ports are sorted by their number rather than as text, so COM10 follows COM9 instead
             // of COM1.
-            IEnumerable<string> orderedPorts = comports.OrderBy(port => Convert.ToInt32(port.Replace("COM", string.Empty)));
+            // The number is taken from the digits of any port name (COM10, /dev/ttyUSB10).
+            IEnumerable<string> orderedPorts = comports.OrderBy(port => Convert.ToInt64("0" + new string(port.Where(char.IsDigit).ToArray())));
 
             tsSelectComport.DropDownItems.Clear();
             foreach (string port in orderedPorts)
@@ -439,8 +446,8 @@ namespace LTCDownloader
 
         private void btnDoit_Click(object sender, EventArgs e)
         {
-            // With no remembered configuration, the open dialog is shown. If the user cancels,
-            // LetsDoIT still runs.
+            // With no remembered configuration, the open dialog is shown. If the user cancels, or
+            // the configuration does not open, nothing is downloaded.
             if (Settings.LastConfig == "")
             {
                 tsOpenConfig_Click(EventArgs.Empty, EventArgs.Empty);
@@ -450,6 +457,7 @@ namespace LTCDownloader
                 OpenConfiguration(Settings.LastConfig);
             }
 
+            if (_Configuration == null) return;
             LetsDoIT();
         }
 
@@ -591,6 +599,7 @@ namespace LTCDownloader
             if (_Downloader.Configuration == null)
             {
                 MessageBox.Show("Invalid configuration:\n\n" + _Downloader.Filename, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                State = Steps.Fail;
                 return false;
             }
 
@@ -599,6 +608,7 @@ namespace LTCDownloader
             if (_Downloader.Configuration.Device.LTCDevice.ParameterSetID != _Device.LTCDevice.ParameterSetID)
             {
                 MessageBox.Show("Invalid configuration:\n\n" + _Downloader.Filename + "\n\n" + "Parameter set ID does not match. Device: V" + _Device.ParameterSetID.ToString() + "\nParamter file: V" + _Downloader.Configuration.Device.LTCDevice.ParameterSetID.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                State = Steps.Fail;
                 return false;
             }
 
@@ -622,8 +632,10 @@ namespace LTCDownloader
             {
                 string filename = "ParamSet-I" + _Finder.WhoAmI + "-V" + _Finder.ParameterSetID.ToString() + "-Layout.xml";
                 DeviceConfiguration conf = DeviceConfiguration.OpenResource(Device.GetResourceTextFile(filename));
-                if (conf.Device.LTCDevice.Map != (ushort)_Downloader.Configuration.Device.WhoAmI)
+                if (conf == null || conf.Device.LTCDevice.Map != (ushort)_Downloader.Configuration.Device.WhoAmI)
                 {
+                    MessageBox.Show("Invalid configuration:\n\n" + _Downloader.Filename + "\n\n" + "No layout " + filename + " maps this device onto the configuration's device type.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    State = Steps.Fail;
                     return false;
                 }
                 _Downloader.DUT.LTCDevice.DefaultValues = conf.Device.LTCDevice.DefaultValues;
@@ -711,6 +723,12 @@ namespace LTCDownloader
 
             //-- Get data from device --//           
             _Device = new Device((int)_Finder.WhoAmI, (int)_Finder.ParameterSetID);
+            if (_Device.LTCDevice == null)
+            {
+                State = Steps.Idle;
+                MessageBox.Show("Unknown device version! Please update this software!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
             _Device.FirmwareVersion = _Finder.Firmware;
 
             if (!Connect(Settings.LastComport))

@@ -84,7 +84,7 @@ namespace RemoteHandler
             _LTCDevice = LTCDevice.Open(MapXML);
 
             // we must reinitializse because the device can have more maps like V3 must have V4-V5, these device use only V3 tables but these can be different from V4-V5
-            if (_LTCDevice.Map > -1)
+            if (_LTCDevice != null && _LTCDevice.Map > -1)
             {
                 var whoami = WhoAmI;
                 WhoAmI = (WhoAmIs)_LTCDevice.Map;

@@ -108,7 +108,7 @@ namespace RemoteHandler
         {
             get
             {
-                if (_Values == null || _Values.Length == 0)
+                if (_Values == null || _Values.Length <= 46)
                     return 0;
                 return _Values[46];
             }
@@ -117,7 +117,7 @@ namespace RemoteHandler
         {
             get
             {
-                if (_Values == null || _Values.Length == 0)
+                if (_Values == null || _Values.Length <= 22)
                     return 0;
                 return _Values[22];
             }
