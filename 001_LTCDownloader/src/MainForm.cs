@@ -556,11 +556,11 @@ namespace LTCDownloader
 
             switch (_Downloader.DUT.WhoAmI)
             {
-                case Device.WhoAmIs.RPDLTC1:
+                case Device.WhoAmIs.LMC:
                     _Downloader.DUT["SystemControl.Save"].Value = 0;
                     break;
-                case Device.WhoAmIs.ProLightLTC1:
-                case Device.WhoAmIs.LTC1BL1:
+                case Device.WhoAmIs.LTC:
+                case Device.WhoAmIs.LTCD:
                     // Parameter set 7 writes Save as 0 and then as 1. Both writes are kept in this
                     // order, so the register always ends at 1 after passing through 0.
                     switch (_Downloader.DUT.ParameterSetID)

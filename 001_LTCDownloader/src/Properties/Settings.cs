@@ -15,6 +15,16 @@ namespace LTCDownloader.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>
+        /// Mono writes a setting that was only read as empty, so every value is assigned before
+        /// saving and a default still holds after a save and a restart.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsPropertyValue value in PropertyValues) value.PropertyValue = value.PropertyValue;
+            base.Save();
+        }
+
         [UserScopedSetting]
         [DefaultSettingValue("COM1")]
         public string LastComport
