@@ -15,25 +15,62 @@ namespace Tests
     /// <summary>
     /// LTCDownloader's jobs through MainForm's own handlers, against the simulator on a serial line.
     /// Every dialog the handlers open is answered by Run: file dialogs get a file name, the others
-    /// are recorded and closed.
+    /// are recorded and closed. They run alone: Mono's WinForms mixes up dialogs and timers of two
+    /// test threads.
     /// </summary>
+    [Collection(nameof(DownloaderTests))]
     public class DownloaderTests : IDisposable
     {
         readonly string _Dir = Path.Combine(Path.GetTempPath(), "dl-" + Guid.NewGuid().ToString("N"));
         readonly List<Form> _Dialogs = new List<Form>();
-        readonly MainForm _Form;
+        MainForm _MainForm;
         SimulatedUnit _Unit;
 
         public DownloaderTests()
         {
             Directory.CreateDirectory(_Dir);
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            _Form = new MainForm();
+        }
+
+        readonly Pump _Pump = new Pump();
+
+        /// <summary>
+        /// Made on the test's own thread (xunit may build the class on another one).
+        /// </summary>
+        MainForm _Form
+        {
+            get
+            {
+                if (_MainForm == null)
+                    _MainForm = new MainForm();
+                return _MainForm;
+            }
+        }
+
+        /// <summary>
+        /// Brings the download's awaits back to the test's thread: Mono's WinForms context posts them
+        /// to the thread of whichever test made the first control. Call sets it just before the handler,
+        /// because making a control puts the WinForms context back.
+        /// </summary>
+        class Pump : SynchronizationContext
+        {
+            readonly System.Collections.Concurrent.ConcurrentQueue<Action> _Work = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+
+            public override void Post(SendOrPostCallback callback, object state)
+            {
+                _Work.Enqueue(() => callback(state));
+            }
+
+            public void Run()
+            {
+                Application.DoEvents();
+                while (_Work.TryDequeue(out Action work))
+                    work();
+            }
         }
 
         public void Dispose()
         {
-            _Form.Dispose();
+            _MainForm?.Dispose();
             _Unit?.Dispose();
             Directory.Delete(_Dir, true);
         }
@@ -91,6 +128,7 @@ namespace Tests
             timer.Start();
             try
             {
+                SynchronizationContext.SetSynchronizationContext(_Pump);
                 typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_Form, new object[] { _Form, EventArgs.Empty });
             }
             finally
@@ -131,7 +169,7 @@ namespace Tests
             var watch = Stopwatch.StartNew();
             while (!Control<Button>("btnDoit").Enabled && watch.ElapsedMilliseconds < 60000)
             {
-                Application.DoEvents();
+                _Pump.Run();
                 Thread.Sleep(20);
             }
 
@@ -190,5 +228,10 @@ namespace Tests
             Assert.All(viewer.Registers, r => Assert.InRange(r.Address, 200, 215));
             Assert.Equal(42, viewer.Registers.Single(r => r.Address == 203).Value);
         }
+    }
+
+    [CollectionDefinition(nameof(DownloaderTests), DisableParallelization = true)]
+    public class DownloaderTestsAlone
+    {
     }
 }
