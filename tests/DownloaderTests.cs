@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -14,7 +15,7 @@ namespace Tests
 {
     /// <summary>
     /// LTCDownloader's jobs through MainForm's own handlers, against the simulator on a serial line.
-    /// Every dialog the handlers open is answered by Run: file dialogs get a file name, the others
+    /// Every dialog the handlers open is answered by Call: file dialogs get a file name, the others
     /// are recorded and closed. They run alone: Mono's WinForms mixes up dialogs and timers of two
     /// test threads.
     /// </summary>
@@ -23,6 +24,7 @@ namespace Tests
     {
         readonly string _Dir = Path.Combine(Path.GetTempPath(), "dl-" + Guid.NewGuid().ToString("N"));
         readonly List<Form> _Dialogs = new List<Form>();
+        readonly Pump _Pump = new Pump();
         MainForm _MainForm;
         SimulatedUnit _Unit;
 
@@ -30,8 +32,6 @@ namespace Tests
         {
             Directory.CreateDirectory(_Dir);
         }
-
-        readonly Pump _Pump = new Pump();
 
         /// <summary>
         /// Made on the test's own thread (xunit may build the class on another one).
@@ -53,7 +53,7 @@ namespace Tests
         /// </summary>
         class Pump : SynchronizationContext
         {
-            readonly System.Collections.Concurrent.ConcurrentQueue<Action> _Work = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+            readonly ConcurrentQueue<Action> _Work = new ConcurrentQueue<Action>();
 
             public override void Post(SendOrPostCallback callback, object state)
             {
