@@ -12,9 +12,9 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// ServiceApplication's jobs through MainForm's own handlers. The form is created but not shown
-    /// (so the start's licence check stays out of the way); the modal dialogs its handlers open are
-    /// answered by Dialogs.
+    /// ServiceApplication's jobs through MainForm's own handlers. The form is shown without its start's
+    /// licence dialog (Shown), as an unlicensed user has it after closing that dialog; the modal dialogs
+    /// its handlers open are answered by Dialogs. The serial tests need the bridge's shim in LD_PRELOAD.
     /// </summary>
     public class ServiceApplicationTests : IDisposable
     {
@@ -25,11 +25,13 @@ namespace Tests
         public ServiceApplicationTests()
         {
             Directory.CreateDirectory(_Dir);
-            _Form.CreateControl();
+            _Form.Shown -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), _Form, "MainForm_Shown");
+            _Form.Show();
         }
 
         public void Dispose()
         {
+            _Form.Close();
             _Form.Dispose();
             Directory.Delete(_Dir, true);
         }
@@ -132,6 +134,106 @@ namespace Tests
             Assert.Equal("TableSpecification.SpeedTarget", Assert.Single(rows).Text);
             Assert.Equal("77", rows[0].SubItems[2].Text);
             comparator.Close();
+        }
+        /// <summary>
+        /// Picks the unit's serial line in the "Select port" menu and presses "Connect to".
+        /// </summary>
+        void Connect(SimulatedUnit unit)
+        {
+            string port = unit.OpenSerialLine();
+            Click(_Form, "connectToolStripMenuItem_DropDownOpening");
+            Get<ToolStripMenuItem>(_Form, "connectToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == port).PerformClick();
+            Click(_Form, "tsConnectLastport_Click");
+        }
+
+        void StartPoll()
+        {
+            Get<ToolStripButton>(_Form, "tsStartPoll").Checked = true;
+            Click(_Form, "tsStartPoll_Click");
+        }
+
+        [Fact]
+        public void ConnectIdentifiesTheUnitOpensItsLayoutAndDisconnects()
+        {
+            using (var unit = new SimulatedUnit("--whoami 1 --paramset 4 --firmware 40040 --serial 3-4711"))
+            {
+                Connect(unit);
+
+                Assert.Equal(Device.WhoAmIs.LMC, DeviceOf(_Form).WhoAmI);
+                Assert.Equal(4, DeviceOf(_Form).ParameterSetID);
+                Assert.StartsWith("ParamSet-I1-V4-Layout.xml", _Form.Text);
+                Assert.Equal("Open", Get<ToolStripStatusLabel>(_Form, "lblConnection").Text);
+                Pump(() => Get<ToolStripStatusLabel>(_Form, "tsDeviceInfo").Text.Contains("FW: 40040 / HW: 0 / Param: V4 / Serial: 3-4711"));
+
+                Click(_Form, "tsCloseConnection_Click");
+                Assert.Equal("Closed", Get<ToolStripStatusLabel>(_Form, "lblConnection").Text);
+            }
+        }
+
+        [Fact]
+        public void AnInformationViewerShowsPolledValuesAndAConfigurationEditorWritesTheUnit()
+        {
+            using (var unit = new SimulatedUnit("--whoami 0 --paramset 11 --set 14006=5"))
+            {
+                Connect(unit);
+                StartPoll();
+                foreach (var menu in new[] { "informationTablesToolStripMenuItem", "configurationToolStripMenuItem" })
+                    Get<ToolStripMenuItem>(_Form, menu).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == (menu[0] == 'i' ? "System Status" : "Table Specification")).PerformClick();
+
+                var viewer = _Form.MdiChildren.OfType<DescriptorViewer>().Single(f => !(f is TableEditor));
+                var status = viewer.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "ErrorType");
+                Pump(() => "5".Equals(status.Cells[1].Value));
+
+                var editor = _Form.MdiChildren.OfType<TableEditor>().Single();
+                var speed = editor.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "SpeedTarget");
+                speed.Cells[1].Value = "432";
+                SimulatedUnit.WaitFor(() => unit[DeviceOf(_Form)["TableSpecification.SpeedTarget"].Address] == 432);
+            }
+        }
+
+        [Fact]
+        public void MassParameterScriptWritesTheUnit()
+        {
+            using (var unit = new SimulatedUnit("--whoami 0 --paramset 11"))
+            {
+                Connect(unit);
+                Click(_Form, "tsMassList_Click");
+                var list = Get<List<MassParamList>>(_Form, "_MassParamLists").Single();
+                list.Controls.Find("txtParams", true)[0].Text = "-- a comment\nTableSpecification.SpeedTarget=321\nUserSettings.UserPosition1=700";
+                ((Button)list.Controls.Find("btnSet", true)[0]).PerformClick();
+
+                SimulatedUnit.WaitFor(() => unit[DeviceOf(_Form)["TableSpecification.SpeedTarget"].Address] == 321
+                    && unit[DeviceOf(_Form)["UserSettings.UserPosition1"].Address] == 700);
+                list.Close();
+            }
+        }
+
+        [Fact]
+        public void UploadEndsInSuccessWithTheUnitHoldingTheFileValues()
+        {
+            string file = Path.Combine(_Dir, "upload.ltc");
+            var values = new Dictionary<string, ushort> { { "TableSpecification.SpeedTarget", 250 }, { "MotorDrive.Motor3.InvertSenseDirection", 1 }, { "UserSettings.UserPosition2", 900 } };
+            var config = DeviceConfiguration.Open(Layout(0, 11));
+            var device = new Device(0, 11);
+            foreach (var v in values)
+                device[v.Key].Value = v.Value;
+            new DeviceConfiguration { Device = device, Metadata = config.Metadata }.Save(file, false);
+
+            using (var unit = new SimulatedUnit("--whoami 0 --paramset 11"))
+            {
+                Connect(unit);
+                Dialogs.Answer(file);
+                Click(_Form, "tsOpenForDL_Click");
+                Assert.Equal("upload.ltc", Get<ToolStripButton>(_Form, "tsUploadConfiguration").Text);
+                bool success = false;
+                Click(_Form, "tsUploadConfiguration_Click");
+                Get<ConfigDownloader>(_Form, "_Downloader").OnSuccess += () => success = true;
+
+                Pump(() => success, 30);
+                foreach (var v in values)
+                    Assert.Equal(v.Value, unit[device[v.Key].Address]);
+                Assert.Equal(1, unit[device["SystemControl.ResetProcessor"].Address]);
+            }
         }
     }
 
