@@ -21,6 +21,7 @@ namespace Tests
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         readonly string _Dir = Path.Combine(Path.GetTempPath(), "sa-" + Guid.NewGuid().ToString("N"));
         readonly MainForm _Form = new MainForm();
+        readonly Dialogs _Dialogs = new Dialogs();
 
         public ServiceApplicationTests()
         {
@@ -33,6 +34,7 @@ namespace Tests
         {
             _Form.Close();
             _Form.Dispose();
+            _Dialogs.Dispose();
             Directory.Delete(_Dir, true);
         }
 
@@ -79,18 +81,18 @@ namespace Tests
         public void OpenSaveCloseAndOpenAgainKeepsTheEditedValue()
         {
             string saved = Path.Combine(_Dir, "saved.ltc");
-            Dialogs.Answer(Layout(0, 11));
+            _Dialogs.Answer(Layout(0, 11));
             Click(_Form, "tsOpenConfig_Click");
             Assert.Equal(Device.WhoAmIs.LTC, DeviceOf(_Form).WhoAmI);
             DeviceOf(_Form)["TableSpecification.SpeedTarget"].Value = 1234;
 
-            Dialogs.Answer(saved);
+            _Dialogs.Answer(saved);
             Click(_Form, "tsSaveConfig_Click");
             Assert.Equal("saved.ltc", _Form.Text);
             Click(_Form, "tsCloseConfig_Click");
             Assert.Null(DeviceOf(_Form));
 
-            Dialogs.Answer(saved);
+            _Dialogs.Answer(saved);
             Click(_Form, "tsOpenConfig_Click");
             Assert.Equal(1234, DeviceOf(_Form)["TableSpecification.SpeedTarget"].Value);
         }
@@ -103,10 +105,9 @@ namespace Tests
             DeviceOf(_Form)["TableSpecification.SpeedTarget"].Value = 321;
             Get<DeviceConfiguration>(_Form, "_Configuration").Save(source, false);
 
-            var messages = Dialogs.Answer(source, Path.Combine(_Dir, "converted.ltc"));
+            _Dialogs.Answer(source, Path.Combine(_Dir, "converted.ltc"));
             Click(_Form, "convertConfigurationToolStripMenuItem_Click");
-
-            Assert.Equal(new[] { "Info" }, messages);
+            Assert.Equal(new[] { "Info" }, _Dialogs.Captions);
             foreach (int set in Device.AvailableParamtersetVersions)
                 Assert.Equal(321, ConfigurationComparator.LoadDevice(Path.Combine(_Dir, "V" + set + "_converted.ltc"))["TableSpecification.SpeedTarget"].Value);
         }
@@ -222,7 +223,7 @@ namespace Tests
             using (var unit = new SimulatedUnit("--whoami 0 --paramset 11"))
             {
                 Connect(unit);
-                Dialogs.Answer(file);
+                _Dialogs.Answer(file);
                 Click(_Form, "tsOpenForDL_Click");
                 Assert.Equal("upload.ltc", Get<ToolStripButton>(_Form, "tsUploadConfiguration").Text);
                 bool success = false;
@@ -238,45 +239,50 @@ namespace Tests
     }
 
     /// <summary>
-    /// Answers the modal dialogs of Mono's WinForms that a handler opens: each file dialog gets the
-    /// next path, each message box is closed and its caption recorded.
+    /// Answers the modal dialogs of Mono's WinForms that a handler opens, until disposed: each file
+    /// dialog gets the next path given to Answer, each message box is closed and its caption recorded.
     /// </summary>
-    static class Dialogs
+    sealed class Dialogs : IDisposable
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        readonly System.Windows.Forms.Timer _Timer = new System.Windows.Forms.Timer { Interval = 50 };
+        public readonly List<string> Captions = new List<string>();
 
-        public static List<string> Answer(params string[] files)
+        readonly Queue<string> _Files = new Queue<string>();
+
+        public void Answer(params string[] files)
+        {
+            foreach (var file in files)
+                _Files.Enqueue(file);
+        }
+
+        public Dialogs()
         {
             // Mono's file dialog starts in the desktop folder and refuses every name while that is missing.
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
-            var queue = new Queue<string>(files);
-            var captions = new List<string>();
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            int idle = 0;
-            timer.Tick += (s, e) =>
+            _Timer.Tick += (s, e) =>
             {
-                idle++;
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray())
                 {
-                    if (f.GetType().GetField("owner", Any)?.GetValue(f) is FileDialog dialog && f.Visible && queue.Count > 0)
+                    if (f.GetType().GetField("owner", Any)?.GetValue(f) is FileDialog dialog && _Files.Count > 0)
                     {
                         // the click is queued, so that this timer can close the messages it may show
-                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = queue.Dequeue();
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = _Files.Dequeue();
                         f.BeginInvoke(new Action(() => typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty })));
-                        idle = 0;
                     }
-                    else if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+                    else if (f.GetType().Name == "MessageBoxForm")
                     {
-                        captions.Add(f.Text);
+                        Captions.Add(f.Text);
                         f.Close();
-                        idle = 0;
                     }
                 }
-                if (queue.Count == 0 && idle > 40)
-                    timer.Dispose();
             };
-            timer.Start();
-            return captions;
+            _Timer.Start();
+        }
+
+        public void Dispose()
+        {
+            _Timer.Dispose();
         }
     }
 }
