@@ -26,7 +26,6 @@ namespace ServiceApplication
     private ConfigDownloader _Downloader;
     private UpdateChecker _UpdateChecker;
     private int LMCMotor = 1;
-    private bool DeviceAdded;
     private int _ComErrorCount;
     private bool _Jesus;
     private int _JesusCounter;
@@ -139,9 +138,22 @@ namespace ServiceApplication
         // These start disabled (designer) and follow the connection.
         foreach (var c in new Control[] { tsLTCDeviceAction, tsHubDeviceAction, sysModePanel, phTestPanel, lmcsysModePanel, panelHubConfigIndex })
           c.Enabled = value;
-        foreach (var i in new ToolStripItem[] { tsCloseConnection, tsStartPoll, tsStartPollConfig, tsRefeshAll, tsDirectSpeedUp, tsDirectSpeedDown,
+        foreach (var i in new ToolStripItem[] { tsCloseConnection, tsOpenForDL, tsUploadConfiguration, tsStartPoll, tsStartPollConfig, tsRefeshAll, tsDirectSpeedUp, tsDirectSpeedDown,
           tsDirectPWMControlLeft, tsDirectPWMControlUp, tsDirectPWMControlDown, tsDirectPWMControlRight,
           tsDirectCurrentControlLeft, tsDirectCurrentControlUp, tsDirectCurrentControlDown, tsDirectCurrentControlRight })
+          i.Enabled = value;
+      }
+    }
+
+    private bool _DeviceAdded;
+    private bool DeviceAdded
+    {
+      get { return _DeviceAdded; }
+      set
+      {
+        _DeviceAdded = value;
+        // These start disabled (designer) and follow the open configuration.
+        foreach (var i in new ToolStripItem[] { tsCloseConfig, tsSaveConfig, tsBackup, tsMetadata, tsSearch, tsMassList, tsLongTermTest })
           i.Enabled = value;
       }
     }
