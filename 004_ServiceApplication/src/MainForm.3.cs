@@ -1,5 +1,5 @@
 using RemoteHandler;
-using RemoteHandler.LTCDevice;
+using static RemoteHandler.LTCDevice;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -213,22 +213,24 @@ namespace ServiceApplication
             }));            
             switch (_Device.WhoAmI)
             {
-                case WhoAmIs.LTC6804_2:
-                case WhoAmIs.LTC6804_1:
+                case WhoAmIs.LTCD:
+                case WhoAmIs.LTC:
+                case WhoAmIs.LTC230V:
                     LTCRegisterChanged(e);
                     break;
                 case WhoAmIs.LMC:
+                case WhoAmIs.LMCD:
                     BeginInvoke(new Action(() =>
                     {
                         LMCRegisterChanged(e);
                     }));
                     break;
-                case WhoAmIs.LTCHub:
+                case WhoAmIs.Hub:
                     {
                         HUBRegisterChanged( e);
                         break;
                     }
-                case WhoAmIs.LTCBattery:
+                case WhoAmIs.Battery:
                     {
                         BatteryRegisterChanged(e);
                         break;
@@ -260,7 +262,7 @@ namespace ServiceApplication
                             item.Click += NewConfigtableitem_Click;
                             configurationToolStripMenuItem.DropDownItems.Add(item);
                             break;
-                        case RegisterRange.RangeTypes.Info:
+                        case RegisterRange.RangeTypes.Information:
                             item.Click += NewInfotableitem_Click;
                             informationTablesToolStripMenuItem.DropDownItems.Add(item);
                             break;
@@ -400,6 +402,9 @@ namespace ServiceApplication
                 MessageBox.Show($"Invalid configuration:\n\n{filename}", "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             else
             {
+                // The configuration open before is closed first, as "Close config" does.
+                if (Connected) tsCloseConnection_Click(null, null);
+                RemoveDevice();
                 string layoutFile = "";
                 Restore restore = new Restore(filename);
                 _Configuration = new DeviceConfiguration();
@@ -453,33 +458,32 @@ namespace ServiceApplication
                 _Configuration.Device.FillUpCollections();
                 Text = new FileInfo(filename).Name + " - LTC Service Application";
 
-                // The handler is attached to the new device only; the device being replaced is not
-                // detached here.
                 _Device.RegisterChanged += _Device_RegisterChanged;
                 if (_Communication != null) _Communication.AddDevice(_Device.LTCDevice);
                 FillConfigCollections();
                 DeviceAdded = true;
                 switch (_Device.WhoAmI)
                 {
-                    case WhoAmIs.LTCBattery:
+                    case WhoAmIs.Battery:
                         panelLTC.Visible = false;
                         panelHub.Visible = false;
                         panelLMC.Visible = false;
                         panelBattery.Visible = true;
                         tsHubDeviceAction.Visible = false;
-                        tsLTCMove.Visible = false;
+                        tsLTCDeviceAction.Visible = false;
                         tsLTCMove.Visible = false;
                         tsLongTermTest.Visible = false;
                         tsWizard.Visible = false;
                         break;
                     case WhoAmIs.LMC:
+                    case WhoAmIs.LMCD:
                         {
                             panelLTC.Visible = false;
                             panelHub.Visible = false;
                             panelBattery.Visible = false;
                             panelLMC.Visible = true;
                             tsHubDeviceAction.Visible = false;
-                            tsLTCMove.Visible = true;
+                            tsLTCDeviceAction.Visible = true;
                             tsLTCMove.Visible = false;
                             tsLongTermTest.Visible = false;
                             tsWizard.Visible = true;
@@ -501,8 +505,9 @@ namespace ServiceApplication
                             }
                             break;
                         }
-                    case WhoAmIs.LTC6804_1:
-                    case WhoAmIs.LTC6804_2:
+                    case WhoAmIs.LTC:
+                    case WhoAmIs.LTCD:
+                    case WhoAmIs.LTC230V:
                         {
                             if (foundConfig.Device.LTCDevice.ParameterSetID > 8) 
                             { 
@@ -532,7 +537,7 @@ namespace ServiceApplication
 
                             break;
                         }
-                    case WhoAmIs.LTCHub:
+                    case WhoAmIs.Hub:
                         {
                             tsWizard.Visible = false;
                             tsWizard.Enabled = true;
@@ -540,6 +545,7 @@ namespace ServiceApplication
                             panelLTC.Visible = false;
                             panelHub.Visible = true;
                             panelLMC.Visible = false;
+                            panelBattery.Visible = false;
                             tsLTCDeviceAction.Visible = false;
                             tsLTCMove.Visible = false;
                             tsHubDeviceAction.Visible = true;
@@ -559,7 +565,7 @@ namespace ServiceApplication
                                 fdata.DescriptionColumnVisible, fdata.DescriptionColumnWith, fdata.ValueColumnWith,TableTypes.Configuration);
 
                             break;
-                        case TableTypes.Monitor:
+                        case TableTypes.Information:
                             CreateViewer(fdata.Title, fdata.TableName, fdata.Guid, new Point(fdata.Location.X, fdata.Location.Y), new Size(fdata.Size.Width, fdata.Size.Height),
                                 fdata.DescriptionColumnVisible, fdata.DescriptionColumnWith, fdata.ValueColumnWith, fdata.PollInterval);
                             break;
@@ -702,9 +708,9 @@ namespace ServiceApplication
                         // value, for example 1 and 1 give 0 for motor 3.
                         if (_Device.MaxMotorCount == 3 && _Device.FirmwareBuild == 100) // make sure the motor invert values differ if they are the same
                         {
-                            if (_Device["MotorDrive.Motor1.InvertSenseDirection"].Value == _Device["MotorDrive.Motor2.InvertSenseDirection"].Value)
+                            if (_Downloader.DUT["MotorDrive.Motor1.InvertSenseDirection"].Value == _Downloader.DUT["MotorDrive.Motor2.InvertSenseDirection"].Value)
                             {
-                                _Device["MotorDrive.Motor3.InvertSenseDirection"].Value = (ushort)(_Device["MotorDrive.Motor1.InvertSenseDirection"].Value == 1 ? 0 : 1);
+                                _Downloader.DUT["MotorDrive.Motor3.InvertSenseDirection"].Value = (ushort)(_Downloader.DUT["MotorDrive.Motor1.InvertSenseDirection"].Value == 1 ? 0 : 1);
                             }
                         }
                         break;
@@ -725,10 +731,12 @@ namespace ServiceApplication
             switch (_Downloader.DUT.WhoAmI)
             {
                 case Device.WhoAmIs.LMC:
+                case Device.WhoAmIs.LMCD:
                     _Downloader.DUT["SystemControl.Save"].Value = 0;
                     break;
-                case Device.WhoAmIs.LTC6804_1:
-                case Device.WhoAmIs.LTC6804_2:
+                case Device.WhoAmIs.LTC:
+                case Device.WhoAmIs.LTCD:
+                case Device.WhoAmIs.LTC230V:
                     {
                         // For LTC6804 devices, only parameter sets 7 and 11 trigger a save; other
                         // sets are not saved before the reset. Set 7 writes 0 and then 1 to Save.
@@ -779,7 +787,7 @@ namespace ServiceApplication
                 
                     Restore restore = new Restore(_Downloader.Filename);
                     _Downloader.DUT = new Device(_Downloader.Configuration.Device.LTCDevice.WhoAmI, _Downloader.Configuration.Device.LTCDevice.ParameterSetID);
-                    _Downloader.DUT.FirmwareVersion = _Finder.Firmware;
+                    _Downloader.DUT.FirmwareVersion = _Finder?.Firmware ?? _Device.FirmwareVersion;
                     _Downloader.DUT.LTCDevice.SlaveID = SlaveAddress;
                     foreach (Register r in _Downloader.DUT.LTCDevice.Registers)
                     {

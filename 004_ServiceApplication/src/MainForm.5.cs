@@ -38,9 +38,8 @@ namespace ServiceApplication
         private void tsBackup_Click(object sender, EventArgs e)
         {
             _Configuration.Save(BackupDirectory + _Device.Backup2Filename);
-            // The mass parameter lists record BackupFilename, while the configuration itself is
-            // saved under Backup2Filename.
-            _MassParamLists.ForEach(f => f.LastFile = BackupDirectory + _Device.BackupFilename);
+            // The mass parameter lists record the backup just written.
+            _MassParamLists.ForEach(f => f.LastFile = BackupDirectory + _Device.Backup2Filename);
         }
 
         private void txtSlaveAddress_KeyDown(object sender, KeyEventArgs e)
@@ -313,10 +312,13 @@ namespace ServiceApplication
             switch (_Device.WhoAmI)
             {
                 case Device.WhoAmIs.LTC:
-                case Device.WhoAmIs.LTCHub:
+                case Device.WhoAmIs.LTCD:
+                case Device.WhoAmIs.LTC230V:
+                case Device.WhoAmIs.Hub:
                     LTCWizard();
                     break;
                 case Device.WhoAmIs.LMC:
+                case Device.WhoAmIs.LMCD:
                     // Parameter set 3 gets the older LMC wizard; every other parameter set opens
                     // the V4 wizard.
                     if (_Device.ParameterSetID == 3)
@@ -353,10 +355,10 @@ namespace ServiceApplication
             Device.Buttons activeButton = (Device.Buttons)int.Parse((sender as Button).Tag.ToString());
             switch (activeButton)
             {
-                case Device.Buttons.LMCUP:
+                case Device.Buttons.Up:
                     _Device.SetGroupRegister("TestSettings.M" + LMCMotor.ToString() + ".Direction", 1);
                     break;
-                case Device.Buttons.LMCDOWN:
+                case Device.Buttons.Down:
                     _Device.SetGroupRegister("TestSettings.M" + LMCMotor.ToString() + ".Direction", 0);
                     break;
             }
@@ -374,15 +376,15 @@ namespace ServiceApplication
             Device.Buttons activeButton = SetTestDirection(sender);
             if (rbLMCPWMMode.Checked)
             {
-                _Device["MotorControl.MotorMode"].Value = 1;
+                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = 1;
             }
             else if (rbLMCCurrentMode.Checked)
             {
-                _Device["MotorControl.MotorMode"].Value = 2;
+                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = 2;
             }
             else if (rbLMCSpeedMode.Checked)
             {
-                _Device["MotorControl.MotorMode"].Value = 3;
+                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = 3;
             }
             else if (rbLMCNormalMode.Checked)
             {
@@ -400,7 +402,7 @@ namespace ServiceApplication
             if (chkLMCAutomove.Checked) return;
             if (rbLMCNormalMode.Checked)
             {
-                _Device["KeyboardParameters.KeyboardCommand"].Value = (ushort)(Device.Buttons.NA);
+                _Device["KeyboardParameters.KeyboardCommand"].Value = (ushort)(Device.Buttons.Stop);
             }
             else
             {
@@ -423,7 +425,7 @@ namespace ServiceApplication
         {
             if (_WifiModuleConnection == null)
             {
-                _WifiModuleConnection = new SerialTerminal();
+                _WifiModuleConnection = new SerialTerminalForm();
                 _WifiModuleConnection.FormClosed += _WifiModuleConnection_FormClosed;
                 _WifiModuleConnection.Port = Settings.WifiSerialPort;
                 _WifiModuleConnection.Show(this);
@@ -483,7 +485,7 @@ namespace ServiceApplication
         {
             if (_Device != null)
             {
-                _Device["SystemControl.SystemMode"].Value = (ushort)Device.Buttons.HUBREFRUN;
+                _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.ReferenceMode;
             }
         }
 
@@ -620,7 +622,7 @@ namespace ServiceApplication
         private void TsResetAll_Click(object sender, EventArgs e)
         {
             if (!(DeviceAdded && Connected)) return;
-            _Device["SystemControl.LTCRegWAddress"].Value = (ushort)Device.Registers.I2CReset;
+            _Device["SystemControl.LTCRegWAddress"].Value = (ushort)Device.LTCRegAddresses.I2CReset;
             // Writing the value register is what triggers the write to the address set just
             // before, so the address must be written first; the value itself is not used.
             _Device["SystemControl.LTCRegWValue"].Value = 1;// any value
