@@ -66,6 +66,7 @@ namespace ServiceApplication
             this.dgvCompare.AllowUserToDeleteRows = false;
             this.dgvCompare.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dgvCompare.Columns.Add("Register", "Register");
+            this.dgvCompare.Columns[0].FillWeight = 300F;
             this.dgvCompare.Columns.Add("M1", "M1");
             this.dgvCompare.Columns.Add("M2", "M2");
             this.dgvCompare.Columns.Add("M3", "M3");

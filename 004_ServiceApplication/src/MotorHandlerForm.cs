@@ -114,6 +114,7 @@ namespace ServiceApplication
             this.dgvMotors.AllowUserToDeleteRows = false;
             this.dgvMotors.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dgvMotors.Columns.Add("Register", "Register");
+            this.dgvMotors.Columns[0].FillWeight = 250F;
             this.dgvMotors.Columns[0].ReadOnly = true;
             this.dgvMotors.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgvMotors.Name = "dgvMotors";
