@@ -35,6 +35,7 @@ namespace ServiceApplication
                 {
                     _SerialPort = new SerialPort(Port, int.Parse(cmbBaud.Text));
                     _SerialPort.Open();
+                    Text = "Serial terminal - " + Port;
                     pollTimer.Start();
                 }
                 else
