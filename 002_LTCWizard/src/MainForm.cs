@@ -351,14 +351,14 @@ namespace LTCWizard
 
         // Without the device feature, a device is still allowed when its vendor is 0 or matches
         // the licence's company; any other vendor is refused and marked as a connection error,
-        // which stops the calling action.
+        // which stops the calling action (set on the field, so no "Communication failed!" box follows).
         if (!LTCLicenseChecker.CheckLicense(LicenseInfoAttribute.LTCLicenseEntries.Feature_Device))
         {
           if ((_Finder.VendorID != LTCLicenseChecker.CurrentLicense.CompanyIdentifier) && (_Finder.VendorID != 0))
           {
             MessageBox.Show("No license to open this device", "License error", MessageBoxButtons.OK, MessageBoxIcon.Information);
             LTCLicenseChecker.RunActivationForm(this.LicenseFile, true);
-            ConnectionError = true;
+            _ConnectionError = true;
           }
         }
       }
@@ -382,14 +382,14 @@ namespace LTCWizard
     }
 
     /// <summary>
-    /// Ports are sorted numerically, so COM10 follows COM9 instead of COM1. Convert.ToInt32 throws
-    /// on any port name that is not "COM" followed by digits.
+    /// Ports are sorted by the number in their name, so COM10 follows COM9 instead of COM1 and
+    /// /dev/ttyUSB10 follows /dev/ttyUSB9; a name without digits counts as 0.
     /// </summary>
     private void FillComports()
     {
       string[] ports = SerialPort.GetPortNames();
       var p =
-        from port in ports.OrderBy(port => Convert.ToInt32(port.Replace("COM", String.Empty)))
+        from port in ports.OrderBy(port => Convert.ToInt32("0" + new string(port.Where(char.IsDigit).ToArray())))
         select port;
 
       // clear existing entries

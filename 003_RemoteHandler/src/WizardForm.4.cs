@@ -3,13 +3,11 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using LTCDevice.Register;
-using LTCDevice.Extensions;
+using static RemoteHandler.LTCDevice.Register;
 
 
 namespace RemoteHandler
 {
-    using ButtonEvent = Device.ButtonEvent;
     using Buttons = Device.Buttons;
 
     public partial class WizardForm : Form
@@ -303,8 +301,8 @@ namespace RemoteHandler
 
                     case "PeripherialStatus.WifiAddressHI":
                     case "PeripherialStatus.WifiAddressLO":
-                    case "PeripherialStatus.WifiNetMaskHI":
-                    case "PeripherialStatus.WifiNetMaskLO":
+                    case "PeripherialStatus.WifiNetmaskHI":
+                    case "PeripherialStatus.WifiNetmaskLO":
                     case "PeripherialStatus.WifiGatewayHI":
                     case "PeripherialStatus.WifiGatewayLO":
                         BeginInvoke(new Action(() =>
@@ -873,7 +871,7 @@ namespace RemoteHandler
             if (y != 0) _Device["CollisionSettings.VelocityLimit_Y"].Value = y;
             if (z != 0) _Device["CollisionSettings.VelocityLimit_Z"].Value = z;
             if (tiltx != 0) _Device["CollisionSettings.TiltLimit_X"].Value = tiltx;
-            if (tilty != 0) _Device["CollisionSettings.TiltLimit_y"].Value = tilty;
+            if (tilty != 0) _Device["CollisionSettings.TiltLimit_Y"].Value = tilty;
             UpdateControls();
 
         }
