@@ -351,9 +351,7 @@ namespace ServiceApplication
             if (_CheckListForm != null) _CheckListForm.Close();
             if (_DataDumpForm != null) _DataDumpForm.Close();
             if (_STProgrammer != null) _STProgrammer.Close();
-            // _Communication is used here without a null check, so this handler assumes a
-            // connection has been created.
-            _Communication.Close();
+            _Communication?.Close();
             ConnectionError = false;
             Connected = false;
             this.Poll = false;
@@ -431,7 +429,7 @@ namespace ServiceApplication
                 case "TestSettings.Motor1.PWM":
                     this.BeginInvoke(new Action(() =>
                     {
-                        if (e.Value < tbPWM.Maximum)
+                        if (e.Value > tbPWM.Maximum) return;
                         tbPWM.Value = (int)e.Value;
                         nudLTCPWM.Value = (Decimal)e.Value;
                     }));
@@ -606,7 +604,7 @@ namespace ServiceApplication
                     if ("TestSettings.M" + LMCMotor + ".PWM" == e.Name)
                     {
                         lblPWMValue.Text = e.Value.ToString();
-                        tbLMCPWM.Value = (int)e.Value;
+                        if (e.Value <= tbLMCPWM.Maximum) tbLMCPWM.Value = (int)e.Value;
                     }
 
                     break;
@@ -617,7 +615,7 @@ namespace ServiceApplication
                     if ("TestSettings.M" + LMCMotor + ".Current" == e.Name)
                     {
                         lblCurrentValue.Text = e.Value.ToString();
-                        tbLMCCurrent.Value = (int)e.Value;
+                        if (e.Value <= tbLMCCurrent.Maximum) tbLMCCurrent.Value = (int)e.Value;
                     }
                     break;
 
@@ -628,7 +626,7 @@ namespace ServiceApplication
                     if ("TestSettings.M" + LMCMotor + ".SpeedReference" == e.Name)
                     {
                         lblSpeedValue.Text = e.Value.ToString();
-                        tbLMCSpeed.Value = (int)e.Value;
+                        if (e.Value <= tbLMCSpeed.Maximum) tbLMCSpeed.Value = (int)e.Value;
                     }
 
                     break;
