@@ -142,8 +142,8 @@ namespace ServiceApplication
             var sfd = new SaveFileDialog();
             sfd.InitialDirectory = UserConfigDirectory;
             sfd.Title = "Save chart";
-            sfd.DefaultExt = "ltc";
-            sfd.Filter = LTCLMCExtensionFilter;
+            sfd.DefaultExt = "xml";
+            sfd.Filter = "Chart layout (.xml)|*.xml";
             sfd.RestoreDirectory = true;
             var res = sfd.ShowDialog();
             if (res != DialogResult.OK) return;
@@ -176,8 +176,8 @@ namespace ServiceApplication
             var ofd = new OpenFileDialog();
             ofd.Title = "Open chart";
             ofd.RestoreDirectory = true;
-            ofd.DefaultExt = "ltc";
-            ofd.Filter = LTCLMCExtensionFilter;
+            ofd.DefaultExt = "xml";
+            ofd.Filter = "Chart layout (.xml)|*.xml";
             if (ofd.ShowDialog() != DialogResult.OK) return;
             // Existing charts are closed before the file is read. If reading then fails, the
             // method returns with no charts open.
@@ -246,7 +246,7 @@ namespace ServiceApplication
 
         private void CloseAllCharts()
         {
-            _ChartForms.ForEach((cf) => { cf.Close(); });
+            _ChartForms.ToList().ForEach((cf) => { cf.Close(); });
             _ChartForms.Clear();
         }
 
@@ -779,6 +779,7 @@ namespace ServiceApplication
                 _MotorHandlerForm = new MotorHandlerForm();
                 _MotorHandlerForm.Device = _Device;
                 _MotorHandlerForm.MdiParent = this;
+                _MotorHandlerForm.FormClosed += (s, a) => _MotorHandlerForm = null;
                 _MotorHandlerForm.Show();
             }
             else

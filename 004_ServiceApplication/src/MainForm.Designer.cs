@@ -195,6 +195,7 @@ namespace ServiceApplication
 			this.pollSetupToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.dataDumpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuAppVersion = new System.Windows.Forms.ToolStripMenuItem();
+			this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuStrip1 = new System.Windows.Forms.MenuStrip();
 			this.stuffToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.panelLMC = new System.Windows.Forms.Panel();
@@ -2222,6 +2223,14 @@ namespace ServiceApplication
 			this.mnuAppVersion.Text = "About";
 			this.mnuAppVersion.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
 			// 
+			// helpToolStripMenuItem
+			// 
+			this.helpToolStripMenuItem.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+			this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
+			this.helpToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
+			this.helpToolStripMenuItem.Text = "Help";
+			this.helpToolStripMenuItem.Click += new System.EventHandler(this.helpToolStripMenuItem_Click);
+			// 
 			// menuStrip1
 			// 
 			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -2231,6 +2240,7 @@ namespace ServiceApplication
             this.functionTablesToolStripMenuItem,
             this.connectToolStripMenuItem,
             this.mnuAppVersion,
+            this.helpToolStripMenuItem,
             this.chartToolStripMenuItem,
             this.stuffToolStripMenuItem});
 			this.menuStrip1.Location = new System.Drawing.Point(0, 0);
@@ -3449,6 +3459,7 @@ namespace ServiceApplication
 		private System.Windows.Forms.ToolStripMenuItem pollSetupToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem dataDumpToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem mnuAppVersion;
+		private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
 		private System.Windows.Forms.MenuStrip menuStrip1;
 		private System.Windows.Forms.ToolStripMenuItem stuffToolStripMenuItem;
 		private System.Windows.Forms.Panel panelLMC;

@@ -104,7 +104,7 @@ namespace ServiceApplication
 
       _ChartForms = new List<ChartForm>();
       tsUpdateInfo.Text = "Version: " + AppInfo.AssemblyVersion;
-      _UpdateChecker = new UpdateChecker("https://updates.example/apps/Updates.xml", "ServiceApp");
+      _UpdateChecker = new UpdateChecker(Settings.UpdateUrl, "ServiceApp");
       if (_UpdateChecker.Compare(AppInfo.AssemblyVer))
       {
         tsUpdateInfo.Text = "New version available: " + _UpdateChecker.UpdateVersion;

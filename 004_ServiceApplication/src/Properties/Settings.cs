@@ -130,6 +130,14 @@ namespace ServiceApplication.Properties
     }
 
     [global::System.Configuration.UserScopedSettingAttribute()]
+    [global::System.Configuration.DefaultSettingValueAttribute("https://updates.example/apps/Updates.xml")]
+    public string UpdateUrl
+    {
+      get { return (string)(this["UpdateUrl"]); }
+      set { this["UpdateUrl"] = value; }
+    }
+
+    [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Configuration.DefaultSettingValueAttribute("")]
     public string STLinkPath
     {
