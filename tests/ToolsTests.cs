@@ -215,16 +215,20 @@ namespace Tests
         }
 
         [Fact]
-        public void UpdateCheckerReadsTheVersionFromALocalUpdatesFile()
+        public void UpdateCheckAtStartReadsTheVersionFromTheUpdatesFileTheSettingNames()
         {
             string file = Path.GetTempFileName();
-            File.WriteAllText(file, "<Updates><ServiceApp><Version><Major>2</Major><Minor>1</Minor><Build>0</Build><Revision>7</Revision></Version>"
+            File.WriteAllText(file, "<Updates><ServiceApp><Version><Major>9</Major><Minor>1</Minor><Build>0</Build><Revision>7</Revision></Version>"
                 + "<Path>setup.msi</Path><Description>Fixes</Description></ServiceApp></Updates>");
+            Setting("UpdateUrl", file);
+            var main = WithDevice(new Device(Device.WhoAmIs.LTC, 11));
+            Setting("UpdateUrl", "");
+            Assert.Equal("New version available: 9.1.0.7", ((ToolStripStatusLabel)Field(main, "tsUpdateInfo")).Text);
+            main.Close();
+
             var checker = new UpdateChecker(file, "ServiceApp");
-            Assert.Equal(new Version(2, 1, 0, 7), checker.UpdateVersion);
-            Assert.True(checker.Compare(new Version(1, 0, 0, 0)));
-            Assert.False(checker.Compare(new Version(2, 1, 0, 7)));
             Assert.Equal("Fixes", checker.WhatsNew);
+            Assert.False(checker.Compare(new Version(9, 1, 0, 7)));
             Assert.False(new UpdateChecker(file, "OtherApp").Compare(new Version(1, 0, 0, 0)));
         }
     }
