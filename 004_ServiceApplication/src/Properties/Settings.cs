@@ -122,7 +122,7 @@ namespace ServiceApplication.Properties
     }
 
     [global::System.Configuration.UserScopedSettingAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("ws://127.0.0.1:8765/ws-device")]
+    [global::System.Configuration.DefaultSettingValueAttribute("ws://127.0.0.1:5080/ws-device")]
     public string CloudServerWebDataSocket
     {
       get { return (string)(this["CloudServerWebDataSocket"]); }
