@@ -137,9 +137,9 @@ namespace Tests
             }
         }
 
-        string SaveConfiguration(Action<Device> values, DeviceConfiguration.MetaDataDescriptor metadata = null)
+        string SaveConfiguration(Action<Device> values, DeviceConfiguration.MetaDataDescriptor metadata = null, int whoami = 0, int paramset = 11)
         {
-            var device = new Device(0, 11);
+            var device = new Device(whoami, paramset);
             values(device);
             string path = Path.Combine(_Dir, "config.ltc");
             new DeviceConfiguration { Device = device, Metadata = metadata ?? new DeviceConfiguration.MetaDataDescriptor() }.Save(path);
@@ -159,11 +159,13 @@ namespace Tests
             Assert.Equal("config.ltc", Control<Label>("lblCurrentConfig").Text);
         }
 
-        [Fact]
-        public void DownloadEndsInSuccessAndTheUnitHoldsTheFilesValues()
+        [Theory]
+        [InlineData(0, 11, 36000, 28010)]
+        [InlineData(1, 4, 52000, 40001)]
+        public void DownloadEndsInSuccessAndTheUnitHoldsTheFilesValues(int whoami, int paramset, int address, int flag)
         {
-            Connect();
-            Setting("LastConfig", SaveConfiguration(d => { d[36000].Value = 1234; d[28010].Value = 1; }));
+            Connect("--whoami " + whoami + " --paramset " + paramset);
+            Setting("LastConfig", SaveConfiguration(d => { d[address].Value = 1234; d[flag].Value = 1; }, null, whoami, paramset));
 
             Call("btnDoit_Click");
             var watch = Stopwatch.StartNew();
@@ -174,8 +176,8 @@ namespace Tests
             }
 
             Assert.Equal("Ready!", Control<Label>("lblStatus").Text);
-            Assert.Equal(1234, _Unit[36000]);
-            Assert.Equal(1, _Unit[28010]);
+            Assert.Equal(1234, _Unit[address]);
+            Assert.Equal(1, _Unit[flag]);
         }
 
         [Fact]

@@ -628,11 +628,11 @@ namespace LTCDownloader
             // false. If it does, that layout's default values replace those of the device under
             // test. For example, a unit with WhoAmI 5 and set V11 loads
             // "ParamSet-I5-V11-Layout.xml".
-            if (_Finder.WhoAmI != (ushort)_Downloader.Configuration.Device.WhoAmI)
+            if (_Finder.WhoAmI != (ushort)_Downloader.Configuration.Device.LTCDevice.WhoAmI)
             {
                 string filename = "ParamSet-I" + _Finder.WhoAmI + "-V" + _Finder.ParameterSetID.ToString() + "-Layout.xml";
                 DeviceConfiguration conf = DeviceConfiguration.OpenResource(Device.GetResourceTextFile(filename));
-                if (conf == null || conf.Device.LTCDevice.Map != (ushort)_Downloader.Configuration.Device.WhoAmI)
+                if (conf == null || conf.Device.LTCDevice.Map != (ushort)_Downloader.Configuration.Device.LTCDevice.WhoAmI)
                 {
                     MessageBox.Show("Invalid configuration:\n\n" + _Downloader.Filename + "\n\n" + "No layout " + filename + " maps this device onto the configuration's device type.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     State = Steps.Fail;
