@@ -208,7 +208,11 @@ namespace Tests
         public void RegisterDocumentationListsTheMapsRegisters()
         {
             var device = new Device(Device.WhoAmIs.LTC, 11);
-            string page = device.GenerateDoc(Device.GetResourceTextFile("DocumentationTemplate.html"));
+            var main = WithDevice(device);
+            Click(main, "deviceRegisterDocumentationToolStripMenuItem_Click");
+            main.Close();
+            string page = File.ReadAllText("documentation.html");
+            File.Delete("documentation.html");
             Assert.DoesNotContain("{$", page);
             Assert.All(device.Registers, r => Assert.Contains("<td class=\"register\">" + r.Address + "</td>", page));
             Assert.Contains("Keyboard.PressEvent", page);

@@ -935,24 +935,12 @@ namespace LTCDownloader
 
         private void openAppFolderToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            OpenFolder(Path.GetDirectoryName(Application.ExecutablePath));
+            FileAssociation.Open(Path.GetDirectoryName(Application.ExecutablePath));
         }
 
         private void openAppDataDirectoryToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            OpenFolder(AppDataDir);
-        }
-
-        /// <summary>
-        /// Mono's Process.Start cannot hand a folder to the desktop on Linux (it throws), so there
-        /// the folder goes to xdg-open, with the backslashes that MONO_IOMAP maps for file access.
-        /// </summary>
-        private static void OpenFolder(string folder)
-        {
-            if (Environment.OSVersion.Platform == PlatformID.Unix)
-                Process.Start("xdg-open", "\"" + folder.Replace('\\', '/') + "\"");
-            else
-                Process.Start(folder);
+            FileAssociation.Open(AppDataDir);
         }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.Diagnostics;
 using Microsoft.Win32;
 
 namespace RemoteHandler
@@ -36,6 +38,19 @@ namespace RemoteHandler
                 }
             }
             Registry.CurrentUser.DeleteSubKeyTree(Classes + progId, false);
+        }
+
+        /// <summary>
+        /// Opens a file, folder or address with the program the desktop associates with it. Mono's
+        /// Process.Start cannot hand a document or folder to the desktop on Linux (it throws), so there
+        /// the path goes to xdg-open, with the backslashes that MONO_IOMAP maps for file access.
+        /// </summary>
+        public static void Open(string path)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + path.Replace('\\', '/') + "\"");
+            else
+                Process.Start(path);
         }
     }
 }

@@ -357,7 +357,7 @@ namespace ServiceApplication
         {
             // The path is built by plain string concatenation, so LTCPath has to begin with a
             // separator.
-            Process.Start(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + LTCPath);
+            FileAssociation.Open(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + LTCPath);
         }
 
         private void configurationComparatorToolStripMenuItem_Click(object sender, EventArgs e)

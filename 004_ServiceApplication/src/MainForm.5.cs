@@ -446,7 +446,7 @@ namespace ServiceApplication
                 // The file is written to the current working directory and overwritten each time,
                 // then opened with the program associated with .html.
                 File.WriteAllText("documentation.html", doc);
-                Process.Start("documentation.html");
+                FileAssociation.Open("documentation.html");
 
             }
         }
@@ -611,12 +611,12 @@ namespace ServiceApplication
         private void helpToolStripMenuItem_Click(object sender, EventArgs e)
         {
             File.WriteAllText("Help.md.txt", Device.GetResourceTextFile("Help.md.txt"));
-            Process.Start("Help.md.txt");
+            FileAssociation.Open("Help.md.txt");
         }
 
         private void openAppDirectoryToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start(Application.StartupPath);
+            FileAssociation.Open(Application.StartupPath);
         }
 
         private void TsResetAll_Click(object sender, EventArgs e)

@@ -119,7 +119,7 @@ namespace ServiceApplication
       {
         if (MessageBox.Show("New version available with following changes:\n\n" + _UpdateChecker.WhatsNew + "\n\nDo you want to download it?", "New version: " + _UpdateChecker.UpdateVersion.ToString(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
         {
-          System.Diagnostics.Process.Start(_UpdateChecker.NewVersionPath);
+          FileAssociation.Open(_UpdateChecker.NewVersionPath);
           Environment.Exit(0);
         }
       }
