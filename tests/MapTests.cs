@@ -146,6 +146,9 @@ namespace Tests
             Assert.True(DeviceConfiguration.ConvertConfiguration(Path.Combine(dir, "v11.ltc"), Path.Combine(dir, "a.ltc")));
             Assert.True(DeviceConfiguration.ConvertConfiguration(Path.Combine(dir, "v7.ltc"), Path.Combine(dir, "b.ltc")));
             Assert.False(DeviceConfiguration.ConvertConfiguration(Path.Combine(dir, "missing.ltc"), Path.Combine(dir, "c.ltc")));
+            File.WriteAllText(Path.Combine(dir, "text.ltc"), "no xml");
+            Assert.False(DeviceConfiguration.ConvertConfiguration(Path.Combine(dir, "text.ltc"), Path.Combine(dir, "d.ltc")));
+            Assert.Empty(Directory.GetFiles(dir, "*_d.ltc"));
 
             foreach (var version in new[] { 7, 8, 10, 11 })
             {

@@ -21,13 +21,13 @@ namespace RemoteHandler
         /// </summary>
         public static bool ConvertConfiguration(string sourcefile, string targetfile)
         {
+            DeviceConfiguration dev = Open(sourcefile);
+            if (dev == null)
+                return false;
             // Register values are read through Device.Restore from the same file, not taken from
             // the deserialised object, so the registers of a freshly built device for the same
             // WhoAmI and parameter set are filled by address.
             Device.Restore parser = new Device.Restore(sourcefile);
-            DeviceConfiguration dev = Open(sourcefile);
-            if (dev == null)
-                return false;
             DeviceConfiguration target = new DeviceConfiguration();
 
             target.Device = new Device(dev.Device.LTCDevice.WhoAmI, dev.Device.LTCDevice.ParameterSetID);
