@@ -98,6 +98,10 @@ namespace Tests
             _Dialogs.Answer(saved);
             Click(_Form, "tsOpenConfig_Click");
             Assert.Equal(1234, DeviceOf(_Form)["TableSpecification.SpeedTarget"].Value);
+
+            // File -> Exit closes the window as its closing button does.
+            Get<ToolStripMenuItem>(_Form, "exitToolStripMenuItem").PerformClick();
+            Assert.True(_Form.IsDisposed);
         }
 
         [Fact]

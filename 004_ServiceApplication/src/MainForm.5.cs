@@ -114,6 +114,11 @@ namespace ServiceApplication
             SaveConfiguration(true);
         }
 
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
         private void logWindowToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (_LogWindow == null)

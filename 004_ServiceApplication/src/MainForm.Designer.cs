@@ -2014,6 +2014,7 @@ namespace ServiceApplication
 			this.exitToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F10;
 			this.exitToolStripMenuItem.Size = new System.Drawing.Size(236, 22);
 			this.exitToolStripMenuItem.Text = "E&xit";
+			this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
 			// 
 			// motorComparatorToolStripMenuItem
 			// 
