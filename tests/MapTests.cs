@@ -82,6 +82,25 @@ namespace Tests
             Assert.Equal(0, device.ParameterSetID);
         }
 
+        [Fact]
+        public void LMCSpecificationGivesAMotorItsSpeedsAndSkipsTheRampsOfAMotorWithoutRampTimes()
+        {
+            var device = new Device(Device.WhoAmIs.LMC, 4);
+            foreach (var pair in new[] { "NormalModeSettings.M1.PathRaw=1000", "NormalModeSettings.M1.PathLength=500", "MotorDrive.M1.SpeedMeasurementPrescaler=50",
+                "MotorSpecification.M1.SpeedTarget=20", "MotorSpecification.M1.AccelerationTime=100", "MotorSpecification.M1.DecelerationTime=200",
+                "MotorSpecification.M1.ReferenceSpeedTarget=10", "MotorSpecification.M1.ReferenceAccelerationTime=50" })
+                device[pair.Split('=')[0]].Value = ushort.Parse(pair.Split('=')[1]);
+
+            device.LMCApplySpecification(1);
+            device.LMCApplySpecification(2);
+
+            // 20 mm/s x 2 raw/mm x 80 x 50 / 10000 = 16; ramps 16 x 50 / 100, / 200; reference 8 x 50 / 50.
+            Assert.Equal(16, device["NormalModeSettings.M1.SpeedTarget"].Value);
+            Assert.Equal(8, device["NormalModeSettings.M1.SpeedIncrement"].Value);
+            Assert.Equal(4, device["NormalModeSettings.M1.SpeedDecrement"].Value);
+            Assert.Equal(8, device["ReferenceModeSettings.M1.SpeedIncrement"].Value);
+        }
+
         static string TempDir()
         {
             var dir = Path.Combine(Path.GetTempPath(), "maptests-" + Guid.NewGuid().ToString("N"));

@@ -1231,14 +1231,21 @@ namespace RemoteHandler
             // Same conversion as ApplySpecification, but with this motor's prescaler. The ramp
             // factor is fixed at 25 here rather than taken from RampTimePrescaler.
             this[normalprefix + "SpeedTarget"].Value = (ushort)((((this[prefix + "SpeedTarget"].Value * totaldistance) * 16) * 5) * this[driveprefix + "SpeedMeasurementPrescaler"].Value / 10000.0);
-            // Uses the just-stored, truncated SpeedTarget. For example, 16 × 50 / 100 gives 8. An
-            // acceleration time of 0 throws and is not caught here.
-            this[normalprefix + "SpeedIncrement"].Value = (ushort)((this[normalprefix + "SpeedTarget"].Value * 2 * 25) / this[prefix + "AccelerationTime"].Value);
-            this[normalprefix + "SpeedDecrement"].Value = (ushort)((this[normalprefix + "SpeedTarget"].Value * 2 * 25) / this[prefix + "DecelerationTime"].Value);
+            // Uses the just-stored, truncated SpeedTarget. For example, 16 × 50 / 100 gives 8. A
+            // ramp time of 0 throws DivideByZeroException, which the catch below swallows, as in
+            // ApplySpecification, so the remaining registers keep their old values.
+            try
+            {
+                this[normalprefix + "SpeedIncrement"].Value = (ushort)((this[normalprefix + "SpeedTarget"].Value * 2 * 25) / this[prefix + "AccelerationTime"].Value);
+                this[normalprefix + "SpeedDecrement"].Value = (ushort)((this[normalprefix + "SpeedTarget"].Value * 2 * 25) / this[prefix + "DecelerationTime"].Value);
 
-            this[referenceprefix + "SpeedTarget"].Value = (ushort)(((this[prefix + "ReferenceSpeedTarget"].Value * totaldistance) * 16 * 5) * this[driveprefix + "SpeedMeasurementPrescaler"].Value / 10000.0);
-            this[referenceprefix + "SpeedIncrement"].Value = (ushort)((this[referenceprefix + "SpeedTarget"].Value * 2 * 25) / this[prefix + "ReferenceAccelerationTime"].Value);
+                this[referenceprefix + "SpeedTarget"].Value = (ushort)(((this[prefix + "ReferenceSpeedTarget"].Value * totaldistance) * 16 * 5) * this[driveprefix + "SpeedMeasurementPrescaler"].Value / 10000.0);
+                this[referenceprefix + "SpeedIncrement"].Value = (ushort)((this[referenceprefix + "SpeedTarget"].Value * 2 * 25) / this[prefix + "ReferenceAccelerationTime"].Value);
+            }
+            catch (DivideByZeroException)
+            {
 
+            }
         }
 
 
