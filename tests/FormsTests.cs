@@ -99,17 +99,28 @@ namespace Tests
         {
             var form = new SearchForm();
             form.Show();
-            form.Registers = new List<LTCDevice.Register> { Reg("Speed", 120), Reg("Offset", 312, "height offset"), Reg("Limit", 45) };
-            var rows = form.Controls.OfType<DataGridView>().Single().Rows;
+            var registers = new Device(0, 11).GetWritableRegisters();   // the program's list: several hundred
+            registers.Last().HelpText = "a quirk of the test";
+            form.Registers = registers;
+            var grid = form.Controls.OfType<DataGridView>().Single();
             var search = Find<TextBox>(form, "txtSearch");
-            Func<string[]> visible = () => rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => ((Device.Field)r.Cells[0].Value).Address.ToString()).ToArray();
+            // what the grid holds and draws, not the Visible flags alone
+            Func<string[]> shown = () => grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => ((Device.Field)r.Cells[0].Value).Address.ToString()).ToArray();
 
-            search.Text = "HEIGHT";
-            Assert.Equal(new[] { "312" }, visible());
-            search.Text = "12";
-            Assert.Equal(new[] { "120", "312" }, visible());
+            search.Text = "KeyboardMute";
+            Assert.Equal(new[] { "3004" }, shown());
+            Assert.Equal(new[] { 1, 1 }, new[] { grid.Rows.Count, grid.DisplayedRowCount(false) });
+            ServiceApplicationTests.Call(form, "dataGridView1_CellMouseEnter", null, new DataGridViewCellEventArgs(1, 0));
+            Assert.StartsWith("KeyboardSettings.KeyboardMute [3004]", Find<Label>(form, "lblHelpText").Text);   // the row's register
+            search.Text = "QUIRK";
+            Assert.Equal(new[] { registers.Last().Address.ToString() }, shown());
+            search.Text = "nosuchregister";
+            Assert.Equal(new[] { 0, 0 }, new[] { grid.Rows.Count, grid.DisplayedRowCount(false) });
+            search.Text = "12";                       // 12 addresses hold 12, and SSIDChar12, PSKChar12
+            Assert.Equal(new[] { 14, 14 }, new[] { grid.Rows.Count, shown().Length });
+            Assert.Contains("48022", shown());
             search.Text = "";
-            Assert.Equal(3, visible().Length);
+            Assert.Equal(registers.Count, grid.Rows.Count);
             form.Close();
         }
     }

@@ -15,6 +15,7 @@ namespace RemoteHandler
     public class SearchForm : Form
     {
         private List<LTCDevice.Register> _Registers;
+        private List<LTCDevice.Register> _All;
         private bool _EnableUpdate = true;
         private Timer _Timer;
         private DataTable _Dt = new DataTable();
@@ -32,10 +33,10 @@ namespace RemoteHandler
         public List<LTCDevice.Register> Registers
         {
             get => 
-                this._Registers;
+                this._All;
             set
             {
-                this._Registers = value;
+                this._Registers = this._All = value;
                 this._Dt.Rows.Clear();
                 this.AddRegisterRows();
                 base.Refresh();
@@ -226,41 +227,27 @@ namespace RemoteHandler
         private void txtSearch_TextChanged(object sender, EventArgs e)
         {
             ushort num;
-            CurrencyManager manager = (CurrencyManager) this.BindingContext[this.dataGridView1.DataSource];
-            // While bound, the grid refuses to hide the row at the currency manager's position.
-            // Suspending binding lets any row be hidden.
-            manager.SuspendBinding();
             if (ushort.TryParse(this.txtSearch.Text, out num))
             {
             }
-            DataGridViewRow current = null;
-            foreach (DataGridViewRow row in (IEnumerable) this.dataGridView1.Rows)
+            // The rows are rebuilt from the registers that match, so rows and _Registers keep the
+            // same order.
+            this._Registers = new List<LTCDevice.Register>();
+            foreach (LTCDevice.Register reg in this._All)
             {
-                Device.Field field = row.Cells[0].Value as Device.Field;
+                Device.Field field = new Device.Field(reg.Address, "Field", reg.FullName + " @{Address}", reg.HelpText);
                 // A row stays visible if its address equals the number, or if its name or help
                 // text contains the search text ignoring case, or if its address digits contain
                 // it. For example, "12" keeps addresses 12, 120 and 312. Empty text keeps every
                 // row.
                 bool visible = ((field.Address == num) || (field.FriendlyName.ToLower().Contains(this.txtSearch.Text.ToLower()) || field.HelpText.ToLower().Contains(this.txtSearch.Text.ToLower()))) || field.Address.ToString().Contains(this.txtSearch.Text);
-                // Mono refuses to hide the row at the currency manager's position even while
-                // binding is suspended, so that row is hidden after the position has moved.
-                if (!visible && row.Index == manager.Position)
+                if (visible)
                 {
-                    current = row;
-                    continue;
-                }
-                row.Visible = visible;
-            }
-            foreach (DataGridViewRow row in (IEnumerable) this.dataGridView1.Rows)
-            {
-                if (current != null && row.Visible && row != current)
-                {
-                    manager.Position = row.Index;
-                    current.Visible = false;
-                    break;
+                    this._Registers.Add(reg);
                 }
             }
-            manager.ResumeBinding();
+            this._Dt.Rows.Clear();
+            this.AddRegisterRows();
             this.dataGridView1.Refresh();
         }
 
