@@ -94,6 +94,9 @@ namespace Tests
                 unit.WaitForRequest("#CMD up 1");
                 Mouse(Find<Button>(control, "btnUp"), "OnMouseUp");
                 unit.WaitForRequest("#CMD idle 1");
+                // The unit answers the control's "#CMD" poll with its table, so a new position shows.
+                unit[10001] = 425;
+                Pump(() => display.Text == "425");
                 control.CloseConnection();
                 form.Close();
             }

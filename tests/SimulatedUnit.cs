@@ -63,19 +63,28 @@ namespace Tests
         }
 
         /// <summary>
-        /// One register as the unit holds it, asked over its text port.
+        /// One register as the unit holds it, asked or written over its text port.
         /// </summary>
         public ushort this[int address]
         {
             get
             {
-                using (var client = new TcpClient("127.0.0.1", TextPort))
-                {
-                    var request = Encoding.ASCII.GetBytes("#GR=" + address + "\n");
-                    client.GetStream().Write(request, 0, request.Length);
-                    var line = new StreamReader(client.GetStream()).ReadLine();
-                    return ushort.Parse(line.Substring(line.IndexOf('=') + 1));
-                }
+                var line = Ask("#GR=" + address);
+                return ushort.Parse(line.Substring(line.IndexOf('=') + 1));
+            }
+            set
+            {
+                Ask("#R" + address + "=" + value);
+            }
+        }
+
+        private string Ask(string command)
+        {
+            using (var client = new TcpClient("127.0.0.1", TextPort))
+            {
+                var request = Encoding.ASCII.GetBytes(command + "\n");
+                client.GetStream().Write(request, 0, request.Length);
+                return new StreamReader(client.GetStream()).ReadLine();
             }
         }
 

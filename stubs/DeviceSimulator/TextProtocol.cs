@@ -3,7 +3,8 @@
 //   #GR=<addr>         one register
 //   #GT=<start>        the table that starts there (length from the --map ranges; unknown: none)
 //   #R<addr>=<value>   write a register
-//   #CMD ...           keypad command (idle, up, down, a position key), acknowledged only
+//   #CMD ...           keypad command (idle, up, down, a position key): the remote controls poll
+//                      with it after a key, so it is answered with the table at 10000, as "#GT=10000"
 // Each is answered by "#R<addr>=<value>" lines for the registers concerned, then "#OK"
 // ("#ERROR" for a line it does not understand), every line ending in "\n".
 using System;
@@ -54,7 +55,9 @@ namespace DeviceSimulator
                 _Sim.Registers[start] = value;
                 count = 1;
             }
-            else if (!command.StartsWith("#CMD "))
+            else if (command.StartsWith("#CMD "))
+                _Sim.Tables.TryGetValue(start = 10000, out count);
+            else
                 return "#ERROR\n";
 
             for (int i = start; i < start + count && i < 65536; i++)
