@@ -283,12 +283,14 @@ namespace LTCWizard
         DateTime start = DateTime.Now;
         DateTime end = DateTime.Now.AddSeconds(5);
 
+        this.Enabled = false;
         while (start < end)
         {
           Thread.Sleep(100);
           start = DateTime.Now;
           Application.DoEvents();
         }
+        this.Enabled = true;
 
         // Device types not listed here open no wizard; the connection is still closed below.
         switch ((Device.WhoAmIs)_Finder.WhoAmI)
