@@ -123,5 +123,16 @@ namespace Tests
             Assert.Equal(registers.Count, grid.Rows.Count);
             form.Close();
         }
+        [Fact]
+        public void BLEConnectorButtonsBeforeAConnectionDoNothing()
+        {
+            var form = new BLEConnectorForm();
+            form.Show();
+            Find<TextBox>(form, "txtShortCuts").Text = "AT+SCAN";
+            foreach (var name in new[] { "btnDisconnect", "bntGo", "btnCommand" })
+                Find<Button>(form, name).PerformClick();
+            Find<Panel>(form, "panelBtn").Controls.OfType<Button>().Single().PerformClick();
+            form.Close();
+        }
     }
 }

@@ -174,7 +174,7 @@ namespace RemoteHandler
         private void btnCommand_Click(object sender, EventArgs e)
         {
             string command = (sender as Button).Tag.ToString();
-            _BLEDevices.Send(command);
+            if (_BLEDevices != null) _BLEDevices.Send(command);
         }
 
         private void BLEConnectorForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -187,7 +187,7 @@ namespace RemoteHandler
 
         private void btnDisconnect_Click(object sender, EventArgs e)
         {
-            _BLEDevices.DisConnect();
+            if (_BLEDevices != null) _BLEDevices.DisConnect();
         }
 
         private void txtCom_DoubleClick(object sender, EventArgs e)
@@ -197,7 +197,7 @@ namespace RemoteHandler
 
         private void bntGo_Click(object sender, EventArgs e)
         {
-            _BLEDevices.Send(txtSend.Text.Trim());
+            if (_BLEDevices != null) _BLEDevices.Send(txtSend.Text.Trim());
         }
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace RemoteHandler
         void Btn_Click(object sender, EventArgs e)
         {
             string command = (sender as Button).Tag.ToString();
-            _BLEDevices.Send(command);
+            if (_BLEDevices != null) _BLEDevices.Send(command);
         }
     }
 }
