@@ -80,15 +80,17 @@ namespace RemoteHandler
 
         public Dictionary<string, BLEPeerData> Peers
         {
-            get { return _Peers; }
-            set { _Peers = value; }
+            get { lock (_Lock) return _Peers == null ? null : new Dictionary<string, BLEPeerData>(_Peers); }
+            set { lock (_Lock) _Peers = value; }
         }
 
         public Dictionary<ushort, ushort> Registers
         {
-            get { return _Registers; }
-            set { _Registers = value; }
+            get { lock (_Lock) return _Registers == null ? null : new Dictionary<ushort, ushort>(_Registers); }
+            set { lock (_Lock) _Registers = value; }
         }
+
+        readonly object _Lock = new object();
 
         Dictionary<string, BLEPeerData> _Peers = new Dictionary<string, BLEPeerData>();
         protected ConnectionConfig _ConnectionConfig;
@@ -124,7 +126,7 @@ namespace RemoteHandler
 
         public void Clear()
         {
-            _Peers.Clear();
+            lock (_Lock) _Peers.Clear();
         }
 
         /// <summary>
@@ -155,13 +157,16 @@ namespace RemoteHandler
         public void AddPeer(BLEPeerData peer)
         {
             if (peer == null) return;
-            if (!_Peers.ContainsKey(peer.MACAddress))
+            lock (_Lock)
             {
-                _Peers.Add(peer.MACAddress, peer);
-            }
-            else
-            {
-                _Peers[peer.MACAddress].RSSI = peer.RSSI;
+                if (!_Peers.ContainsKey(peer.MACAddress))
+                {
+                    _Peers.Add(peer.MACAddress, peer);
+                }
+                else
+                {
+                    _Peers[peer.MACAddress].RSSI = peer.RSSI;
+                }
             }
         }
 
@@ -171,11 +176,14 @@ namespace RemoteHandler
         /// </summary>
         public string GetMACByName(string name)
         {
-            if (_Peers.Count(c => c.Value.Name == name) == 1)
+            lock (_Lock)
             {
-                return _Peers.First(c => c.Value.Name == name).Value.MACAddress;
+                if (_Peers.Count(c => c.Value.Name == name) == 1)
+                {
+                    return _Peers.First(c => c.Value.Name == name).Value.MACAddress;
+                }
+                else return "";
             }
-            else return "";
         }
 
         public bool OpenComPort()
@@ -250,13 +258,16 @@ namespace RemoteHandler
                 ushort r = ushort.Parse(um[0]);
                 ushort m = ushort.Parse(um[1]);
 
-                if (_Registers.ContainsKey(r))
+                lock (_Lock)
                 {
-                    _Registers[r] = m;
-                }
-                else
-                {
-                    _Registers.Add(r, m);
+                    if (_Registers.ContainsKey(r))
+                    {
+                        _Registers[r] = m;
+                    }
+                    else
+                    {
+                        _Registers.Add(r, m);
+                    }
                 }
             }
             else if (data.StartsWith("+BLESCAN:"))
