@@ -122,6 +122,10 @@ namespace RemoteHandler
           CloseTCPConnetion();
           if (DeviceFailedToConnectEvent != null) DeviceFailedToConnectEvent(this);
         }
+        else
+        {
+          _ReconnectTimer.Start();
+        }
       }
       catch (Exception)
       {
