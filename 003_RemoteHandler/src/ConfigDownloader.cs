@@ -481,6 +481,20 @@ namespace RemoteHandler
             catch (Exception)
             {
                 //we don't want to kill the task by accident
+                if (_Communication != null)
+                {
+                    _Communication.ModbusDataReceivedEvent -= _Communication_ModbusDataReceivedEvent;
+                    _Communication.Enabled = true;
+                }
+                _DownloaderState = DownloaderStates.Idle;
+                if (Onerror != null)
+                {
+                    try { Onerror(); } catch { }
+                }
+                if (TaskFinished != null)
+                {
+                    try { TaskFinished(); } catch { }
+                }
                 return;
             }
         }
