@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Linq;
 
@@ -132,15 +133,18 @@ namespace RemoteHandler
                                 if (MouseDown != null)
                                 {
                                     // Pointer messages carry the position in the same LParam
-                                    // layout as mouse messages, so x and y are split the same way.
-                                    e = new MouseEventArgs(MouseButtons.Left, 1, m.LParam.ToInt32() & 0xffff, m.LParam.ToInt32() >> 16, 0);
+                                    // layout as mouse messages, but in screen coordinates, so the
+                                    // point is converted to client coordinates.
+                                    Point p = _Control.PointToClient(new Point(m.LParam.ToInt32() & 0xffff, m.LParam.ToInt32() >> 16));
+                                    e = new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0);
                                     MouseDown(_Control, e);
                                 }
                                 break;
                             case 0x0247:// WM_POINTERUP
                                 if (MouseUp != null)
                                 {
-                                    e = new MouseEventArgs(MouseButtons.Left, 1, m.LParam.ToInt32() & 0xffff, m.LParam.ToInt32() >> 16, 0);
+                                    Point p = _Control.PointToClient(new Point(m.LParam.ToInt32() & 0xffff, m.LParam.ToInt32() >> 16));
+                                    e = new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0);
                                     MouseUp(_Control, e);
                                 }
                                 break;
