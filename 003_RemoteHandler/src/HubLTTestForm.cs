@@ -101,14 +101,14 @@ namespace RemoteHandler {
         private void InitializeComponent2() {
             dataGridView2.DataSource = _DtMotor;
 
-            dataGridView2.Columns.Cast<DataGridViewColumn>().ToList().ForEach(f => f.SortMode = DataGridViewColumnSortMode.NotSortable);
-
             _DtMotor.Columns.Add("Port 0", typeof(Device.DataCell));
             _DtMotor.Columns.Add("Port 1", typeof(Device.DataCell));
             _DtMotor.Columns.Add("Port 2", typeof(Device.DataCell));
             _DtMotor.Columns.Add("Port 3", typeof(Device.DataCell));
             _DtMotor.Columns.Add("Port 4", typeof(Device.DataCell));
             _DtMotor.Columns.Add("Port 5", typeof(Device.DataCell));
+
+            dataGridView2.Columns.Cast<DataGridViewColumn>().ToList().ForEach(f => f.SortMode = DataGridViewColumnSortMode.NotSortable);
 
             // Row order is Position, Power, PWM, Current. HubLTTestForm_Shown labels rows 0 to 3
             // by index, so both places must change together.
@@ -176,6 +176,8 @@ namespace RemoteHandler {
                 appLogo.Image = OEMInfoHandler.Info.LogoImage;
             }
             lblDeviceInfo.Text = _Device.DeviceInfoText + " DLL:" + AppInfo.AssemblyVersion;
+            // The window handle exists now, so the current register values can reach the controls.
+            _Device.Registers.ForEach(r => r.TriggerRegisterChanged());
         }
 
         private void Channel_CommunicationStateChange(bool error) {
@@ -240,19 +242,19 @@ namespace RemoteHandler {
                     case "HubConfig.TestLowPosition":
                         // These five keys match the FieldKey of the matching NumericUpDownField,
                         // so device values and inputs stay paired.
-                        nudFBottomPosition.Value = e.Value;
+                        MyBeginInvoke(new Action(() => { nudFBottomPosition.Value = e.Value; }));
                         break;
                     case "HubConfig.TestHighPosition":
-                        nudFTopPosition.Value = e.Value;
+                        MyBeginInvoke(new Action(() => { nudFTopPosition.Value = e.Value; }));
                         break;
                     case "HubConfig.TestWaitLow":
-                        nudFBottomWaitTime.Value = e.Value;
+                        MyBeginInvoke(new Action(() => { nudFBottomWaitTime.Value = e.Value; }));
                         break;
                     case "HubConfig.TestWaitHigh":
-                        nudFTopWaitTime.Value = e.Value;
+                        MyBeginInvoke(new Action(() => { nudFTopWaitTime.Value = e.Value; }));
                         break;
                     case "HubConfig.TestMargin":
-                        nudFPosMaring.Value = e.Value;
+                        MyBeginInvoke(new Action(() => { nudFPosMaring.Value = e.Value; }));
                         break;
 
                     case "Keyboard.PositionInfo":
