@@ -207,6 +207,9 @@ namespace RemoteHandler
                 new StringReader(xml);
                 LTCDevice result = (LTCDevice)mySerializer.Deserialize(tr);
                 tr.Close();
+                // Attributes are read before the lists are filled, so reapply what depends on them.
+                result.SlaveID = result.SlaveID;
+                result.UpdateRanges();
                 return result;
             }
             catch (Exception excep)
@@ -324,14 +327,17 @@ namespace RemoteHandler
             }
             public RegisterRange(RegisterRange a)
             {
+                InitTimer();
                 Start = a.Start;
                 Length = a.Length;
                 Poll = a.Poll;
                 Name = a.Name;
                 Title = a.Title;
+                Type = a.Type;
+                SubTables = a.SubTables;
+                MinimumFirmware = a.MinimumFirmware;
                 PollInterval = a.PollInterval;
                 SlaveID = a.SlaveID;
-                InitTimer();
             }
             public void InitTimer()
             {
