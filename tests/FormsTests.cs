@@ -73,8 +73,8 @@ namespace Tests
             Find<Button>(form, "btnSet").PerformClick();
             form.Close();
 
-            // 70000 = 0x1_1170: low half 4464, high half 1; the key itself takes the value as UInt16 (fails: 0).
-            Assert.Equal(new[] { "T.A=5", "T.Low=4464", "T.High=1", "T.Key=0" }, written);
+            // 70000 = 0x1_1170: low half 4464, high half 1; the key itself is no UInt16, so its line is skipped.
+            Assert.Equal(new[] { "T.A=5", "T.Low=4464", "T.High=1" }, written);
         }
 
         [Fact]

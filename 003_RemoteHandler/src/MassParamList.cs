@@ -105,7 +105,8 @@ namespace RemoteHandler
                     {
                         string[] sub = tmp2[1].Split('-');
                         int temp = 0;
-                        int.TryParse(txtValue.Text, out temp);
+                        if (!int.TryParse(txtValue.Text, out temp))
+                            continue;
                         if (sub[1] == "low")
                         {
                             result = (ushort)(temp & 0x0000FFFF);
@@ -117,7 +118,8 @@ namespace RemoteHandler
                     }
                     else if (val == txtKey.Text)
                     {
-                        UInt16.TryParse(txtValue.Text, out result);
+                        if (!UInt16.TryParse(txtValue.Text, out result))
+                            continue;
                     }
                     else
                     {
@@ -296,9 +298,9 @@ namespace RemoteHandler
                 string[] tmp2 = slashes.Split('=');
                 if (tmp2.Length < 2)
                     continue;
-                // Parse throws on a value that is not a UInt16, so one bad line stops the whole
-                // restore.
-                result = UInt16.Parse( tmp2[1] );
+                // A line whose value is not a UInt16 takes its value from the backup, or is skipped
+                // when the backup does not hold it, so the rest of the restore still runs.
+                bool parsed = UInt16.TryParse( tmp2[1], out result );
                 UInt16.TryParse(tmp2[1], out numericVal);
 
                 // SystemControl registers always keep the script value; other registers take the
@@ -311,6 +313,9 @@ namespace RemoteHandler
                     if( tmp2[0].Contains( "CurrentCalibration" ) && ( result < 70 || result > 270 ) ) {
                         continue;
                     }
+                }
+                else if( !parsed ) {
+                    continue;
                 }
 
                 _Device[tmp2[0]].Value = result;
