@@ -280,7 +280,7 @@ namespace RemoteHandler
             try
             {
                 // A wrong length sets ConnectionError. A CRC failure leaves a zero-filled block
-                // without flagging any error.
+                // and also sets ConnectionError.
                 if (response.Length != replylength)
                 {
                     ConnectionError = true;
@@ -292,6 +292,7 @@ namespace RemoteHandler
 
                 if (!ModBus.CheckResponse(response))
                 {
+                    ConnectionError = true;
                     return;
                 }
 
@@ -356,6 +357,9 @@ namespace RemoteHandler
 
                 if (readonlyreg.Contains(reg))
                     continue;
+
+                if (other.Values == null)
+                    return false;
 
                 if (other[i] != this[i])
                 {
