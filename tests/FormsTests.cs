@@ -134,5 +134,17 @@ namespace Tests
             Find<Panel>(form, "panelBtn").Controls.OfType<Button>().Single().PerformClick();
             form.Close();
         }
+
+        [Fact]
+        public void ClosingARunningMotorCalibrationStopsTheTestMode()
+        {
+            var device = new Device(0, 11);
+            var form = new MotorCalibration { Device = device };
+            form.Show();
+            Find<Button>(form, "btnStart").PerformClick();
+            Assert.Equal(3, device["SystemControl.SystemMode"].Value);
+            form.Close();
+            Assert.Equal(0, device["SystemControl.SystemMode"].Value);
+        }
     }
 }

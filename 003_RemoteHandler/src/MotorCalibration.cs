@@ -201,6 +201,8 @@ namespace RemoteHandler
 
 		private void MotorCalibration_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			if(timerCalibration.Enabled)
+				btnStop_Click(null, null);
 			_Device.RegisterChanged -= _Device_RegisterChanged;
 		}
 
