@@ -410,7 +410,7 @@ namespace RemoteHandler
                                         // longer than expected. The handler decides whether it is
                                         // valid.
                                         _ByteResponse = new byte[_Port.BytesToRead];
-                                        _Port.Read(_ByteResponse, 0, _Port.BytesToRead);
+                                        _Port.Read(_ByteResponse, 0, _ByteResponse.Length);
                                         _Port.DiscardInBuffer();
                                         _Port.DiscardOutBuffer();
 
