@@ -146,12 +146,11 @@ namespace RemoteHandler
         {
             if (this.InvokeRequired)
             {
-                this.BeginInvoke(new Action(() => { DeviceConnectedEvent(dev); }));
+                this.BeginInvoke(new Action(() => { _PeriodicalTimer.Start(); DeviceConnectedEvent(dev); }));
             }
             else
             {
-                // The timer starts only in the UI-thread branch; when marshalled through
-                // BeginInvoke only the override runs and polling is not started here.
+                // The timer starts in both branches, before the override runs.
                 _PeriodicalTimer.Start();
                 DeviceConnectedEvent(dev);
             }
