@@ -49,7 +49,7 @@ namespace RemoteHandler
         public SearchForm()
         {
             this.InitializeComponent();
-            this._Timer = new Timer();
+            this._Timer = new Timer(this.components);
             this._Timer.Tick += new EventHandler(this._Timer_Tick);
             this._Timer.Interval = 500;
             this._Timer.Start();
