@@ -317,7 +317,7 @@ namespace RemoteHandler
             this.nudValue.BorderStyle = BorderStyle.None;
             this.nudValue.Font = new Font("Microsoft Sans Serif", 6.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.nudValue.Location = new Point(353, 7);
-            this.nudValue.Maximum = new decimal(new int[] { 100000, 0, 0, 0 });
+            this.nudValue.Maximum = new decimal(new int[] { 65535, 0, 0, 0 });
             this.nudValue.Name = "nudValue";
             this.nudValue.Size = new Size(78, 14);
             this.nudValue.TabIndex = 35;
