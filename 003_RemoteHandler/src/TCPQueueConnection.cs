@@ -101,6 +101,7 @@ namespace RemoteHandler
             ThreadRunAllowed = true;
             _CommThread = new Thread(new ThreadStart(WorkingThreadMethod));
             _CommThread.Priority = ThreadPriority.Highest;
+            _CommThread.IsBackground = true;
             _CommThread.Name = "TCP Client Thread " + ip;
             QueueSemaphore = new EventWaitHandle(false, EventResetMode.AutoReset);
             _CommThread.Start();
@@ -294,6 +295,11 @@ namespace RemoteHandler
             {
                 n = _TCPStream.EndRead(result);
             }catch (ObjectDisposedException ex)
+            {
+                CloseTCPConnection();
+                StartReconnecting();
+            }
+            catch (System.IO.IOException ex)
             {
                 CloseTCPConnection();
                 StartReconnecting();
