@@ -120,7 +120,10 @@ namespace RemoteHandler
                         DataReceived(_C);
                     }
                     if (OKReceived)
+                    {
+                        _DataBuffer = "";
                         break;
+                    }
                     // If no OK has arrived yet, the lines already handled are dropped and waiting
                     // goes on for more.
                     _DataBuffer = "";
