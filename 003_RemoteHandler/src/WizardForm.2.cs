@@ -678,9 +678,9 @@ namespace RemoteHandler
         {
             // Each address is held in two 16-bit registers, high word times 65536 plus low word.
             // For example, HI 1 and LO 2 give 65538.
-            long Address = _Device["PeripherialStatus.WifiAddressHI"].Value * 65536 + _Device["PeripherialStatus.WifiAddressLO"].Value;
-            long Netmask = _Device["PeripherialStatus.WifiNetmaskHI"].Value * 65536 + _Device["PeripherialStatus.WifiNetmaskLO"].Value;
-            long GateWay = _Device["PeripherialStatus.WifiGatewayHI"].Value * 65536 + _Device["PeripherialStatus.WifiGatewayLO"].Value;
+            long Address = (long)_Device["PeripherialStatus.WifiAddressHI"].Value * 65536 + _Device["PeripherialStatus.WifiAddressLO"].Value;
+            long Netmask = (long)_Device["PeripherialStatus.WifiNetmaskHI"].Value * 65536 + _Device["PeripherialStatus.WifiNetmaskLO"].Value;
+            long GateWay = (long)_Device["PeripherialStatus.WifiGatewayHI"].Value * 65536 + _Device["PeripherialStatus.WifiGatewayLO"].Value;
 
             txtDHCPIP.Text = Device.ToAddr(Address);
             txtDHCPNetMask.Text = Device.ToAddr(Netmask);
