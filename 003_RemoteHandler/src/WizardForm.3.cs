@@ -386,6 +386,7 @@ namespace RemoteHandler
                     if (field.Value > _Device["TableSpecification.SpeedTarget"].Value)
                     {
                         field.Value = _Device["TableSpecification.SpeedTarget"].Value;
+                        value = _Device["TableSpecification.SpeedTarget"].Value;
                     }
                     break;
                 case "MotorDrive.Motor1.GroupID":
@@ -444,6 +445,7 @@ namespace RemoteHandler
                     CheckFavoriteLimits("UserSettings.UserPosition2");
                     CheckFavoriteLimits("UserSettings.UserPosition3");
                     ApplyRuntimeData();
+                    value = _Device[key].Value;
                     break;
                 case "UserSettings.UserPosition0":
                 case "UserSettings.UserPosition1":
@@ -454,6 +456,7 @@ namespace RemoteHandler
                     CheckFavoriteLimits(key);
                     ApplyRuntimeData();
                     field.Value = _Device[field.FieldKey].Value;
+                    value = _Device[key].Value;
                     break;
                 case "TableSpecification.DecelerationTime":
                     // The power-supply off delay is 120 for deceleration times below 1200.
@@ -480,8 +483,8 @@ namespace RemoteHandler
                     break;
             }
             // Every edited field is written back here, including the cases above that already
-            // stored it. Cases that change value (SetPosition, margins, SafetyAreaDistance) decide
-            // what actually goes to the device.
+            // stored it. Cases that change value (SetPosition, margins, SafetyAreaDistance, LowSpeed,
+            // user limits, favourites) decide what actually goes to the device.
             _Device[field.FieldKey].Value = (ushort)value;
 
             // This closes the write window that was opened for SelfDescriptor keys at the top of
