@@ -150,6 +150,19 @@ namespace Tests
         }
 
         [Fact]
+        public void AnOlderUnitsUserLimitsFollowTheTravelFromTheGround()
+        {
+            var device = new Device(0, 8);   // parameter sets below 10 have one mechanical margin
+            device["NormalModeSettings.HeightOffset"].Value = 600;
+            var wizard = new WizardForm { WizardDevice = device, License = LTCLicenseChecker.CurrentLicense };
+            wizard.Show();
+            Get<NumericUpDown>(wizard, "nudMaxTravel").Value = 700;
+            Assert.Equal(600, device["UserSettings.UserLowLimitPosition"].Value);
+            Assert.Equal(1300, device["UserSettings.UserHighLimitPosition"].Value);
+            wizard.Close();
+        }
+
+        [Fact]
         public void AccessMaskChoosesThePagesAndTheAdminTicksChangeIt()
         {
             foreach (ushort all in new ushort[] { 0, 0xFFFF })

@@ -436,8 +436,8 @@ namespace RemoteHandler
         {
             // Parameter sets 10 and above have separate top and bottom margins, and their high
             // limit includes the offset. For example, offset 600, bottom margin 10, high limit 700
-            // and top margin 15 give user limits 610 to 1285. Older sets use one margin, and the
-            // high limit is high limit − margin without the offset.
+            // and top margin 15 give user limits 610 to 1285. Older sets use one margin for both
+            // limits, and the high limit also includes the offset.
             if (_Device.ParameterSetID >= 10) {
                 // The ushort casts wrap if the sum passes 65535 or the difference goes below zero.
                 _Device.RuntimeDataStore["UserSettings.UserLowLimitPosition"] =
@@ -454,7 +454,8 @@ namespace RemoteHandler
                            (ushort)(_Device["NormalModeSettings.HeightOffset"].Value +
                            _Device["TableSpecification.MechanicalMargin"].Value);
                 _Device.RuntimeDataStore["UserSettings.UserHighLimitPosition"] =
-                    (ushort)(_Device["TableSpecification.MechanicalHighLimitPosition"].Value -
+                    (ushort)(_Device["NormalModeSettings.HeightOffset"].Value +
+                    _Device["TableSpecification.MechanicalHighLimitPosition"].Value -
                     _Device["TableSpecification.MechanicalMargin"].Value);
         }
 
