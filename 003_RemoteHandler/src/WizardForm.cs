@@ -526,7 +526,7 @@ namespace RemoteHandler
             get { return _CurrentTabConfiguration; }
             set
             {
-                rbOptimize.Checked = (_CurrentTabConfiguration != 0) && (_CurrentTabConfiguration != 0xFFFF);
+                rbOptimize.Checked = (value != 0) && (value != 0xFFFF);
                 _CurrentTabConfiguration = value;
                 // The page visibility mask follows the tab configuration on every assignment.
                 _PageVisibility = value;
