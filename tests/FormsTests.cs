@@ -73,8 +73,8 @@ namespace Tests
             Find<Button>(form, "btnSet").PerformClick();
             form.Close();
 
-            // 70000 = 0x1_1170: low half 4464, high half 1; the key itself takes the value as UInt16 (fails: 0).
-            Assert.Equal(new[] { "T.A=5", "T.Low=4464", "T.High=1", "T.Key=0" }, written);
+            // 70000 = 0x1_1170: low half 4464, high half 1; the key itself is no UInt16, so its line is skipped.
+            Assert.Equal(new[] { "T.A=5", "T.Low=4464", "T.High=1" }, written);
         }
 
         [Fact]
@@ -122,6 +122,29 @@ namespace Tests
             search.Text = "";
             Assert.Equal(registers.Count, grid.Rows.Count);
             form.Close();
+        }
+        [Fact]
+        public void BLEConnectorButtonsBeforeAConnectionDoNothing()
+        {
+            var form = new BLEConnectorForm();
+            form.Show();
+            Find<TextBox>(form, "txtShortCuts").Text = "AT+SCAN";
+            foreach (var name in new[] { "btnDisconnect", "bntGo", "btnCommand" })
+                Find<Button>(form, name).PerformClick();
+            Find<Panel>(form, "panelBtn").Controls.OfType<Button>().Single().PerformClick();
+            form.Close();
+        }
+
+        [Fact]
+        public void ClosingARunningMotorCalibrationStopsTheTestMode()
+        {
+            var device = new Device(0, 11);
+            var form = new MotorCalibration { Device = device };
+            form.Show();
+            Find<Button>(form, "btnStart").PerformClick();
+            Assert.Equal(3, device["SystemControl.SystemMode"].Value);
+            form.Close();
+            Assert.Equal(0, device["SystemControl.SystemMode"].Value);
         }
     }
 }
