@@ -124,14 +124,14 @@ namespace ServiceApplication
             Settings.ChartForms = new List<ChartFormPositionItem>();
             foreach (var form in _ChartForms)
             {
-                var _cfpi = new ChartFormPositionItem();
-                _cfpi.X = form.Location.X;
-                _cfpi.Y = form.Location.Y;
-                _cfpi.Width = form.Size.Width;
-                _cfpi.Height = form.Size.Height;
-                _cfpi.SelectedIndex = form.SelectedParameterIndex;
-                _cfpi.PointCount = form.PointCount;
-                Settings.ChartForms.Add(_cfpi);
+                var item = new ChartFormPositionItem();
+                item.X = form.Location.X;
+                item.Y = form.Location.Y;
+                item.Width = form.Size.Width;
+                item.Height = form.Size.Height;
+                item.SelectedIndex = form.SelectedParameterIndex;
+                item.PointCount = form.PointCount;
+                Settings.ChartForms.Add(item);
             }
             Settings.Save();
         }
@@ -151,23 +151,23 @@ namespace ServiceApplication
             var list = new List<ChartFormPositionItem>();
             foreach (var form in _ChartForms)
             {
-                var _cfpi = new ChartFormPositionItem();
-                _cfpi.X = form.Location.X;
-                _cfpi.Y = form.Location.Y;
-                _cfpi.Width = form.Size.Width;
-                _cfpi.Height = form.Size.Height;
-                _cfpi.SelectedIndex = form.SelectedParameterIndex;
-                _cfpi.PointCount = form.PointCount;
-                list.Add(_cfpi);
+                var item = new ChartFormPositionItem();
+                item.X = form.Location.X;
+                item.Y = form.Location.Y;
+                item.Width = form.Size.Width;
+                item.Height = form.Size.Height;
+                item.SelectedIndex = form.SelectedParameterIndex;
+                item.PointCount = form.PointCount;
+                list.Add(item);
             }
             System.Xml.Serialization.XmlSerializer writer =
                 new System.Xml.Serialization.XmlSerializer(typeof(List<ChartFormPositionItem>));
 
             // The XML holds only the geometry, the selected parameter and the point count. The
             // register data itself is not stored.
-            var writer2 = new StreamWriter(sfd.FileName);
-            writer.Serialize(writer2, list);
-            writer2.Close();
+            var file = new StreamWriter(sfd.FileName);
+            writer.Serialize(file, list);
+            file.Close();
         }
 
         private void loadFromFileToolStripMenuItem_Click(object sender, EventArgs e)

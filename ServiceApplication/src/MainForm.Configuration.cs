@@ -337,24 +337,24 @@ namespace ServiceApplication
         /// </summary>
         private void SaveConfiguration(bool purge = false)
         {
-            SaveFileDialog jk = new SaveFileDialog();
-            jk.InitialDirectory = UserConfigDirectory;
-            jk.Title = "Save settings";
-            jk.DefaultExt = "ltc";
-            jk.Filter = LTCLMCExtensionFilter;
+            SaveFileDialog sfd = new SaveFileDialog();
+            sfd.InitialDirectory = UserConfigDirectory;
+            sfd.Title = "Save settings";
+            sfd.DefaultExt = "ltc";
+            sfd.Filter = LTCLMCExtensionFilter;
             if (OpenedConfiguration != "")
             {
-                jk.InitialDirectory = Path.GetDirectoryName(OpenedConfiguration);
-                jk.FileName = Path.GetFileName(OpenedConfiguration);
+                sfd.InitialDirectory = Path.GetDirectoryName(OpenedConfiguration);
+                sfd.FileName = Path.GetFileName(OpenedConfiguration);
             }
             else
-                jk.RestoreDirectory = true;
+                sfd.RestoreDirectory = true;
 
-            DialogResult dialogResult = jk.ShowDialog();
+            DialogResult dialogResult = sfd.ShowDialog();
             if (dialogResult != DialogResult.OK) return;
-            OpenedConfiguration = jk.FileName;
-            _Configuration.Metadata.FileName = new FileInfo(jk.FileName).Name;
-            _Configuration.Save(jk.FileName, purge);
+            OpenedConfiguration = sfd.FileName;
+            _Configuration.Metadata.FileName = new FileInfo(sfd.FileName).Name;
+            _Configuration.Save(sfd.FileName, purge);
             Text = _Configuration.Metadata.FileName;
         }
         /// <summary>
@@ -374,16 +374,16 @@ namespace ServiceApplication
         /// <param name="e"></param>
         private void tsOpenConfig_Click(object sender, EventArgs e)
         {
-            OpenFileDialog dd = new OpenFileDialog();
-            dd.Title = "Open settings";
-            dd.RestoreDirectory = true;
-            dd.DefaultExt = "ltc";
-            dd.Filter = LTCLMCExtensionFilter;
-            dd.FilterIndex = 0;
+            OpenFileDialog ofd = new OpenFileDialog();
+            ofd.Title = "Open settings";
+            ofd.RestoreDirectory = true;
+            ofd.DefaultExt = "ltc";
+            ofd.Filter = LTCLMCExtensionFilter;
+            ofd.FilterIndex = 0;
 
-            if (dd.ShowDialog() != DialogResult.OK) return;
-            OpenedConfiguration = dd.FileName;
-            OpenConfiguration(dd.FileName);
+            if (ofd.ShowDialog() != DialogResult.OK) return;
+            OpenedConfiguration = ofd.FileName;
+            OpenConfiguration(ofd.FileName);
         }
         /// <summary>
         /// Die hoof metode wat die standaard form publiseer en die diverse 
@@ -588,19 +588,19 @@ namespace ServiceApplication
             functionTablesToolStripMenuItem.DropDownItems.Clear();
             foreach (ConfigCollectionDescriptor item in _Device.LTCDevice.ConfigCollection)
             {
-                ToolStripMenuItem k = new ToolStripMenuItem();
-                k.Text = item.Name;
-                k.Tag = item;
-                k.Click += moveControlSettingsToolStripMenuItem_Click;                
-                functionTablesToolStripMenuItem.DropDownItems.Add(k);
+                ToolStripMenuItem menuItem = new ToolStripMenuItem();
+                menuItem.Text = item.Name;
+                menuItem.Tag = item;
+                menuItem.Click += moveControlSettingsToolStripMenuItem_Click;                
+                functionTablesToolStripMenuItem.DropDownItems.Add(menuItem);
             }
             foreach (ConfigCollectionDescriptor item in _Device.LTCDevice.DataCollection)
             {
-                ToolStripMenuItem k = new ToolStripMenuItem();
-                k.Text = item.Name;
-                k.Tag = item;
-                k.Click += dataviewerToolStripMenuItem_Click;
-                functionTablesToolStripMenuItem.DropDownItems.Add(k);
+                ToolStripMenuItem menuItem = new ToolStripMenuItem();
+                menuItem.Text = item.Name;
+                menuItem.Tag = item;
+                menuItem.Click += dataviewerToolStripMenuItem_Click;
+                functionTablesToolStripMenuItem.DropDownItems.Add(menuItem);
             }
         }
 
@@ -631,12 +631,12 @@ namespace ServiceApplication
             {
                 if (f.TableType == TableTypes.Configuration)
                 {
-                    foreach (Control rr in MdiChildren)
+                    foreach (Control child in MdiChildren)
                     {
-                        Form frrr = rr as Form;
-                        if (frrr.Tag != null && frrr.Tag.ToString() == f.Guid)
+                        Form form = child as Form;
+                        if (form.Tag != null && form.Tag.ToString() == f.Guid)
                         {
-                            rr.Refresh();
+                            child.Refresh();
                             break;
                         }
                     }
@@ -673,22 +673,22 @@ namespace ServiceApplication
 
         private void tsOpenForDL_Click(object sender, EventArgs e)
         {
-            OpenFileDialog dd = new OpenFileDialog();
-            dd.Title = "Open settings";
-            dd.RestoreDirectory = true;
-            dd.DefaultExt = "ltc";
-            dd.Filter = LTCLMCExtensionFilter;
-            dd.FilterIndex = 0;
+            OpenFileDialog ofd = new OpenFileDialog();
+            ofd.Title = "Open settings";
+            ofd.RestoreDirectory = true;
+            ofd.DefaultExt = "ltc";
+            ofd.Filter = LTCLMCExtensionFilter;
+            ofd.FilterIndex = 0;
 
-            if (dd.ShowDialog() != DialogResult.OK) return;
+            if (ofd.ShowDialog() != DialogResult.OK) return;
 
-            _DownloadFileName = dd.FileName;
-            string t = new FileInfo(_DownloadFileName).Name;
+            _DownloadFileName = ofd.FileName;
+            string name = new FileInfo(_DownloadFileName).Name;
             // Long file names are cut to 16 characters for the button, for example
             // "motorcontroller_v2.ltc" becomes "motorcontrol_v..."-style text of 16 characters
             // followed by "...". The full name goes in the tooltip.
-            tsUploadConfiguration.Text = t.Length > 16 ? t.Substring(0, 16) + "..." : t;
-            tsUploadConfiguration.ToolTipText = t;
+            tsUploadConfiguration.Text = name.Length > 16 ? name.Substring(0, 16) + "..." : name;
+            tsUploadConfiguration.ToolTipText = name;
         }
 
         /// <summary>

@@ -240,11 +240,11 @@ namespace ServiceApplication
                 switch (data.Message.MessageType)
                 {
                     case 3:
-                        var Y1 = (UInt16)((data.Message.Payload[0] << 8) + data.Message.Payload[1]);
-                        var Y2 = (UInt16)((data.Message.Payload[2] << 8) + data.Message.Payload[3]);
-                        var master1 = data.Message.Payload[4] == 0 ? "Master" : "Slave";
-                        var master2 = data.Message.Payload[5] == 0 ? "Master" : "Slave";
-                        output = "Port1: " + master1 + "/" + Y1 + " Port2: " + master2 + "/" + Y2;
+                        var port1Value = (UInt16)((data.Message.Payload[0] << 8) + data.Message.Payload[1]);
+                        var port2Value = (UInt16)((data.Message.Payload[2] << 8) + data.Message.Payload[3]);
+                        var port1Role = data.Message.Payload[4] == 0 ? "Master" : "Slave";
+                        var port2Role = data.Message.Payload[5] == 0 ? "Master" : "Slave";
+                        output = "Port1: " + port1Role + "/" + port1Value + " Port2: " + port2Role + "/" + port2Value;
                         break;
                     default:
                         break;
