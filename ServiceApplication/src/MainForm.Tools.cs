@@ -467,17 +467,17 @@ namespace ServiceApplication
             tsTransparentMode.Text = "Leave LTC Mode";
             // The handler is attached on entry and detached on leave; entering twice without
             // leaving would attach it twice and run the leave sequence twice per click.
-            tsTransparentMode.Click += TsTransparentMode_Click1;
+            tsTransparentMode.Click += TsLeaveLTCMode_Click;
         }
 
-        private void TsTransparentMode_Click1(object sender, EventArgs e)
+        private void TsLeaveLTCMode_Click(object sender, EventArgs e)
         {
             tsTransparentMode.Visible = false;
             tsCloseConnection_Click(EventArgs.Empty, EventArgs.Empty);
             RemoveDevice();
             txtSlaveAddress.Text = "1";
             Connect(Settings.LastComport, Settings.LastBaudRate);
-            tsTransparentMode.Click -= TsTransparentMode_Click1;
+            tsTransparentMode.Click -= TsLeaveLTCMode_Click;
         }
         private void tsDeviceInfo_Click(object sender, EventArgs e)
         {

@@ -77,7 +77,7 @@ namespace ServiceApplication
         rb.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
         rb.Text = EnumDescriptionTypeConverter.GetEnumDescription(m);
         rb.Tag = m;
-        rb.Click += new EventHandler(rb1_Click);
+        rb.Click += new EventHandler(rbPeriphTest_Click);
         rb.Location = new Point(0, y);
         y += 20;
         phTestPanel.Controls.Add(rb);
@@ -162,7 +162,7 @@ namespace ServiceApplication
       tsConnectLastport.Text = "Connect to " + port;
     }
 
-    private void rb1_Click(object sender, EventArgs e)
+    private void rbPeriphTest_Click(object sender, EventArgs e)
     {
       RadioButton rb = sender as RadioButton;
       if (!rb.Checked) return;
