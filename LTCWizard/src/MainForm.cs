@@ -280,14 +280,14 @@ namespace LTCWizard
 
         // Busy-waits about five seconds while pumping messages so RefreshAll can fill the
         // registers before the wizard reads them and the window stays responsive.
-        DateTime start = DateTime.Now;
+        DateTime now = DateTime.Now;
         DateTime end = DateTime.Now.AddSeconds(5);
 
         this.Enabled = false;
-        while (start < end)
+        while (now < end)
         {
           Thread.Sleep(100);
-          start = DateTime.Now;
+          now = DateTime.Now;
           Application.DoEvents();
         }
         this.Enabled = true;
@@ -297,23 +297,23 @@ namespace LTCWizard
         {
           case Device.WhoAmIs.LTC:
           case Device.WhoAmIs.Generator:
-            WizardForm two = new WizardForm();
-            two.ShowInTaskbar = false;
-            two.WizardDevice = dev;
-            two.InitialDirectory = this.UserConfigDirectory;
-            two.License = LTCLicenseChecker.CurrentLicense;
+            WizardForm wizard = new WizardForm();
+            wizard.ShowInTaskbar = false;
+            wizard.WizardDevice = dev;
+            wizard.InitialDirectory = this.UserConfigDirectory;
+            wizard.License = LTCLicenseChecker.CurrentLicense;
             State = Steps.Wizard;
             Application.DoEvents();
-            two.ShowDialog();
+            wizard.ShowDialog();
             break;
           case Device.WhoAmIs.LMC:
-            LMCV4WizardForm three = new LMCV4WizardForm();
-            three.ShowInTaskbar = false;
-            three.WizardDevice = dev;
-            three.InitialDirectory = this.UserConfigDirectory;
+            LMCV4WizardForm lmcWizard = new LMCV4WizardForm();
+            lmcWizard.ShowInTaskbar = false;
+            lmcWizard.WizardDevice = dev;
+            lmcWizard.InitialDirectory = this.UserConfigDirectory;
             State = Steps.Wizard;
             Application.DoEvents();
-            three.ShowDialog();
+            lmcWizard.ShowDialog();
             break;
         }
 
@@ -390,7 +390,7 @@ namespace LTCWizard
     private void FillComports()
     {
       string[] ports = SerialPort.GetPortNames();
-      var p =
+      var orderedPorts =
         from port in ports.OrderBy(port => Convert.ToInt32("0" + new string(port.Where(char.IsDigit).ToArray())))
         select port;
 
@@ -398,7 +398,7 @@ namespace LTCWizard
       tsSelectComport.DropDownItems.Clear();
 
       // add the port menu items
-      foreach (string port in p)
+      foreach (string port in orderedPorts)
       {
         ToolStripMenuItem item = new ToolStripMenuItem();
         item.Text = port;
