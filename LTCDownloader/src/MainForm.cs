@@ -301,19 +301,19 @@ namespace LTCDownloader
 
         private void tsOpenConfig_Click(object sender, EventArgs e)
         {
-            OpenFileDialog File = new OpenFileDialog();
-            File.InitialDirectory = UserConfigDirectory;
-            File.Title = "Open settings";
-            File.DefaultExt = "ltc";
-            File.Filter = "LTC Config file (.ltc)|*.ltc|LTC Config file (.xml)|*.xml|LMC Config file (.lmc)|*.lmc";
-            if (File.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.InitialDirectory = UserConfigDirectory;
+            dialog.Title = "Open settings";
+            dialog.DefaultExt = "ltc";
+            dialog.Filter = "LTC Config file (.ltc)|*.ltc|LTC Config file (.xml)|*.xml|LMC Config file (.lmc)|*.lmc";
+            if (dialog.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
 
-            Settings.LastConfigFilename = File.SafeFileName;
-            Settings.LastConfig = File.FileName;
+            Settings.LastConfigFilename = dialog.SafeFileName;
+            Settings.LastConfig = dialog.FileName;
             Settings.Save();
 
-            CurrentConfig = File.SafeFileName;
-            OpenConfiguration(File.FileName);
+            CurrentConfig = dialog.SafeFileName;
+            OpenConfiguration(dialog.FileName);
         }
 
         private void OpenConfiguration(string filename)
@@ -709,12 +709,12 @@ namespace LTCDownloader
             RunFinder(Settings.LastComport);
             if (ConnectionError) return;
 
-            SaveFileDialog File = new SaveFileDialog();
-            File.InitialDirectory = UserConfigDirectory;
-            File.Title = "Save settings";
-            File.DefaultExt = "ltc";
-            File.Filter = "LTC Config file (.ltc)|*.ltc|LTC Config file (.xml)|*.xml";
-            if (File.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.InitialDirectory = UserConfigDirectory;
+            dialog.Title = "Save settings";
+            dialog.DefaultExt = "ltc";
+            dialog.Filter = "LTC Config file (.ltc)|*.ltc|LTC Config file (.xml)|*.xml";
+            if (dialog.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
 
             // Save reads from the unit itself, so _Device is rebuilt from the identified WhoAmI
             // and parameter set, replacing the one from the opened file.
@@ -742,9 +742,9 @@ namespace LTCDownloader
             // saved. A shorter wait could save values that have not been read yet.
             System.Threading.Thread.Sleep(2000);
 
-            DeviceConfiguration Cfg = new DeviceConfiguration();
-            Cfg.Device = _Device;
-            Cfg.Save(File.FileName);
+            DeviceConfiguration config = new DeviceConfiguration();
+            config.Device = _Device;
+            config.Save(dialog.FileName);
 
             CloseConnection();
             State = Steps.Success;
@@ -794,8 +794,8 @@ namespace LTCDownloader
             {
                 // WhoAmI is converted to text and parsed as a ushort to get the enum value. A
                 // WhoAmI outside the ushort range makes Parse throw.
-                Device.WhoAmIs DeviceType = (Device.WhoAmIs)ushort.Parse(_Finder.WhoAmI.ToString());
-                tsDeviceInfo.Text = "Port: " + port + " Device: " + EnumDescriptionTypeConverter.GetEnumDescription(DeviceType) + " / FW: " + _Finder.Firmware.ToString() + " HW: / " + _Finder.Hardware.ToString() + " / Param: V" + _Finder.ParameterSetID.ToString() + " / Serial: " + _Finder.SerialText + " / VendorProdID: " + _Finder.VendorProductID.ToString();
+                Device.WhoAmIs deviceType = (Device.WhoAmIs)ushort.Parse(_Finder.WhoAmI.ToString());
+                tsDeviceInfo.Text = "Port: " + port + " Device: " + EnumDescriptionTypeConverter.GetEnumDescription(deviceType) + " / FW: " + _Finder.Firmware.ToString() + " HW: / " + _Finder.Hardware.ToString() + " / Param: V" + _Finder.ParameterSetID.ToString() + " / Serial: " + _Finder.SerialText + " / VendorProdID: " + _Finder.VendorProductID.ToString();
 
                 // One CSV file is kept per day, named Downloads-yyyyMMdd.csv. The header line is
                 // written only when that file does not exist yet. Every successful identification
@@ -807,8 +807,8 @@ namespace LTCDownloader
                 {
                     if (!File.Exists(downloadlist))
                     {
-                        string lastLoad = "DateTime;Port;Firmware;Hardware;ParameterSetID;SerialNumber;DownloaderVersion\n";
-                        File.WriteAllText(downloadlist, lastLoad);
+                        string header = "DateTime;Port;Firmware;Hardware;ParameterSetID;SerialNumber;DownloaderVersion\n";
+                        File.WriteAllText(downloadlist, header);
                     }
 
                     string lastdl = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + ";" + port + ";" + _Finder.Firmware.ToString() + ";" + _Finder.Hardware.ToString() + ";" + _Finder.ParameterSetID.ToString() + ";" + _Finder.SerialText + ";" + AppInfo.AssemblyVersion + "\n";
@@ -832,7 +832,7 @@ namespace LTCDownloader
                 return;
             }
 
-            DeviceConfiguration Cfg = new DeviceConfiguration();
+            DeviceConfiguration config = new DeviceConfiguration();
             Device dev = new Device((int)_Finder.WhoAmI, (int)_Finder.ParameterSetID);
             // A null LTCDevice means this program has no layout for that WhoAmI and parameter-set
             // pair.
@@ -870,7 +870,7 @@ namespace LTCDownloader
                 return;
             }
 
-            DeviceConfiguration Cfg = new DeviceConfiguration();
+            DeviceConfiguration config = new DeviceConfiguration();
             Device dev = new Device((int)_Finder.WhoAmI, (int)_Finder.ParameterSetID);
             if (dev.LTCDevice == null)
             {
