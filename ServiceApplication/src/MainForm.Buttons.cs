@@ -145,8 +145,7 @@ namespace ServiceApplication
             sfd.DefaultExt = "xml";
             sfd.Filter = "Chart layout (.xml)|*.xml";
             sfd.RestoreDirectory = true;
-            var res = sfd.ShowDialog();
-            if (res != DialogResult.OK) return;
+            if (sfd.ShowDialog() != DialogResult.OK) return;
 
             var list = new List<ChartFormPositionItem>();
             foreach (var form in _ChartForms)
@@ -754,8 +753,7 @@ namespace ServiceApplication
             sfd.FileName = "converted_" + fi.Name;
             sfd.Filter = LTCLMCExtensionFilter;
             sfd.RestoreDirectory = true;
-            var res = sfd.ShowDialog();
-            if (res != DialogResult.OK) return;
+            if (sfd.ShowDialog() != DialogResult.OK) return;
 
             // Conversion reads the chosen file and writes the result to a second file, with the
             // suggested name "converted_" followed by the original file name.

@@ -350,8 +350,7 @@ namespace ServiceApplication
             else
                 sfd.RestoreDirectory = true;
 
-            DialogResult dialogResult = sfd.ShowDialog();
-            if (dialogResult != DialogResult.OK) return;
+            if (sfd.ShowDialog() != DialogResult.OK) return;
             OpenedConfiguration = sfd.FileName;
             _Configuration.Metadata.FileName = new FileInfo(sfd.FileName).Name;
             _Configuration.Save(sfd.FileName, purge);
