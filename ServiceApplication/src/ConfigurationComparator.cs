@@ -55,7 +55,7 @@ namespace ServiceApplication
             var cfg = DeviceConfiguration.Open(file);
             if (cfg == null) return null;
             var l = cfg.Device.LTCDevice;
-            var dev = new Device(l.Map > -1 ? l.Map : (int)l.WhoAmI, l.ParameterSetID);
+            var dev = new Device(l.Map > -1 ? l.Map : l.WhoAmI, l.ParameterSetID);
             var restore = new Device.Restore(file);
             dev.LTCDevice.Registers.ForEach(r => r.Value = restore.GetValue(r.Address));
             return dev;
