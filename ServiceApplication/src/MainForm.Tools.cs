@@ -381,19 +381,19 @@ namespace ServiceApplication
             Device.Buttons activeButton = SetTestDirection(sender);
             if (rbLMCPWMMode.Checked)
             {
-                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = 1;
+                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = (ushort)Device.LMCSystemModes.PwmTestMode;
             }
             else if (rbLMCCurrentMode.Checked)
             {
-                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = 2;
+                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = (ushort)Device.LMCSystemModes.CurrentTestMode;
             }
             else if (rbLMCSpeedMode.Checked)
             {
-                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = 3;
+                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = (ushort)Device.LMCSystemModes.SpeedTestMode;
             }
             else if (rbLMCNormalMode.Checked)
             {
-                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = 6;
+                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = (ushort)Device.LMCSystemModes.NormalMode;
                 _Device["KeyboardParameters.KeyboardCommand"].Value = (ushort)activeButton;
             }
         }
@@ -411,7 +411,7 @@ namespace ServiceApplication
             }
             else
             {
-                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = 0;
+                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = (ushort)Device.LMCSystemModes.Idle;
             }
         }
 
