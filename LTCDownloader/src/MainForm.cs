@@ -574,8 +574,8 @@ namespace LTCDownloader
                         // requested.
                         case 11:
                             _Downloader.DUT["SelfDescriptor.PowerIndex"].Value = _Downloader.Configuration.Device[(int)_Downloader.DUT["SelfDescriptor.PowerIndex"].Address].Value;
-                            if (_Downloader.DUT["ReferenceModeSettings.TwoWayReference"].Value == 2) _Downloader.DUT["SystemControl.MagicInput"].Value = 4;
-                            _Downloader.DUT["SystemControl.UserSettingsAction"].Value = 1;
+                            if (_Downloader.DUT["ReferenceModeSettings.TwoWayReference"].Value == 2) _Downloader.DUT["SystemControl.MagicInput"].Value = (ushort)Device.MagicInputs.PathParamDetect;
+                            _Downloader.DUT["SystemControl.UserSettingsAction"].Value = (ushort)Device.UserSettingsActions.Backup;
                             break;
                     }
                     break;
