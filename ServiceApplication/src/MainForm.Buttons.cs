@@ -124,14 +124,14 @@ namespace ServiceApplication
             Settings.ChartForms = new List<ChartFormPositionItem>();
             foreach (var form in _ChartForms)
             {
-                var _cfpi = new ChartFormPositionItem();
-                _cfpi.X = form.Location.X;
-                _cfpi.Y = form.Location.Y;
-                _cfpi.Width = form.Size.Width;
-                _cfpi.Height = form.Size.Height;
-                _cfpi.SelectedIndex = form.SelectedParameterIndex;
-                _cfpi.PointCount = form.PointCount;
-                Settings.ChartForms.Add(_cfpi);
+                var item = new ChartFormPositionItem();
+                item.X = form.Location.X;
+                item.Y = form.Location.Y;
+                item.Width = form.Size.Width;
+                item.Height = form.Size.Height;
+                item.SelectedIndex = form.SelectedParameterIndex;
+                item.PointCount = form.PointCount;
+                Settings.ChartForms.Add(item);
             }
             Settings.Save();
         }
@@ -145,29 +145,28 @@ namespace ServiceApplication
             sfd.DefaultExt = "xml";
             sfd.Filter = "Chart layout (.xml)|*.xml";
             sfd.RestoreDirectory = true;
-            var res = sfd.ShowDialog();
-            if (res != DialogResult.OK) return;
+            if (sfd.ShowDialog() != DialogResult.OK) return;
 
             var list = new List<ChartFormPositionItem>();
             foreach (var form in _ChartForms)
             {
-                var _cfpi = new ChartFormPositionItem();
-                _cfpi.X = form.Location.X;
-                _cfpi.Y = form.Location.Y;
-                _cfpi.Width = form.Size.Width;
-                _cfpi.Height = form.Size.Height;
-                _cfpi.SelectedIndex = form.SelectedParameterIndex;
-                _cfpi.PointCount = form.PointCount;
-                list.Add(_cfpi);
+                var item = new ChartFormPositionItem();
+                item.X = form.Location.X;
+                item.Y = form.Location.Y;
+                item.Width = form.Size.Width;
+                item.Height = form.Size.Height;
+                item.SelectedIndex = form.SelectedParameterIndex;
+                item.PointCount = form.PointCount;
+                list.Add(item);
             }
             System.Xml.Serialization.XmlSerializer writer =
                 new System.Xml.Serialization.XmlSerializer(typeof(List<ChartFormPositionItem>));
 
             // The XML holds only the geometry, the selected parameter and the point count. The
             // register data itself is not stored.
-            var writer2 = new StreamWriter(sfd.FileName);
-            writer.Serialize(writer2, list);
-            writer2.Close();
+            var file = new StreamWriter(sfd.FileName);
+            writer.Serialize(file, list);
+            file.Close();
         }
 
         private void loadFromFileToolStripMenuItem_Click(object sender, EventArgs e)
@@ -754,8 +753,7 @@ namespace ServiceApplication
             sfd.FileName = "converted_" + fi.Name;
             sfd.Filter = LTCLMCExtensionFilter;
             sfd.RestoreDirectory = true;
-            var res = sfd.ShowDialog();
-            if (res != DialogResult.OK) return;
+            if (sfd.ShowDialog() != DialogResult.OK) return;
 
             // Conversion reads the chosen file and writes the result to a second file, with the
             // suggested name "converted_" followed by the original file name.

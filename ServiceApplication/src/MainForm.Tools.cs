@@ -381,19 +381,19 @@ namespace ServiceApplication
             Device.Buttons activeButton = SetTestDirection(sender);
             if (rbLMCPWMMode.Checked)
             {
-                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = 1;
+                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = (ushort)Device.LMCSystemModes.PwmTestMode;
             }
             else if (rbLMCCurrentMode.Checked)
             {
-                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = 2;
+                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = (ushort)Device.LMCSystemModes.CurrentTestMode;
             }
             else if (rbLMCSpeedMode.Checked)
             {
-                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = 3;
+                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = (ushort)Device.LMCSystemModes.SpeedTestMode;
             }
             else if (rbLMCNormalMode.Checked)
             {
-                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = 6;
+                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = (ushort)Device.LMCSystemModes.NormalMode;
                 _Device["KeyboardParameters.KeyboardCommand"].Value = (ushort)activeButton;
             }
         }
@@ -411,7 +411,7 @@ namespace ServiceApplication
             }
             else
             {
-                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = 0;
+                _Device["MotorControl.M" + LMCMotor.ToString() + ".MotorMode"].Value = (ushort)Device.LMCSystemModes.Idle;
             }
         }
 
@@ -467,17 +467,17 @@ namespace ServiceApplication
             tsTransparentMode.Text = "Leave LTC Mode";
             // The handler is attached on entry and detached on leave; entering twice without
             // leaving would attach it twice and run the leave sequence twice per click.
-            tsTransparentMode.Click += TsTransparentMode_Click1;
+            tsTransparentMode.Click += TsLeaveLTCMode_Click;
         }
 
-        private void TsTransparentMode_Click1(object sender, EventArgs e)
+        private void TsLeaveLTCMode_Click(object sender, EventArgs e)
         {
             tsTransparentMode.Visible = false;
             tsCloseConnection_Click(EventArgs.Empty, EventArgs.Empty);
             RemoveDevice();
             txtSlaveAddress.Text = "1";
             Connect(Settings.LastComport, Settings.LastBaudRate);
-            tsTransparentMode.Click -= TsTransparentMode_Click1;
+            tsTransparentMode.Click -= TsLeaveLTCMode_Click;
         }
         private void tsDeviceInfo_Click(object sender, EventArgs e)
         {
