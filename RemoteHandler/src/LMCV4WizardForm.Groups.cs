@@ -339,11 +339,11 @@ namespace RemoteHandler
                 if (control is RadioButton)
                 {
                     RadioButton rb = control as RadioButton;
-                    int tag1 = int.Parse(rb.Tag.ToString());
+                    int buttonTag = int.Parse(rb.Tag.ToString());
 
                     // A channel count above the device's SelfDescriptor.MaxMotorCount is never
                     // selected.
-                    if (tag1 == tag && _Device["SelfDescriptor.MaxMotorCount"].Value >= tag)
+                    if (buttonTag == tag && _Device["SelfDescriptor.MaxMotorCount"].Value >= tag)
                     {
                         rb.Checked = true;
                         return;
@@ -368,11 +368,11 @@ namespace RemoteHandler
                 if (control is RadioButton)
                 {
                     RadioButton rb = control as RadioButton;
-                    int tag1 = int.Parse(rb.Tag.ToString());
+                    int buttonTag = int.Parse(rb.Tag.ToString());
 
                     // Disabled keypad buttons are skipped, so clicking a picture cannot select a
                     // keypad that the current channel count rules out.
-                    if (tag1 == tag && rb.Enabled)
+                    if (buttonTag == tag && rb.Enabled)
                     {
                         rb.Checked = true;
                         // Called directly as well as through the CheckedChanged handler, so the

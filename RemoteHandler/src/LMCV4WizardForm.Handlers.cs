@@ -233,9 +233,9 @@ namespace RemoteHandler
         private void wizardTab_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Every tab's Tag must hold a WizardSteps member name; otherwise Enum.Parse throws.
-            string s = mainTab.SelectedTab.Tag.ToString();
+            string step = mainTab.SelectedTab.Tag.ToString();
 
-            WizardSteps state = (WizardSteps)Enum.Parse(typeof(WizardSteps), s);
+            WizardSteps state = (WizardSteps)Enum.Parse(typeof(WizardSteps), step);
 
             CurrentStep = state;
         }
@@ -320,8 +320,8 @@ namespace RemoteHandler
         /// </summary>
         private void btnSaveTofile_Click(object sender, EventArgs e)
         {
-            DeviceConfiguration d = new DeviceConfiguration();
-            d.Device = _Device;
+            DeviceConfiguration config = new DeviceConfiguration();
+            config.Device = _Device;
 
             DeviceMetadataForm form = new DeviceMetadataForm();
             form.VendorProductID = _Device["SelfDescriptor.VendorProductID"].Value;
@@ -343,17 +343,17 @@ namespace RemoteHandler
                 _Device["SystemControl.WriteEnabled"].Value = 0;
                 _ApplyChanges = false;
                 _Device.SaveSettings();
-                d.Metadata.ArticleNumber = form.ArticleNumber;
-                d.Metadata.Customer = form.Customer;
-                d.Metadata.TableType = form.TableType;
-                d.Metadata.Remark = form.Remark;
-                d.Metadata.VendorProductID = form.VendorProductID;
-                d.Metadata.VendorParam1 = form.VendorParam1;
-                d.Metadata.VendorParam2 = form.VendorParam2;
+                config.Metadata.ArticleNumber = form.ArticleNumber;
+                config.Metadata.Customer = form.Customer;
+                config.Metadata.TableType = form.TableType;
+                config.Metadata.Remark = form.Remark;
+                config.Metadata.VendorProductID = form.VendorProductID;
+                config.Metadata.VendorParam1 = form.VendorParam1;
+                config.Metadata.VendorParam2 = form.VendorParam2;
 
-                if (d.Metadata.ArticleNumber != "")
+                if (config.Metadata.ArticleNumber != "")
                 {
-                    defaultfile = d.Metadata.ArticleNumber;
+                    defaultfile = config.Metadata.ArticleNumber;
                     // Characters that are not valid in a file name become '_', so an article
                     // number "A/12" turns into "A_12.lmc".
                     foreach (var c in System.IO.Path.GetInvalidFileNameChars())
@@ -362,20 +362,20 @@ namespace RemoteHandler
                     }
                     defaultfile = defaultfile + ".lmc";
                 }
-                SaveFileDialog directoryDialog = new SaveFileDialog();
+                SaveFileDialog fileDialog = new SaveFileDialog();
                 if (_InitialDirectory != "")
-                    directoryDialog.InitialDirectory = _InitialDirectory;
-                directoryDialog.FileName = defaultfile;
-                directoryDialog.Title = "Save settings";
-                directoryDialog.DefaultExt = "lmc";
-                directoryDialog.Filter = "LMC Config file (.lmc)|*.lmc";
-                DialogResult d1 = directoryDialog.ShowDialog();
+                    fileDialog.InitialDirectory = _InitialDirectory;
+                fileDialog.FileName = defaultfile;
+                fileDialog.Title = "Save settings";
+                fileDialog.DefaultExt = "lmc";
+                fileDialog.Filter = "LMC Config file (.lmc)|*.lmc";
+                DialogResult d1 = fileDialog.ShowDialog();
                 // Cancelling the file dialog skips the file only; the device has already been
                 // saved at this point.
                 if (d1 != DialogResult.OK)
                     return;
 
-                d.Save(directoryDialog.FileName);
+                config.Save(fileDialog.FileName);
             }
         }
 
@@ -394,12 +394,12 @@ namespace RemoteHandler
                 if (!_FireEvent)
                     return;
                 _FireEvent = false;
-                CheckBox rb = sender as CheckBox;
-                string name = rb.Tag.ToString();
+                CheckBox checkBox = sender as CheckBox;
+                string name = checkBox.Tag.ToString();
                 switch (name)
                 {
                     case "GenericSettings.EnableBluetooth":
-                        if (rb.Checked)
+                        if (checkBox.Checked)
                         {
                             _Device["WifiSettings.WifiEnabled"].Value = 0;
                             _Device["GenericSettings.EnableBluetooth"].Value = 1;
@@ -410,7 +410,7 @@ namespace RemoteHandler
                         }
                         break;
                     case "WifiSettings.WifiEnabled":
-                        if (rb.Checked)
+                        if (checkBox.Checked)
                         {
                             _Device["GenericSettings.EnableBluetooth"].Value = 0;
                             _Device["WifiSettings.WifiEnabled"].Value = 1;
@@ -523,10 +523,10 @@ namespace RemoteHandler
                     {
                         // PID field keys use an "Mx" placeholder, whereas table fields carry M1
                         // names used as templates. Replace swaps every occurrence in the name.
-                        var s1 = pid.FieldKey.Replace("Mx", "M" + _PreviousMotor.ToString());
-                        var s2 = pid.FieldKey.Replace("Mx", "M" + _CurrentMotor.ToString());
-                        _Device[s2].Value = _Device[s1].Value;
-                        pid.Value = _Device[s1].Value;
+                        var sourceKey = pid.FieldKey.Replace("Mx", "M" + _PreviousMotor.ToString());
+                        var targetKey = pid.FieldKey.Replace("Mx", "M" + _CurrentMotor.ToString());
+                        _Device[targetKey].Value = _Device[sourceKey].Value;
+                        pid.Value = _Device[sourceKey].Value;
                     }
                     break;
                 case WizardSteps.MotorSpecificSettings:
@@ -534,9 +534,9 @@ namespace RemoteHandler
                     {
                         if (f.WizardTab == "MotorSpecificSettings")
                         {
-                            string s1 = f.FullName.Replace("M1", "M" + _PreviousMotor.ToString());
-                            string s2 = f.FullName.Replace("M1", "M" + _CurrentMotor.ToString());
-                            _Device[s2].Value = _Device[s1].Value;
+                            string sourceKey = f.FullName.Replace("M1", "M" + _PreviousMotor.ToString());
+                            string targetKey = f.FullName.Replace("M1", "M" + _CurrentMotor.ToString());
+                            _Device[targetKey].Value = _Device[sourceKey].Value;
                         }
                     }
                     break;
@@ -545,9 +545,9 @@ namespace RemoteHandler
                     {
                         if (f.WizardTab == "Generic")
                         {
-                            string s1 = f.FullName.Replace("M1", "M" + _PreviousMotor.ToString());
-                            string s2 = f.FullName.Replace("M1", "M" + _CurrentMotor.ToString());
-                            _Device[s2].Value = _Device[s1].Value;
+                            string sourceKey = f.FullName.Replace("M1", "M" + _PreviousMotor.ToString());
+                            string targetKey = f.FullName.Replace("M1", "M" + _CurrentMotor.ToString());
+                            _Device[targetKey].Value = _Device[sourceKey].Value;
                         }
                     }
                     break;
@@ -556,9 +556,9 @@ namespace RemoteHandler
                     {
                         if (f.WizardTab == "SimpleMode")
                         {
-                            string s1 = f.FullName.Replace("M1", "M" + _PreviousMotor.ToString());
-                            string s2 = f.FullName.Replace("M1", "M" + _CurrentMotor.ToString());
-                            _Device[s2].Value = _Device[s1].Value;
+                            string sourceKey = f.FullName.Replace("M1", "M" + _PreviousMotor.ToString());
+                            string targetKey = f.FullName.Replace("M1", "M" + _CurrentMotor.ToString());
+                            _Device[targetKey].Value = _Device[sourceKey].Value;
                         }
                     }
                     break;
@@ -750,10 +750,10 @@ namespace RemoteHandler
         private void ChkGrp0M1_CheckedChanged(object sender, EventArgs e)
         {
             CheckBox chk = sender as CheckBox;
-            string t = chk.Tag.ToString();
-            var ss2 = t.Split(new char[] { '-' });
-            ushort source = ushort.Parse(ss2[0]);
-            int target = int.Parse(ss2[1]);
+            string tag = chk.Tag.ToString();
+            var parts = tag.Split(new char[] { '-' });
+            ushort source = ushort.Parse(parts[0]);
+            int target = int.Parse(parts[1]);
             string targetindex = (target + 1).ToString();
             // Unchecking does nothing; a motor leaves a group only by being checked into another
             // one.

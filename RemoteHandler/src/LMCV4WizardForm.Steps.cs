@@ -177,13 +177,13 @@ namespace RemoteHandler
         {
             // Each address register pair holds the upper and lower 16 bits of one 32-bit value.
             // Example: HI 2 and LO 3 give 2 * 65536 + 3 = 131075.
-            long temp = _Device["PeripherialStatus.WifiAddressHI"].Value * 65536 + _Device["PeripherialStatus.WifiAddressLO"].Value;
-            long temp1 = _Device["PeripherialStatus.WifiNetmaskHI"].Value * 65536 + _Device["PeripherialStatus.WifiNetmaskLO"].Value;
-            long temp2 = _Device["PeripherialStatus.WifiGatewayHI"].Value * 65536 + _Device["PeripherialStatus.WifiGatewayLO"].Value;
+            long address = _Device["PeripherialStatus.WifiAddressHI"].Value * 65536 + _Device["PeripherialStatus.WifiAddressLO"].Value;
+            long netmask = _Device["PeripherialStatus.WifiNetmaskHI"].Value * 65536 + _Device["PeripherialStatus.WifiNetmaskLO"].Value;
+            long gateway = _Device["PeripherialStatus.WifiGatewayHI"].Value * 65536 + _Device["PeripherialStatus.WifiGatewayLO"].Value;
 
-            txtDHCPIP.Text = Device.ToAddr(temp);
-            txtDHCPNetMask.Text = Device.ToAddr(temp1);
-            txtDHCPGateWay.Text = Device.ToAddr(temp2);
+            txtDHCPIP.Text = Device.ToAddr(address);
+            txtDHCPNetMask.Text = Device.ToAddr(netmask);
+            txtDHCPGateWay.Text = Device.ToAddr(gateway);
         }
 
         private void UpdateControls()
@@ -237,9 +237,9 @@ namespace RemoteHandler
                 LimitSwitch = _Device.GetGroupRegister(ReferenceModeSettings + "UseLimitSwitch");
 
                 UpdateDirections();
-                long temp = _Device["WifiSettings.AddressHI"].Value * 65536 + _Device["WifiSettings.AddressLO"].Value;
-                long temp1 = _Device["WifiSettings.NetmaskHI"].Value * 65536 + _Device["WifiSettings.NetmaskLO"].Value;
-                long temp2 = _Device["WifiSettings.GatewayHI"].Value * 65536 + _Device["WifiSettings.GatewayLO"].Value;
+                long address = _Device["WifiSettings.AddressHI"].Value * 65536 + _Device["WifiSettings.AddressLO"].Value;
+                long netmask = _Device["WifiSettings.NetmaskHI"].Value * 65536 + _Device["WifiSettings.NetmaskLO"].Value;
+                long gateway = _Device["WifiSettings.GatewayHI"].Value * 65536 + _Device["WifiSettings.GatewayLO"].Value;
 
                 rbStaticIP.Checked = _Device["WifiSettings.ConnectionType"].Value == 1;
                 chkWifi2.Checked = _Device["WifiSettings.WifiEnabled"].Value == 1;
@@ -247,9 +247,9 @@ namespace RemoteHandler
                 txtPSK.Text = _Device.PSK;
                 rbStaticIP.Checked = _Device["WifiSettings.ConnectionType"].Value == 1;
                 rbDHCP.Checked = _Device["WifiSettings.ConnectionType"].Value == 0;
-                txtIPAddress.Text = Device.ToAddr(temp);
-                txtNetMask.Text = Device.ToAddr(temp1);
-                txtGateWay.Text = Device.ToAddr(temp2);
+                txtIPAddress.Text = Device.ToAddr(address);
+                txtNetMask.Text = Device.ToAddr(netmask);
+                txtGateWay.Text = Device.ToAddr(gateway);
                 // The port is copied only when it is above the control's minimum. A Value below
                 // Minimum would make NumericUpDown throw ArgumentOutOfRangeException.
                 if ((decimal)_Device["WifiSettings.Port"].Value > nudServicePort.Minimum) nudServicePort.Value = (decimal)_Device["WifiSettings.Port"].Value;
@@ -262,24 +262,24 @@ namespace RemoteHandler
                 foreach (NumericUpDownField tablefieldsControl in _TablefieldsControl)
                 {
                     string regName = tablefieldsControl.FieldKey.Replace(".M1.", ".M" + TheMotor + ".");
-                    LTCDevice.Register field = _Device[regName];
+                    LTCDevice.Register register = _Device[regName];
                     // Distance and height-offset fields are shown through the transmission ratio.
                     // Height-offset fields also add the HeightOffset register as an offset.
-                    if (field.RegisterType == Device.RegisterTypes.Distance)
+                    if (register.RegisterType == Device.RegisterTypes.Distance)
                     {
                         tablefieldsControl.Ratio = TransmissionRatio;
                     }
-                    if (field.RegisterType == Device.RegisterTypes.HeightOffset)
+                    if (register.RegisterType == Device.RegisterTypes.HeightOffset)
                     {
                         tablefieldsControl.Ratio = TransmissionRatio;
                         tablefieldsControl.Offset = (decimal)_Device[NormalModeSettings + "HeightOffset"].Value;
                     }
-                    if (field.RegisterType == Device.RegisterTypes.Important)
+                    if (register.RegisterType == Device.RegisterTypes.Important)
                     {
                         tablefieldsControl.BoldText = true;
                     }
 
-                    tablefieldsControl.Value = field.Value;
+                    tablefieldsControl.Value = register.Value;
                 }
 
                 foreach (SliderControl sliderControl in _PIDs)
@@ -305,18 +305,18 @@ namespace RemoteHandler
 
         private void btnApplyWifi_Click(object sender, EventArgs e)
         {
-            long temp = Device.ToInt(txtIPAddress.Text);
-            long temp1 = Device.ToInt(txtNetMask.Text);
-            long temp2 = Device.ToInt(txtGateWay.Text);
+            long address = Device.ToInt(txtIPAddress.Text);
+            long netmask = Device.ToInt(txtNetMask.Text);
+            long gateway = Device.ToInt(txtGateWay.Text);
 
             // Reverse of the combining done when reading: the upper 16 bits go to HI and the lower
             // 16 bits to LO, so 131075 is stored as HI 2 and LO 3.
-            _Device["WifiSettings.AddressHI"].Value = (ushort)(temp >> 16);
-            _Device["WifiSettings.AddressLO"].Value = (ushort)(temp & 0xFFFF);
-            _Device["WifiSettings.NetmaskHI"].Value = (ushort)(temp1 >> 16);
-            _Device["WifiSettings.NetmaskLO"].Value = (ushort)(temp1 & 0xFFFF);
-            _Device["WifiSettings.GatewayHI"].Value = (ushort)(temp2 >> 16);
-            _Device["WifiSettings.GatewayLO"].Value = (ushort)(temp2 & 0xFFFF);
+            _Device["WifiSettings.AddressHI"].Value = (ushort)(address >> 16);
+            _Device["WifiSettings.AddressLO"].Value = (ushort)(address & 0xFFFF);
+            _Device["WifiSettings.NetmaskHI"].Value = (ushort)(netmask >> 16);
+            _Device["WifiSettings.NetmaskLO"].Value = (ushort)(netmask & 0xFFFF);
+            _Device["WifiSettings.GatewayHI"].Value = (ushort)(gateway >> 16);
+            _Device["WifiSettings.GatewayLO"].Value = (ushort)(gateway & 0xFFFF);
             _Device["WifiSettings.ConnectionType"].Value = (ushort)(rbStaticIP.Checked ? 1 : 0);
             _Device.SSID = txtSSID.Text;
             _Device.PSK = txtPSK.Text;
@@ -368,15 +368,15 @@ namespace RemoteHandler
 
         void UpdateUserLimits(int motor)
         {
-            ushort value = _Device.GetGroupRegister("MotorSpecification.M" + motor + ".MechanicalMarginBottom");
-            ushort bottom = _Device.GetGroupRegister("MotorSpecification.M" + motor + ".MechanicalMarginTop");
+            ushort marginBottom = _Device.GetGroupRegister("MotorSpecification.M" + motor + ".MechanicalMarginBottom");
+            ushort marginTop = _Device.GetGroupRegister("MotorSpecification.M" + motor + ".MechanicalMarginTop");
             ushort offset = _Device.GetGroupRegister("NormalModeSettings.M" + motor + ".HeightOffset");
-            ushort mhl = _Device.GetGroupRegister("MotorSpecification.M" + motor + ".MechanicalHighLimitPosition");
+            ushort highLimit = _Device.GetGroupRegister("MotorSpecification.M" + motor + ".MechanicalHighLimitPosition");
             // The user low limit is MechanicalMarginBottom plus HeightOffset. The user high limit
             // is HeightOffset plus MechanicalHighLimitPosition minus MechanicalMarginTop. Both are
             // truncated to 16 bits by the cast.
-            _Device.SetGroupRegister("MotorSpecification.M" + motor + ".UserLowLimitPosition", (ushort)(value + offset));
-            _Device.SetGroupRegister("MotorSpecification.M" + motor + ".UserHighLimitPosition", (ushort)(offset + mhl - bottom));
+            _Device.SetGroupRegister("MotorSpecification.M" + motor + ".UserLowLimitPosition", (ushort)(marginBottom + offset));
+            _Device.SetGroupRegister("MotorSpecification.M" + motor + ".UserHighLimitPosition", (ushort)(offset + highLimit - marginTop));
         }
         private void Field_ValueChanged(object sender, EventArgs e)
         {
@@ -652,12 +652,12 @@ namespace RemoteHandler
             // The ratio is position ticks per height unit. Example: heights 700 to 1200 give 500,
             // and a move of 2500 ticks from _StartPosition gives a ratio of 5.000. If either
             // difference is zero, no ratio is set and Next stays disabled.
-            double ticks = Math.Abs(endHeight - startHeight);
+            double heightChange = Math.Abs(endHeight - startHeight);
             double positionChanges = Math.Abs(positionDelta - _StartPosition);
-            if (ticks != 0 && positionChanges != 0)
+            if (heightChange != 0 && positionChanges != 0)
             {
                 btnNext.Enabled = true;
-                nudTransmissionRatio.Value = (decimal)(Math.Round(positionChanges / ticks, 3));
+                nudTransmissionRatio.Value = (decimal)(Math.Round(positionChanges / heightChange, 3));
             }
             else
             {
