@@ -26,9 +26,9 @@ namespace RemoteHandler
             string[] ports = SerialPort.GetPortNames();
             // Port names are sorted by their number, so COM10 follows COM9 instead of COM1; the
             // number is taken from the digits of any port name (COM10, /dev/ttyUSB10).
-            var ports2 = ports.OrderBy(port => Convert.ToInt32("0" + new string(port.Where(char.IsDigit).ToArray())));
+            var sortedPorts = ports.OrderBy(port => Convert.ToInt32("0" + new string(port.Where(char.IsDigit).ToArray())));
             cmdSerials.Items.Clear();
-            foreach (var port in ports2)
+            foreach (var port in sortedPorts)
             {
                 cmdSerials.Items.Add(port);
                 // Reselects the port remembered in Port, if it is still present, which also fires

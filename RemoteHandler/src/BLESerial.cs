@@ -253,20 +253,20 @@ namespace RemoteHandler
                 // Register replies look like "#R104=5", which stores 5 under register 104; values
                 // outside 0..65535 or a missing '=' throw.
                 var fixdata = data.Replace("#R", "");
-                string[] um = fixdata.Split(new char[] { '=' });
+                string[] parts = fixdata.Split(new char[] { '=' });
 
-                ushort r = ushort.Parse(um[0]);
-                ushort m = ushort.Parse(um[1]);
+                ushort register = ushort.Parse(parts[0]);
+                ushort value = ushort.Parse(parts[1]);
 
                 lock (_Lock)
                 {
-                    if (_Registers.ContainsKey(r))
+                    if (_Registers.ContainsKey(register))
                     {
-                        _Registers[r] = m;
+                        _Registers[register] = value;
                     }
                     else
                     {
-                        _Registers.Add(r, m);
+                        _Registers.Add(register, value);
                     }
                 }
             }

@@ -238,11 +238,11 @@ namespace RemoteHandler
           // Only the bytes actually read are decoded. The 512-byte buffer means longer messages
           // arrive over several reads.
           for (int i = 0; i < numBytesRead; i++) data[i] = _TCPBuffer[i];
-          string Text = Encoding.UTF8.GetString(data, 0, numBytesRead);
-          _AllReceivedFragments += Text;
+          string text = Encoding.UTF8.GetString(data, 0, numBytesRead);
+          _AllReceivedFragments += text;
           // Chunks are joined until one ends with '\n'. For example, "#OK\r" then "\n" is handled
           // as one line.
-          if (!Text.EndsWith("\n")) // unfinish fragment
+          if (!text.EndsWith("\n")) // unfinish fragment
           {
             _TCPStream.BeginRead(_TCPBuffer, 0, _TCPBufferSize, new AsyncCallback(DataReceivedCallback), null);
             return;
@@ -311,7 +311,7 @@ namespace RemoteHandler
     {
       Console.WriteLine(msg);
       // Polling is paused while writing and resumed afterwards only if it was running before.
-      bool _restartPolling = _KeepAliveTimer.Enabled;
+      bool restartPolling = _KeepAliveTimer.Enabled;
       _KeepAliveTimer.Stop();
       try
       {
@@ -346,7 +346,7 @@ namespace RemoteHandler
       }
       finally
       {
-        if (_restartPolling) _KeepAliveTimer.Start();
+        if (restartPolling) _KeepAliveTimer.Start();
       }
     }
   }

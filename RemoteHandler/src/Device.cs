@@ -519,8 +519,8 @@ namespace RemoteHandler
                 case "MoveStatus.M2.ChannelState":
                 case "MoveStatus.M3.ChannelState":
                 case "MoveStatus.M4.ChannelState":
-                    var ctypel = (LogicStates)UInt16.Parse(register.Value.ToString());
-                    return EnumDescriptionTypeConverter.GetEnumDescription(ctypel) + " [" + register.Value.ToString() + "]";
+                    var channelState = (LogicStates)UInt16.Parse(register.Value.ToString());
+                    return EnumDescriptionTypeConverter.GetEnumDescription(channelState) + " [" + register.Value.ToString() + "]";
 
                 case "MoveStatus.M1.ChannelMode":
                 case "MoveStatus.M2.ChannelMode":
@@ -1092,9 +1092,9 @@ namespace RemoteHandler
                 // values. Help text is attached only when exactly one description lists the
                 // register.
                 r.WhoHasMe = WhoAmI;
-                var key = _LTCDevice.Descriptions.Where(h => h.KeyList.Contains(r.AccessString)).ToList();
-                if (key.Count == 1)
-                    r.HelpText = key[0].HelpText;
+                var descriptions = _LTCDevice.Descriptions.Where(h => h.KeyList.Contains(r.AccessString)).ToList();
+                if (descriptions.Count == 1)
+                    r.HelpText = descriptions[0].HelpText;
             });  
       
         }

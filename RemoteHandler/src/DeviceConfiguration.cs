@@ -201,14 +201,14 @@ namespace RemoteHandler
             if (File.Exists(filename))
                 File.Delete(filename);
 
-            DeviceConfiguration C; 
+            DeviceConfiguration config; 
             if (removeinfo)
             {
-                C = CleanupConfig();
+                config = CleanupConfig();
             }
             else
             {
-                C = this;
+                config = this;
             }
             XmlAttributeOverrides xo = new XmlAttributeOverrides();
             XmlAttributes attrs = new XmlAttributes();
@@ -241,7 +241,7 @@ namespace RemoteHandler
 
             StringBuilder builder = new StringBuilder();
             TextWriter twm = new StringWriter(builder);
-            xs.Serialize(twm, C );
+            xs.Serialize(twm, config );
             twm.Close();
             
             XmlDocument doc = new XmlDocument();
