@@ -140,7 +140,7 @@ namespace RemoteHandler
                 Where(r => r.Type == LTCDevice.RegisterRange.RangeTypes.Configuration || r.Type == LTCDevice.RegisterRange.RangeTypes.Control).Select(r => r.Name).ToList();
             TableEditor tableEditor = new TableEditor();
             tableEditor.FullNameField = true;
-            tableEditor.Registers = RemoteDevice.Registers.Where(r => configTables.Contains(r.Table)).ToList() as System.Collections.Generic.List<LTCDevice.Register>;
+            tableEditor.Registers = RemoteDevice.Registers.Where(r => configTables.Contains(r.Table)).ToList();
             tableEditor.Table = "Remote device";
             tableEditor.Size = new System.Drawing.Size(400, 600);
             tableEditor.DescriptionColumnWidth = 250;

@@ -558,7 +558,7 @@ namespace RemoteHandler
                     byte motor = 0;
                     byte value = 0;
                     ErrorTypes error;
-                    switch (((LTCDevice.Register)register).WhoHasMe)
+                    switch (register.WhoHasMe)
                     {
                         case WhoAmIs.LTC:
                         case WhoAmIs.LMC:
@@ -664,7 +664,7 @@ namespace RemoteHandler
                     return EnumDescriptionTypeConverter.GetEnumDescription(lmcrefstate) + " [" + register.Value.ToString() + "]";
             }
 
-            switch (((LTCDevice.Register)register).NumberFormat)
+            switch (register.NumberFormat)
             {
                 case NumberFormats.Unsigned:
                     return register.Value.ToString();

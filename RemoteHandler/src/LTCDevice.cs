@@ -87,7 +87,7 @@ namespace RemoteHandler
                 _DefaultValues.Clear();
                 foreach (var r in value)
                 {
-                    _DefaultValues.Add(new Register((Register)r));
+                    _DefaultValues.Add(new Register(r));
                     // Also writes each default into the live register with the same full name; an
                     // unknown name hits a throwaway Register from the indexer, so the value is
                     // silently dropped.
