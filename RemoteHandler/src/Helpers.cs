@@ -53,8 +53,7 @@ namespace RemoteHandler
                 else
                 if (kc!= Keys.None)
                 {
-                    int i = (int)m.WParam;                   
-                    KeyEventArgs e = new KeyEventArgs((Keys)i);
+                    KeyEventArgs e = new KeyEventArgs((Keys)(int)m.WParam);
                     KeyPress(Control, e);                    
                     // Returning true drops the key message when the handler sets SuppressKeyPress;
                     // mouse messages always pass on.

@@ -235,9 +235,7 @@ namespace RemoteHandler
             // Every tab's Tag must hold a WizardSteps member name; otherwise Enum.Parse throws.
             string step = mainTab.SelectedTab.Tag.ToString();
 
-            WizardSteps state = (WizardSteps)Enum.Parse(typeof(WizardSteps), step);
-
-            CurrentStep = state;
+            CurrentStep = (WizardSteps)Enum.Parse(typeof(WizardSteps), step);
         }
 
         private void QuitWizard(DialogResult result)
@@ -331,8 +329,7 @@ namespace RemoteHandler
             // The default name uses a timestamp, for example Config_20240131_154500.lmc; a
             // non-empty article number replaces it.
             string defaultfile = "Config_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".lmc";
-            DialogResult dr = form.ShowDialog();
-            if (dr == DialogResult.OK)
+            if (form.ShowDialog() == DialogResult.OK)
             {
                 // The vendor descriptor registers are written only while WriteEnabled is 1, and it
                 // is reset to 0 straight after.
@@ -369,10 +366,9 @@ namespace RemoteHandler
                 fileDialog.Title = "Save settings";
                 fileDialog.DefaultExt = "lmc";
                 fileDialog.Filter = "LMC Config file (.lmc)|*.lmc";
-                DialogResult d1 = fileDialog.ShowDialog();
                 // Cancelling the file dialog skips the file only; the device has already been
                 // saved at this point.
-                if (d1 != DialogResult.OK)
+                if (fileDialog.ShowDialog() != DialogResult.OK)
                     return;
 
                 config.Save(fileDialog.FileName);
@@ -768,8 +764,7 @@ namespace RemoteHandler
             // group id changes.
             if (_Device.GroupItems[source].Count > 0 && source != target)
             {
-                ushort v = (ushort)((source << 8) | target);
-                _Device["SystemControl.MotorCopy"].Value = v;
+                _Device["SystemControl.MotorCopy"].Value = (ushort)((source << 8) | target);
                 _Device.Refresh();
             }
 

@@ -641,19 +641,17 @@ namespace RemoteHandler
         {
             ushort startHeight;
             ushort endHeight;
-            ushort positionDelta;
             ushort actualPosition;
 
             startHeight = (ushort)nudStartHeight.Value;
             endHeight = (ushort)nudEndHeight.Value;
             actualPosition = _Device.GetGroupRegister(MotorDescriptor + "PositionLow");
-            positionDelta = actualPosition;
 
             // The ratio is position ticks per height unit. Example: heights 700 to 1200 give 500,
             // and a move of 2500 ticks from _StartPosition gives a ratio of 5.000. If either
             // difference is zero, no ratio is set and Next stays disabled.
             double heightChange = Math.Abs(endHeight - startHeight);
-            double positionChanges = Math.Abs(positionDelta - _StartPosition);
+            double positionChanges = Math.Abs(actualPosition - _StartPosition);
             if (heightChange != 0 && positionChanges != 0)
             {
                 btnNext.Enabled = true;

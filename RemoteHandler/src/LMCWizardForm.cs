@@ -633,8 +633,7 @@ namespace RemoteHandler
             // Each tab's Tag holds the name of a WizardSteps member; Enum.Parse throws if a tag
             // does not match.
             var step = mainTab.SelectedTab.Tag.ToString();
-            var myEnum = (WizardSteps)Enum.Parse(typeof(WizardSteps), step);
-            CurrentStep = myEnum;
+            CurrentStep = (WizardSteps)Enum.Parse(typeof(WizardSteps), step);
         }
 
         private void QuitWizard(DialogResult result)
@@ -676,8 +675,7 @@ namespace RemoteHandler
         private void wizardTab_Selecting(object sender, TabControlCancelEventArgs e)
         {
             var step = mainTab.SelectedTab.Tag.ToString();
-            var myEnum = (WizardSteps)Enum.Parse(typeof(WizardSteps), step);
-            CurrentStep = myEnum;
+            CurrentStep = (WizardSteps)Enum.Parse(typeof(WizardSteps), step);
         }
 
         private void btnRestoreAll_Click(object sender, EventArgs e)
