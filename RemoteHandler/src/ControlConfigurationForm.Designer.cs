@@ -130,8 +130,8 @@ namespace RemoteHandler
 
         private void btnReference_Click(object sender, EventArgs e)
         {
-            RemoteDevice["SystemControl.SystemMode"].Value = 0;
-            RemoteDevice["SystemControl.SystemMode"].Value = 7;
+            RemoteDevice["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.Idle;
+            RemoteDevice["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.ReferenceMode;
         }
 
         private void btnDeviceEdit_Click(object sender, EventArgs e)
@@ -158,7 +158,7 @@ namespace RemoteHandler
         {
             int memnr = int.Parse((sender as System.Windows.Forms.Button).Tag.ToString());
             RemoteDevice["UserSettings.UserPosition" + memnr.ToString()].Value = RemoteDevice["GUISupport.TablePosition"].Value;
-            RemoteDevice["SystemControl.Save"].Value = 1;
+            RemoteDevice["SystemControl.Save"].Value = (ushort)Device.NVMActions.Save;
         }
 
         private void btnParamList_Click(object sender, EventArgs e)

@@ -807,15 +807,15 @@ namespace RemoteHandler
                     {
                         case 7:
                             this["SystemControl.Save"].Value = 0;
-                            this["SystemControl.Save"].Value = 1;
+                            this["SystemControl.Save"].Value = (ushort)NVMActions.Save;
                             break;
                         case 11:
-                            this["SystemControl.Save"].Value = 1;
+                            this["SystemControl.Save"].Value = (ushort)NVMActions.Save;
                             break;
                     }
                     break;
                 default:
-                    this["SystemControl.Save"].Value = 1;
+                    this["SystemControl.Save"].Value = (ushort)NVMActions.Save;
                     break;
             }
             

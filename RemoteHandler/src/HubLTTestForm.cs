@@ -280,18 +280,18 @@ namespace RemoteHandler {
         private void BtnReferenceMode_MouseDown(object sender, MouseEventArgs e) {
             // SystemMode is written as 0 first, then 7. Keep this order so the device always gets
             // a fresh change to 7, even if it was already in that mode.
-            _Device["SystemControl.SystemMode"].Value = 0;
-            _Device["SystemControl.SystemMode"].Value = 7;
+            _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.Idle;
+            _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.ReferenceMode;
             // PressEvent 6 stays set while the mouse button is held. MouseUp clears it back to 0.
-            _Device["Keyboard.PressEvent"].Value = 6;
+            _Device["Keyboard.PressEvent"].Value = (ushort)Device.Buttons.Down;
         }
 
         private void BtnReferenceMode_MouseUp(object sender, MouseEventArgs e) {
-            _Device["Keyboard.PressEvent"].Value = 0;
+            _Device["Keyboard.PressEvent"].Value = (ushort)Device.Buttons.Stop;
 
             // SystemMode 8 is read back after release, and only then is the reference info label
             // hidden.
-            if (_Device["SystemControl.SystemMode"].Value == 8) {
+            if (_Device["SystemControl.SystemMode"].Value == (ushort)Device.SystemModes.PositionMode) {
                 lblRefmodeInfo.Visible = false;
             }
         }
@@ -322,11 +322,11 @@ namespace RemoteHandler {
                 Run = false;
                 // Both branches write HubCommand 5. Only the button's look differs between Start
                 // and Stop.
-                _Device["SystemControl.HubCommand"].Value = 5;
+                _Device["SystemControl.HubCommand"].Value = (ushort)Device.HubCommand.STARTLT;
             }
             else {
                 Run = true;
-                _Device["SystemControl.HubCommand"].Value = 5;
+                _Device["SystemControl.HubCommand"].Value = (ushort)Device.HubCommand.STARTLT;
             }
         }
 

@@ -566,12 +566,12 @@ namespace RemoteHandler
             btnNext.Enabled = false;
             if (_MoveDirectionFlag)
             {
-                _Device.SetGroupRegister(TestSettings + "Direction", 1);
+                _Device.SetGroupRegister(TestSettings + "Direction", (ushort)Device.Directions.Negative);
                 _OurDirection = Device.Buttons.Up;
             }
             else
             {
-                _Device.SetGroupRegister(TestSettings + "Direction", 0);
+                _Device.SetGroupRegister(TestSettings + "Direction", (ushort)Device.Directions.Positive);
                 _OurDirection = Device.Buttons.Down;
             }
             // Each press moves the opposite way from the previous one, starting upward.
@@ -601,7 +601,7 @@ namespace RemoteHandler
             btnNext.Enabled = false;
             // Only the upward move resets the target position to _StartPosition first.
             _Device.SetGroupRegister(MotorControl + "SetPosition", _StartPosition);
-            _Device.SetGroupRegister(TestSettings + "Direction", 1);
+            _Device.SetGroupRegister(TestSettings + "Direction", (ushort)Device.Directions.Negative);
             _Device[MotorControl + "MotorMode"].Value = 2;
         }
 
@@ -617,7 +617,7 @@ namespace RemoteHandler
         {
             _Moving = true;
             btnNext.Enabled = false;
-            _Device.SetGroupRegister(TestSettings + "Direction", 0);
+            _Device.SetGroupRegister(TestSettings + "Direction", (ushort)Device.Directions.Positive);
             _Device[MotorControl + "MotorMode"].Value = 2;
         }
         void UpdateTMRatio()

@@ -357,7 +357,7 @@ namespace RemoteHandler
                 }
                 else
                 {
-                    if (((int)CurrentStep - 1) == 4) CurrentStep = WizardSteps.Directions;
+                    if (((int)CurrentStep - 1) == (int)WizardSteps.SensorlessMode) CurrentStep = WizardSteps.Directions;
                     else CurrentStep = CurrentStep - 1;
                 }
             }
@@ -385,12 +385,12 @@ namespace RemoteHandler
             btnNext.Enabled = false;
             if (_MoveDirectionFlag)
             {
-                _Device[TestSettings+"Direction"].Value = 1;
+                _Device[TestSettings+"Direction"].Value = (ushort)Device.Directions.Negative;
                 _OurDirection = Device.Buttons.Up;
             }
             else
             {
-                _Device[TestSettings+"Direction"].Value = 0;
+                _Device[TestSettings+"Direction"].Value = (ushort)Device.Directions.Positive;
                 _OurDirection = Device.Buttons.Down;
             }
             _MoveDirectionFlag = !_MoveDirectionFlag;
@@ -415,7 +415,7 @@ namespace RemoteHandler
 
             _Moving = true;
             btnNext.Enabled = false;
-            _Device[TestSettings+"Direction"].Value = 1;
+            _Device[TestSettings+"Direction"].Value = (ushort)Device.Directions.Negative;
             _Device[MotorControl+"MotorMode"].Value = 2;
         }
 
@@ -430,7 +430,7 @@ namespace RemoteHandler
         {
             _Moving = true;
             btnNext.Enabled = false;
-            _Device[TestSettings+"Direction"].Value = 0;
+            _Device[TestSettings+"Direction"].Value = (ushort)Device.Directions.Positive;
             _Device[MotorControl+"MotorMode"].Value = 2;
         }
 
@@ -616,7 +616,7 @@ namespace RemoteHandler
         private void btnSave_Click(object sender, EventArgs e)
         {
             _ApplyChanges = false;
-            _Device["SystemControl.Save"].Value = 1;
+            _Device["SystemControl.Save"].Value = (ushort)Device.NVMActions.Save;
         }
 
         private void rbDirection_CheckedChanged(object sender, EventArgs e)
@@ -657,7 +657,7 @@ namespace RemoteHandler
                 var res = MessageBox.Show("Save settings?", "Quit wizard", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (res== DialogResult.Yes)
                 {
-                    _Device["SystemControl.Save"].Value = 1;
+                    _Device["SystemControl.Save"].Value = (ushort)Device.NVMActions.Save;
                     QuitWizard(DialogResult.OK);
                 }
                 if (res == DialogResult.No)
@@ -719,7 +719,7 @@ namespace RemoteHandler
             form.VendorParam1 = _Device["SelfDescriptor.VendorParam1"].Value;
             form.VendorParam2 = _Device["SelfDescriptor.VendorParam2"].Value;
             
-            _Device["SystemControl.Save"].Value = 1;
+            _Device["SystemControl.Save"].Value = (ushort)Device.NVMActions.Save;
                             
             var fileName = "Config_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".lmc";
             if (form.ShowDialog()==DialogResult.OK)
@@ -730,7 +730,7 @@ namespace RemoteHandler
                 _Device["SelfDescriptor.VendorParam2"].Value = form.VendorParam2;
                 _Device["SystemControl.WriteEnabled"].Value = 0;
                 _ApplyChanges = false;
-                _Device["SystemControl.Save"].Value = 1;
+                _Device["SystemControl.Save"].Value = (ushort)Device.NVMActions.Save;
                 config.Metadata.ArticleNumber= form.ArticleNumber;
                 config.Metadata.Customer= form.Customer;
                 config.Metadata.TableType= form.TableType;
@@ -891,7 +891,7 @@ namespace RemoteHandler
         private void btnSave2_Click(object sender, EventArgs e)
         {
             _ApplyChanges = false;
-            _Device["SystemControl.Save"].Value = 1;
+            _Device["SystemControl.Save"].Value = (ushort)Device.NVMActions.Save;
 
         }
 
