@@ -45,9 +45,9 @@ namespace RemoteHandler
                 // version x set.
                 dc.Device = new Device(target.Device.WhoAmI, x);
                 dc.Metadata = new MetaDataDescriptor(target.Metadata);
-                foreach (LTCDevice.Register r2 in target.Device.Registers)
+                foreach (LTCDevice.Register r in target.Device.Registers)
                 {
-                    dc.Device[r2.FullName].Value = r2.Value;
+                    dc.Device[r.FullName].Value = r.Value;
                 }
                 switch (x)
                 {
