@@ -130,8 +130,8 @@ namespace RemoteHandler
 
         private void btnReference_Click(object sender, EventArgs e)
         {
-            RemoteDevice["SystemControl.SystemMode"].Value = 0;
-            RemoteDevice["SystemControl.SystemMode"].Value = 7;
+            RemoteDevice["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.Idle;
+            RemoteDevice["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.ReferenceMode;
         }
 
         private void btnDeviceEdit_Click(object sender, EventArgs e)
@@ -140,7 +140,7 @@ namespace RemoteHandler
                 Where(r => r.Type == LTCDevice.RegisterRange.RangeTypes.Configuration || r.Type == LTCDevice.RegisterRange.RangeTypes.Control).Select(r => r.Name).ToList();
             TableEditor tableEditor = new TableEditor();
             tableEditor.FullNameField = true;
-            tableEditor.Registers = RemoteDevice.Registers.Where(r => configTables.Contains(r.Table)).ToList() as System.Collections.Generic.List<LTCDevice.Register>;
+            tableEditor.Registers = RemoteDevice.Registers.Where(r => configTables.Contains(r.Table)).ToList();
             tableEditor.Table = "Remote device";
             tableEditor.Size = new System.Drawing.Size(400, 600);
             tableEditor.DescriptionColumnWidth = 250;
@@ -158,7 +158,7 @@ namespace RemoteHandler
         {
             int memnr = int.Parse((sender as System.Windows.Forms.Button).Tag.ToString());
             RemoteDevice["UserSettings.UserPosition" + memnr.ToString()].Value = RemoteDevice["GUISupport.TablePosition"].Value;
-            RemoteDevice["SystemControl.Save"].Value = 1;
+            RemoteDevice["SystemControl.Save"].Value = (ushort)Device.NVMActions.Save;
         }
 
         private void btnParamList_Click(object sender, EventArgs e)

@@ -519,8 +519,8 @@ namespace RemoteHandler
                 case "MoveStatus.M2.ChannelState":
                 case "MoveStatus.M3.ChannelState":
                 case "MoveStatus.M4.ChannelState":
-                    var ctypel = (LogicStates)UInt16.Parse(register.Value.ToString());
-                    return EnumDescriptionTypeConverter.GetEnumDescription(ctypel) + " [" + register.Value.ToString() + "]";
+                    var channelState = (LogicStates)UInt16.Parse(register.Value.ToString());
+                    return EnumDescriptionTypeConverter.GetEnumDescription(channelState) + " [" + register.Value.ToString() + "]";
 
                 case "MoveStatus.M1.ChannelMode":
                 case "MoveStatus.M2.ChannelMode":
@@ -558,7 +558,7 @@ namespace RemoteHandler
                     byte motor = 0;
                     byte value = 0;
                     ErrorTypes error;
-                    switch (((LTCDevice.Register)register).WhoHasMe)
+                    switch (register.WhoHasMe)
                     {
                         case WhoAmIs.LTC:
                         case WhoAmIs.LMC:
@@ -664,7 +664,7 @@ namespace RemoteHandler
                     return EnumDescriptionTypeConverter.GetEnumDescription(lmcrefstate) + " [" + register.Value.ToString() + "]";
             }
 
-            switch (((LTCDevice.Register)register).NumberFormat)
+            switch (register.NumberFormat)
             {
                 case NumberFormats.Unsigned:
                     return register.Value.ToString();
@@ -807,15 +807,15 @@ namespace RemoteHandler
                     {
                         case 7:
                             this["SystemControl.Save"].Value = 0;
-                            this["SystemControl.Save"].Value = 1;
+                            this["SystemControl.Save"].Value = (ushort)NVMActions.Save;
                             break;
                         case 11:
-                            this["SystemControl.Save"].Value = 1;
+                            this["SystemControl.Save"].Value = (ushort)NVMActions.Save;
                             break;
                     }
                     break;
                 default:
-                    this["SystemControl.Save"].Value = 1;
+                    this["SystemControl.Save"].Value = (ushort)NVMActions.Save;
                     break;
             }
             
@@ -1092,9 +1092,9 @@ namespace RemoteHandler
                 // values. Help text is attached only when exactly one description lists the
                 // register.
                 r.WhoHasMe = WhoAmI;
-                var key = _LTCDevice.Descriptions.Where(h => h.KeyList.Contains(r.AccessString)).ToList();
-                if (key.Count == 1)
-                    r.HelpText = key[0].HelpText;
+                var descriptions = _LTCDevice.Descriptions.Where(h => h.KeyList.Contains(r.AccessString)).ToList();
+                if (descriptions.Count == 1)
+                    r.HelpText = descriptions[0].HelpText;
             });  
       
         }

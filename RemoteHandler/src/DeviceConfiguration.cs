@@ -45,9 +45,9 @@ namespace RemoteHandler
                 // version x set.
                 dc.Device = new Device(target.Device.WhoAmI, x);
                 dc.Metadata = new MetaDataDescriptor(target.Metadata);
-                foreach (LTCDevice.Register r2 in target.Device.Registers)
+                foreach (LTCDevice.Register r in target.Device.Registers)
                 {
-                    dc.Device[r2.FullName].Value = r2.Value;
+                    dc.Device[r.FullName].Value = r.Value;
                 }
                 switch (x)
                 {
@@ -201,14 +201,14 @@ namespace RemoteHandler
             if (File.Exists(filename))
                 File.Delete(filename);
 
-            DeviceConfiguration C; 
+            DeviceConfiguration config; 
             if (removeinfo)
             {
-                C = CleanupConfig();
+                config = CleanupConfig();
             }
             else
             {
-                C = this;
+                config = this;
             }
             XmlAttributeOverrides xo = new XmlAttributeOverrides();
             XmlAttributes attrs = new XmlAttributes();
@@ -241,7 +241,7 @@ namespace RemoteHandler
 
             StringBuilder builder = new StringBuilder();
             TextWriter twm = new StringWriter(builder);
-            xs.Serialize(twm, C );
+            xs.Serialize(twm, config );
             twm.Close();
             
             XmlDocument doc = new XmlDocument();
