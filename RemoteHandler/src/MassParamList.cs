@@ -34,17 +34,17 @@ namespace RemoteHandler
                 string name = "";
                 lstNames.Items.Clear();
 
-                CommandBankHandler tmp;
+                CommandBankHandler bank;
 
                 // Load local commands first, then the built-in ones.
                 if (System.IO.File.Exists(_LoadFilename))
                 {
-                    tmp = new CommandBankHandler(System.IO.File.ReadAllText(_LoadFilename));
-                    LoadCommands(tmp);
+                    bank = new CommandBankHandler(System.IO.File.ReadAllText(_LoadFilename));
+                    LoadCommands(bank);
                 }
 
-                tmp = new CommandBankHandler(Device.GetResourceTextFile(_LoadFilename));
-                LoadCommands(tmp);
+                bank = new CommandBankHandler(Device.GetResourceTextFile(_LoadFilename));
+                LoadCommands(bank);
             }
         }
 
@@ -62,11 +62,11 @@ namespace RemoteHandler
         {
             foreach (var c in handler.Commands)
             {
-                ListViewItem i = new ListViewItem();
-                i.Tag = c;
-                i.Text = c.Name;
-                i.SubItems.Add(c.Description);
-                lstNames.Items.Add(i);
+                ListViewItem item = new ListViewItem();
+                item.Tag = c;
+                item.Text = c.Name;
+                item.SubItems.Add(c.Description);
+                lstNames.Items.Add(item);
             }
             lstNames.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
         }
@@ -75,35 +75,35 @@ namespace RemoteHandler
         {
             UInt16 result = 0;
             UInt16 numericVal = 0;
-            string[] tmp = txtParams.Text.Split('\n');
+            string[] lines = txtParams.Text.Split('\n');
             string val = "";
 
-            foreach (string t in tmp)
+            foreach (string t in lines)
             {
                 // A trailing semicolon is dropped before parsing, so "Name=5;" and "Name=5" are
                 // treated alike.
-                string slashes = t.Trim().TrimEnd(';');
-                if (slashes.Length == 0)
+                string line = t.Trim().TrimEnd(';');
+                if (line.Length == 0)
                 {
                     continue;
                 }
 
-                if (slashes.StartsWith("--") || slashes.StartsWith("#") || slashes.StartsWith(";") || slashes.StartsWith("//"))
+                if (line.StartsWith("--") || line.StartsWith("#") || line.StartsWith(";") || line.StartsWith("//"))
                     continue;
 
                 // Lines must be "register=value"; lines without "=" are skipped.
-                string[] tmp2 = slashes.Split('=');
-                if (tmp2.Length < 2)
+                string[] parts = line.Split('=');
+                if (parts.Length < 2)
                     continue;
-                val = tmp2[1];
+                val = parts[1];
 
                 if (txtKey.Text != "")
                 {
                     // A value ending in "-low" or "-high" splits the 32-bit number typed in
                     // txtValue into 16-bit halves, e.g. 70000 gives low 4464 and high 1.
-                    if (tmp2[1].EndsWith("-low") || tmp2[1].EndsWith("-high"))
+                    if (parts[1].EndsWith("-low") || parts[1].EndsWith("-high"))
                     {
-                        string[] sub = tmp2[1].Split('-');
+                        string[] sub = parts[1].Split('-');
                         int temp = 0;
                         if (!int.TryParse(txtValue.Text, out temp))
                             continue;
@@ -124,21 +124,21 @@ namespace RemoteHandler
                     else
                     {
                         // A value that does not parse as UInt16 leaves result at 0 after TryParse.
-                        UInt16.TryParse(tmp2[1], out result);
+                        UInt16.TryParse(parts[1], out result);
                     }
                 }
                 else
                 {
-                    UInt16.TryParse(tmp2[1], out result);
+                    UInt16.TryParse(parts[1], out result);
                 }
 
                 // A SLEEP line pauses this thread for the given milliseconds, blocking the form
                 // meanwhile.
-                if (tmp2[0] == "SLEEP")
+                if (parts[0] == "SLEEP")
                 {
                     Thread.Sleep((int)result);
                 }
-                else if (tmp2.Length == 2)
+                else if (parts.Length == 2)
                 {
                     if (_Device != null)
                     {
@@ -151,14 +151,14 @@ namespace RemoteHandler
                                 Thread.Sleep(300);
                             }
                         }
-                        _Device[tmp2[0]].Value = result;
+                        _Device[parts[0]].Value = result;
                     }
 
                     // The callback fires even with no device, so a script can be parsed without a
                     // connection.
                     if (ParseCallback != null)
                     {
-                        ParseCallback(tmp2[0], result);
+                        ParseCallback(parts[0], result);
                     }
                 }
             }
@@ -281,36 +281,36 @@ namespace RemoteHandler
 
             Device.Restore r = new Device.Restore( fd.FileName );
 
-            string[] tmp = txtParams.Text.Split('\n');
+            string[] lines = txtParams.Text.Split('\n');
             
 
-            foreach (string t in tmp)
+            foreach (string t in lines)
             {
-                string slashes = t.Trim().TrimEnd(';');
-                if (slashes.Length == 0)
+                string line = t.Trim().TrimEnd(';');
+                if (line.Length == 0)
                 {
                     continue;
                 }
 
-                if (slashes.StartsWith("--") || slashes.StartsWith("#") || slashes.StartsWith(";") || slashes.StartsWith("//"))
+                if (line.StartsWith("--") || line.StartsWith("#") || line.StartsWith(";") || line.StartsWith("//"))
                     continue;
 
-                string[] tmp2 = slashes.Split('=');
-                if (tmp2.Length < 2)
+                string[] parts = line.Split('=');
+                if (parts.Length < 2)
                     continue;
                 // A line whose value is not a UInt16 takes its value from the backup, or is skipped
                 // when the backup does not hold it, so the rest of the restore still runs.
-                bool parsed = UInt16.TryParse( tmp2[1], out result );
-                UInt16.TryParse(tmp2[1], out numericVal);
+                bool parsed = UInt16.TryParse( parts[1], out result );
+                UInt16.TryParse(parts[1], out numericVal);
 
                 // SystemControl registers always keep the script value; other registers take the
                 // backup value when the backup holds their address.
-                if( !tmp2[0].StartsWith( "SystemControl" ) && r.PropertyExists( _Device[tmp2[0]].Address ) ) {
+                if( !parts[0].StartsWith( "SystemControl" ) && r.PropertyExists( _Device[parts[0]].Address ) ) {
 
-                    result = r.GetValue(_Device[tmp2[0]].Address);
+                    result = r.GetValue(_Device[parts[0]].Address);
                     // A backed-up CurrentCalibration value outside 70..270 is skipped, leaving the
                     // register unwritten.
-                    if( tmp2[0].Contains( "CurrentCalibration" ) && ( result < 70 || result > 270 ) ) {
+                    if( parts[0].Contains( "CurrentCalibration" ) && ( result < 70 || result > 270 ) ) {
                         continue;
                     }
                 }
@@ -318,7 +318,7 @@ namespace RemoteHandler
                     continue;
                 }
 
-                _Device[tmp2[0]].Value = result;
+                _Device[parts[0]].Value = result;
             }
         }
 
