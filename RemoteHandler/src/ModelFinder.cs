@@ -185,7 +185,7 @@ namespace RemoteHandler
             // Up to three sends. A reply counts as complete only at the exact expected length.
             for (int i = 0; i < 3; i++)
             {
-                bool _MessageSent = false;
+                bool replyComplete = false;
 
                 try
                 {
@@ -198,32 +198,32 @@ namespace RemoteHandler
                     return;
                 }
 
-                int essemcounter = 0;
+                int idlePolls = 0;
 
                 int newBytes = 0, lastBytes = 0;
 
                 // Idle timeout: 50 polls of 10 ms each (about 0.5 s), restarted whenever more
                 // bytes arrive.
-                while (essemcounter < (50))
+                while (idlePolls < (50))
                 {
                     newBytes = _Port.BytesToRead;
                     if (newBytes == replylength)
                     {
-                        _MessageSent = true;
+                        replyComplete = true;
                         break;
                     }
 
                     if (newBytes > lastBytes)
                     {
                         lastBytes = newBytes;
-                        essemcounter = 0;
+                        idlePolls = 0;
                     }
 
-                    essemcounter++;
+                    idlePolls++;
                     Thread.Sleep(10);
                 }
 
-                if (_MessageSent)
+                if (replyComplete)
                 {
                     break;
                 }
