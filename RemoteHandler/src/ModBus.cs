@@ -115,12 +115,12 @@ namespace RemoteHandler
                 _Device.RegisterRanges.ForEach(r => ReadRegisterRange(r.SlaveID, r));  
         }
 
-        public void ReadRegisterRange(LTCDevice _Device, LTCDevice.RegisterRange rr)
+        public void ReadRegisterRange(LTCDevice device, LTCDevice.RegisterRange rr)
         {
-            if (rr == null || _Device == null)
+            if (rr == null || device == null)
                 return;
 
-            ReadRegisterRange(_Device.SlaveID, rr);
+            ReadRegisterRange(device.SlaveID, rr);
         }
 
 
