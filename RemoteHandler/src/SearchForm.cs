@@ -78,7 +78,7 @@ namespace RemoteHandler
             // value being edited.
             if (this._EnableUpdate)
             {
-                int num = 0;
+                int rowIndex = 0;
                 if (this._Registers != null)
                 {
                     // Binding is suspended while every value cell is written, and resumed before
@@ -89,8 +89,8 @@ namespace RemoteHandler
                     {
                         // Row n receives register n. This relies on rows and the list being in the
                         // same order.
-                        this._Dt.Rows[num][1] = reg.Value;
-                        num++;
+                        this._Dt.Rows[rowIndex][1] = reg.Value;
+                        rowIndex++;
                     }
                     manager.ResumeBinding();
                 }
@@ -131,33 +131,33 @@ namespace RemoteHandler
         {
             if (e.ColumnIndex != 0)
             {
-                ushort num;
+                ushort cellValue;
                 // The value cell's text must parse as 0..65535 for the editor to open.
-                if (!ushort.TryParse(this.dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString(), out num))
+                if (!ushort.TryParse(this.dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString(), out cellValue))
                 {
                     return;
                 }
                 this._EnableUpdate = false;
-                EditRegister register = new EditRegister();
-                register.Value = num;
-                register.RegisterName = this.dataGridView1.Rows[e.RowIndex].Cells[0].Value.ToString();
+                EditRegister editor = new EditRegister();
+                editor.Value = cellValue;
+                editor.RegisterName = this.dataGridView1.Rows[e.RowIndex].Cells[0].Value.ToString();
                 // The address is taken by row position, which relies on rows matching _Registers
                 // order.
-                register.RegisterAddress = this._Registers[e.RowIndex].Address;
-                if (register.ShowDialog() == DialogResult.OK)
+                editor.RegisterAddress = this._Registers[e.RowIndex].Address;
+                if (editor.ShowDialog() == DialogResult.OK)
                 {
                     // The cell is updated at once, so it shows the new value before the next timer
                     // tick.
-                    this.dataGridView1.Rows[e.RowIndex].Cells[1].Value = register.Value.ToString();
+                    this.dataGridView1.Rows[e.RowIndex].Cells[1].Value = editor.Value.ToString();
                     if (this._Registers != null)
                     {
                         CurrencyManager manager = (CurrencyManager) this.BindingContext[this.dataGridView1.DataSource];
                         manager.SuspendBinding();
-                        this._Registers[e.RowIndex].Value = (ushort) register.Value;
+                        this._Registers[e.RowIndex].Value = (ushort) editor.Value;
                         manager.ResumeBinding();
                     }
                 }
-                register.Dispose();
+                editor.Dispose();
                 this._EnableUpdate = true;
             }
         }
@@ -182,27 +182,27 @@ namespace RemoteHandler
                 DataGridViewRow currentRow = this.dataGridView1.CurrentRow;
                 if (currentRow != null)
                 {
-                    EditRegister register = new EditRegister {
+                    EditRegister editor = new EditRegister {
                         SelectText = false,
                         Value = (ushort) Helpers.GetKeyValue(e.KeyValue),
                         RegisterName = this.dataGridView1.Rows[this.dataGridView1.CurrentRow.Index].Cells[0].Value.ToString(),
                         RegisterAddress = this._Registers[this.dataGridView1.CurrentRow.Index].Address
                     };
-                    if (register.ShowDialog() == DialogResult.OK)
+                    if (editor.ShowDialog() == DialogResult.OK)
                     {
                         // The current row is read again after the modal dialog rather than reusing
                         // the row taken before it.
-                        DataGridViewRow row2 = this.dataGridView1.CurrentRow;
-                        if (row2 != null)
+                        DataGridViewRow rowAfterEdit = this.dataGridView1.CurrentRow;
+                        if (rowAfterEdit != null)
                         {
-                            this.dataGridView1.Rows[this.dataGridView1.CurrentRow.Index].Cells[1].Value = register.Value.ToString();
+                            this.dataGridView1.Rows[this.dataGridView1.CurrentRow.Index].Cells[1].Value = editor.Value.ToString();
                             if (this._Registers != null)
                             {
-                                this._Registers[this.dataGridView1.CurrentRow.Index].Value = (ushort) register.Value;
+                                this._Registers[this.dataGridView1.CurrentRow.Index].Value = (ushort) editor.Value;
                             }
                         }
                     }
-                    register.Dispose();
+                    editor.Dispose();
                 }
             }
         }
@@ -226,8 +226,8 @@ namespace RemoteHandler
 
         private void txtSearch_TextChanged(object sender, EventArgs e)
         {
-            ushort num;
-            if (ushort.TryParse(this.txtSearch.Text, out num))
+            ushort searchAddress;
+            if (ushort.TryParse(this.txtSearch.Text, out searchAddress))
             {
             }
             // The rows are rebuilt from the registers that match, so rows and _Registers keep the
@@ -240,7 +240,7 @@ namespace RemoteHandler
                 // text contains the search text ignoring case, or if its address digits contain
                 // it. For example, "12" keeps addresses 12, 120 and 312. Empty text keeps every
                 // row.
-                bool visible = ((field.Address == num) || (field.FriendlyName.ToLower().Contains(this.txtSearch.Text.ToLower()) || field.HelpText.ToLower().Contains(this.txtSearch.Text.ToLower()))) || field.Address.ToString().Contains(this.txtSearch.Text);
+                bool visible = ((field.Address == searchAddress) || (field.FriendlyName.ToLower().Contains(this.txtSearch.Text.ToLower()) || field.HelpText.ToLower().Contains(this.txtSearch.Text.ToLower()))) || field.Address.ToString().Contains(this.txtSearch.Text);
                 if (visible)
                 {
                     this._Registers.Add(reg);
