@@ -54,21 +54,21 @@ namespace RemoteHandler
           return;
         if (_sXmlConfig != "")
         {
-          int v, vv, vvv, vvvv;
+          int major, minor, build, revision;
           XmlDocument doc = new XmlDocument();
           doc.XmlResolver = null;
           doc.Load(_sXmlConfig);
-          string sVer = doc.SelectSingleNode("//Updates/" + _Key + "/Version/Major").InnerText;
-          string sVerS = doc.SelectSingleNode("//Updates/" + _Key + "/Version/Minor").InnerText;
-          string sVerSS = doc.SelectSingleNode("//Updates/" + _Key + "/Version/Build").InnerText;
-          string sVerSSS = doc.SelectSingleNode("//Updates/" + _Key + "/Version/Revision").InnerText;
+          string majorText = doc.SelectSingleNode("//Updates/" + _Key + "/Version/Major").InnerText;
+          string minorText = doc.SelectSingleNode("//Updates/" + _Key + "/Version/Minor").InnerText;
+          string buildText = doc.SelectSingleNode("//Updates/" + _Key + "/Version/Build").InnerText;
+          string revisionText = doc.SelectSingleNode("//Updates/" + _Key + "/Version/Revision").InnerText;
           // Path and Description are stored even if the version parts later fail to parse. A
           // missing node throws, and the catch below swallows it.
           NewVersionPath = doc.SelectSingleNode("//Updates/" + _Key + "/Path").InnerText;
           WhatsNew = doc.SelectSingleNode("//Updates/" + _Key + "/Description").InnerText;
-          if (int.TryParse(sVer, out v) && int.TryParse(sVerS, out vv) && int.TryParse(sVerSS, out vvv) && int.TryParse(sVerSSS, out vvvv))
+          if (int.TryParse(majorText, out major) && int.TryParse(minorText, out minor) && int.TryParse(buildText, out build) && int.TryParse(revisionText, out revision))
           {
-            _Version = new Version(v, vv, vvv, vvvv);
+            _Version = new Version(major, minor, build, revision);
             Valid = true;
           }
         }
