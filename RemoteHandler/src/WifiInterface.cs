@@ -112,12 +112,12 @@ namespace RemoteHandler
                     String[] commands = _DataBuffer.Split('\n', '\r');
                     foreach (String c in commands)
                     {
-                        String _C = c.Trim();
-                        if (_C == "")
+                        String line = c.Trim();
+                        if (line == "")
                         {
                             continue;
                         }
-                        DataReceived(_C);
+                        DataReceived(line);
                     }
                     if (OKReceived)
                     {
@@ -165,12 +165,12 @@ namespace RemoteHandler
 
             foreach (String c in commands)
             {
-                String _C = c.Trim();
-                if (_C == "")
+                String line = c.Trim();
+                if (line == "")
                 {
                     continue;
                 }
-                DataReceived(_C);
+                DataReceived(line);
             }
             _DataBuffer = "";
         }
