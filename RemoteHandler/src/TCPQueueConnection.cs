@@ -283,7 +283,7 @@ namespace RemoteHandler
 
         private void DataReceivedCallback(IAsyncResult result)
         {
-            int n = 0;
+            int bytesRead = 0;
             bool CorrectSemaphorePacketReceived = false;
             _TimeoutTimer.Stop();
             if (_TCPStream == null)
@@ -293,7 +293,7 @@ namespace RemoteHandler
           
             try
             {
-                n = _TCPStream.EndRead(result);
+                bytesRead = _TCPStream.EndRead(result);
             }catch (ObjectDisposedException ex)
             {
                 CloseTCPConnection();
@@ -306,7 +306,7 @@ namespace RemoteHandler
             }
             // A read of 0 bytes means the peer closed the link. When not connected, it is ignored
             // and no further read is posted.
-            if (n == 0)
+            if (bytesRead == 0)
             {
                 if (_Connected)
                 {
@@ -320,7 +320,7 @@ namespace RemoteHandler
             }
             else
             {
-                String s = Encoding.UTF8.GetString(_Buffer, 0, n);
+                String s = Encoding.UTF8.GetString(_Buffer, 0, bytesRead);
                 _AllReceivedFragments += s;
                 // Text is gathered until the received data ends in a newline. Only then are all
                 // complete lines handed out together.
