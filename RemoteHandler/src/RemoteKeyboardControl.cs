@@ -102,7 +102,7 @@ namespace RemoteHandler
             // Register handlers are attached before the connection opens so that no early register
             // update is missed.
             _Device = new Device(Device.WhoAmIs.LTC, 11);
-            _Device.RegisterChanged += LTCWifiControl_RegisterChanged;
+            _Device.RegisterChanged += _Device_RegisterChanged;
             _Device.Registers.ForEach(r =>
                 {
                     r.RegisterSetted += R_RegisterSetted;
@@ -319,7 +319,7 @@ namespace RemoteHandler
                 btnM4.BackColor = Color.Green;
         }
 
-        void LTCWifiControl_RegisterChanged(object sender, LTCDevice.Register.RegisterChangedEventArgs e)
+        void _Device_RegisterChanged(object sender, LTCDevice.Register.RegisterChangedEventArgs e)
         {
             // Register events can come before the control has a window handle, and BeginInvoke
             // throws without one, so those events are dropped.
