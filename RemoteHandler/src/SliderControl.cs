@@ -240,11 +240,11 @@ namespace RemoteHandler
         private void HandleValue()
         {
             // The number box handler is detached while the box is written. Otherwise
-            // LblValue_ValueChanged would write the slider back and raise ValueChanged a second
+            // nudValue_ValueChanged would write the slider back and raise ValueChanged a second
             // time.
-            this.nudValue.ValueChanged -= new EventHandler(this.LblValue_ValueChanged);
+            this.nudValue.ValueChanged -= new EventHandler(this.nudValue_ValueChanged);
             this.nudValue.Value = this.tbControl.Value;
-            this.nudValue.ValueChanged += new EventHandler(this.LblValue_ValueChanged);
+            this.nudValue.ValueChanged += new EventHandler(this.nudValue_ValueChanged);
             // This runs on every slider change and again on mouse up and key up, so listeners can
             // see the same value several times for one drag.
             this.OnValueChanged(EventArgs.Empty);
@@ -270,7 +270,7 @@ namespace RemoteHandler
             this.HandleValue();
         }
 
-        private void LblValue_ValueChanged(object sender, EventArgs e)
+        private void nudValue_ValueChanged(object sender, EventArgs e)
         {
             // This mirrors HandleValue: the slider handler is detached so the write does not loop
             // back into the number box.
@@ -322,7 +322,7 @@ namespace RemoteHandler
             this.nudValue.Size = new Size(78, 14);
             this.nudValue.TabIndex = 35;
             this.nudValue.Value = new decimal(new int[] { 100, 0, 0, 0 });
-            this.nudValue.ValueChanged += new EventHandler(this.LblValue_ValueChanged);
+            this.nudValue.ValueChanged += new EventHandler(this.nudValue_ValueChanged);
             this.lblText.AutoSize = true;
             this.lblText.Location = new Point(3, 7);
             this.lblText.Name = "lblText";
