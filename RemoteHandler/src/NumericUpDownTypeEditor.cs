@@ -27,7 +27,7 @@ namespace RemoteHandler
                 MinMaxAttribute minmax = (MinMaxAttribute)context.PropertyDescriptor.Attributes[typeof(MinMaxAttribute)];
                 if (minmax != null)
                 {
-                    NumericUpDown domainUpDown = new NumericUpDown
+                    NumericUpDown upDown = new NumericUpDown
                     {
                         Size = new Size(60, 120),
                         Minimum = minmax.Min,
@@ -36,10 +36,10 @@ namespace RemoteHandler
                         DecimalPlaces = minmax.DecimalPlaces,
                         Value = minmax.PutInRange(value)
                     };
-                    editorService.DropDownControl(domainUpDown);
+                    editorService.DropDownControl(upDown);
                     // The change is announced even when the user leaves the value unchanged.
                     context.OnComponentChanged();
-                    return System.Convert.ChangeType(domainUpDown.Value, context.PropertyDescriptor.PropertyType);
+                    return System.Convert.ChangeType(upDown.Value, context.PropertyDescriptor.PropertyType);
                 }
             }
             catch { }
