@@ -686,8 +686,8 @@ namespace RemoteHandler
             // The marker is searched anywhere in the image, so the first match wins; a file with
             // the marker text but no valid descriptor behind it is only caught by the hardware
             // type check that follows.
-            int result = Helpers.Search(bytes, Encoding.ASCII.GetBytes("[LTCFW"));
-            if (result < 0)
+            int markerIndex = Helpers.Search(bytes, Encoding.ASCII.GetBytes("[LTCFW"));
+            if (markerIndex < 0)
             {
                 MessageBox.Show("This file is not LTC firmware", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -697,7 +697,7 @@ namespace RemoteHandler
             // below counts from the '[' of the marker. If the marker lies within 32 bytes of the
             // end of the image, Array.Copy throws.
             byte[] SelfDescriptor = new byte[32];
-            Array.Copy(bytes, result, SelfDescriptor, 0, 32);
+            Array.Copy(bytes, markerIndex, SelfDescriptor, 0, 32);
 
             byte hwType = SelfDescriptor[6];
             if (hwType != 0 && hwType != 4)
