@@ -328,41 +328,41 @@ namespace RemoteHandler
             {
                 // The enum is built from the numeric text, so an undefined value still casts and
                 // shows whatever description the converter gives it.
-                var val = (Device.LogicStates)(ushort.Parse(value.ToString()));
-                var strVal = EnumDescriptionTypeConverter.GetEnumDescription(val);
+                var state = (Device.LogicStates)(ushort.Parse(value.ToString()));
+                var description = EnumDescriptionTypeConverter.GetEnumDescription(state);
                 // In the error state the panels show the device's error type text instead of the
                 // generic state description.
-                if ((val == Device.LogicStates.Error))
+                if ((state == Device.LogicStates.Error))
                 {
-                    strVal = Device.GetNiceValue(_Device["SystemStatus.ErrorType"]);
+                    description = Device.GetNiceValue(_Device["SystemStatus.ErrorType"]);
                 }
-                simpleUpDown1.State = strVal;
-                simpleUpDown2.State = strVal;
-                simpleUpDown3.State = strVal;
-                simpleUpDown4.State = strVal;
-                simpleUpDown5.State = strVal;
-                simpleUpDown6.State = strVal;
-                simpleUpDown7.State = strVal;
-                simpleUpDown8.State = strVal;
+                simpleUpDown1.State = description;
+                simpleUpDown2.State = description;
+                simpleUpDown3.State = description;
+                simpleUpDown4.State = description;
+                simpleUpDown5.State = description;
+                simpleUpDown6.State = description;
+                simpleUpDown7.State = description;
+                simpleUpDown8.State = description;
             }
         }
         public ushort SystemMode
         {
             set
             {
-                var val = (Device.SystemModes)ushort.Parse(value.ToString());
-                var strVal = EnumDescriptionTypeConverter.GetEnumDescription(val);
-                simpleUpDown1.Mode = strVal;
-                simpleUpDown2.Mode = strVal;
-                simpleUpDown3.Mode = strVal;
-                simpleUpDown4.Mode = strVal;
-                simpleUpDown5.Mode = strVal;
-                simpleUpDown6.Mode = strVal;
-                simpleUpDown7.Mode = strVal;
-                simpleUpDown8.Mode = strVal;
+                var mode = (Device.SystemModes)ushort.Parse(value.ToString());
+                var description = EnumDescriptionTypeConverter.GetEnumDescription(mode);
+                simpleUpDown1.Mode = description;
+                simpleUpDown2.Mode = description;
+                simpleUpDown3.Mode = description;
+                simpleUpDown4.Mode = description;
+                simpleUpDown5.Mode = description;
+                simpleUpDown6.Mode = description;
+                simpleUpDown7.Mode = description;
+                simpleUpDown8.Mode = description;
                 // The reference info label is touched only while the reference mode page is
                 // current. Any other mode leaves its last text and colour unchanged.
-                if ((val == Device.SystemModes.ReferenceMode) && (CurrentStep == WizardSteps.ReferenceMode))
+                if ((mode == Device.SystemModes.ReferenceMode) && (CurrentStep == WizardSteps.ReferenceMode))
                 { 
                     // Orange-red marks a run in progress and green marks that the device has
                     // returned to position mode after referencing.
@@ -372,7 +372,7 @@ namespace RemoteHandler
                     lblRefmodeInfo.ForeColor = Color.White;
                 }
                 else
-                    if ((val == Device.SystemModes.PositionMode) && (CurrentStep == WizardSteps.ReferenceMode))
+                    if ((mode == Device.SystemModes.PositionMode) && (CurrentStep == WizardSteps.ReferenceMode))
                     {                        
                         lblRefmodeInfo.Visible = true;
                         lblRefmodeInfo.Text = INFO2;
