@@ -12,8 +12,8 @@ namespace RemoteHandler
 {
     public partial class WizardForm : Form
     {
-        const string INFO1 = "Reference run";
-        const string INFO2 = "Reference done";
+        const string INFO_REFERENCE_RUN = "Reference run";
+        const string INFO_REFERENCE_DONE = "Reference done";
         LTCLicense _License;
         Device _Device;
         System.Windows.Forms.Timer _MaskTimer;
@@ -367,7 +367,7 @@ namespace RemoteHandler
                     // Orange-red marks a run in progress and green marks that the device has
                     // returned to position mode after referencing.
                     lblRefmodeInfo.Visible = true;                    
-                    lblRefmodeInfo.Text = INFO1;
+                    lblRefmodeInfo.Text = INFO_REFERENCE_RUN;
                     lblRefmodeInfo.BackColor = Color.OrangeRed;
                     lblRefmodeInfo.ForeColor = Color.White;
                 }
@@ -375,7 +375,7 @@ namespace RemoteHandler
                     if ((mode == Device.SystemModes.PositionMode) && (CurrentStep == WizardSteps.ReferenceMode))
                     {                        
                         lblRefmodeInfo.Visible = true;
-                        lblRefmodeInfo.Text = INFO2;
+                        lblRefmodeInfo.Text = INFO_REFERENCE_DONE;
                         lblRefmodeInfo.BackColor = Color.Green;
                         lblRefmodeInfo.ForeColor = Color.White;
                     }
