@@ -55,13 +55,13 @@ namespace RemoteHandler
         {
             ushort StartHeight = (ushort)nudStartHeight.Value;
             ushort EndHeight = (ushort)nudEndHeight.Value;
-            ushort Current = _Device["MotorDescriptor.Motor1.ActualPosition"].Value;
+            ushort position = _Device["MotorDescriptor.Motor1.ActualPosition"].Value;
 
             // The ratio is counts per millimetre. The position counter is set to 32000 at the
             // start height, so the counts travelled are |position − 32000|. For example, start 700
             // and end 1200 with position 44500 gives 12500 / 500 = 25.000.
             double RealLength = Math.Abs(EndHeight - StartHeight);
-            double BitLength = Math.Abs(Current - 32000);
+            double BitLength = Math.Abs(position - 32000);
 
             // A zero distance or zero count change would give a zero or infinite ratio. In that
             // case Next is disabled and the ratio field is left unchanged.
@@ -470,9 +470,9 @@ namespace RemoteHandler
             // new setup is recentred to half the travel, and only if that half lies within the
             // spinner range.
             if (rbStartNew.Checked && nudMiddleSwitchPosition.Tag.ToString() != "1") {
-                var MyVal = (int)(nudMaxTravel.Value / 2);
-                if ((decimal)MyVal >= nudMiddleSwitchPosition.Minimum && (decimal)MyVal < nudMiddleSwitchPosition.Maximum) {
-                    nudMiddleSwitchPosition.Value = MyVal;
+                var halfTravel = (int)(nudMaxTravel.Value / 2);
+                if ((decimal)halfTravel >= nudMiddleSwitchPosition.Minimum && (decimal)halfTravel < nudMiddleSwitchPosition.Maximum) {
+                    nudMiddleSwitchPosition.Value = halfTravel;
                     nudMiddleSwitchPosition.Tag = "0";
                 }
             }
