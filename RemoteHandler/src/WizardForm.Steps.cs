@@ -338,14 +338,14 @@ namespace RemoteHandler
                         // ControlLoopPrescaler*0.5 each. For example, 600 with prescaler 4 gives
                         // 600/2 = 300. A prescaler of 0 divides by zero in floating point, and the
                         // result is cast to ushort.
-                        ushort value2 = (ushort)(field.Value / (_Device["MotorDrive.Common.ControlLoopPrescaler"].Value * 0.5));
-                        _Device["MotorDrive.Motor1.MotorStartMaskTime"].Value = value2;
+                        ushort startMaskTime = (ushort)(field.Value / (_Device["MotorDrive.Common.ControlLoopPrescaler"].Value * 0.5));
+                        _Device["MotorDrive.Motor1.MotorStartMaskTime"].Value = startMaskTime;
                         // Only the Motor1 control is updated on screen. Motors 2 to 4 have no
                         // field and follow Motor1 on the device.
-                        _TablefieldsControl.First(t => t.FieldKey == "MotorDrive.Motor1.MotorStartMaskTime").Value = value2;
-                        _Device["MotorDrive.Motor2.MotorStartMaskTime"].Value = value2;
-                        _Device["MotorDrive.Motor3.MotorStartMaskTime"].Value = value2;
-                        _Device["MotorDrive.Motor4.MotorStartMaskTime"].Value = value2;
+                        _TablefieldsControl.First(t => t.FieldKey == "MotorDrive.Motor1.MotorStartMaskTime").Value = startMaskTime;
+                        _Device["MotorDrive.Motor2.MotorStartMaskTime"].Value = startMaskTime;
+                        _Device["MotorDrive.Motor3.MotorStartMaskTime"].Value = startMaskTime;
+                        _Device["MotorDrive.Motor4.MotorStartMaskTime"].Value = startMaskTime;
                     break;
                 // Motor1 is the master value: editing it copies the same value to motors 2, 3 and
                 // 4.
@@ -597,11 +597,11 @@ namespace RemoteHandler
                             // On a new setup the four favourites are spread at 1/5, 2/5, 3/5 and
                             // 4/5 of travel, above the height offset and the margin. For example,
                             // travel 500 gives steps of 100.
-                            double NP = (double)nudMaxTravel.Value / 5.0;
+                            double favoriteSpacing = (double)nudMaxTravel.Value / 5.0;
 
                             for (int i = 0; i < 4; i++)
                                 _Device.RuntimeDataStore["UserSettings.UserPosition" + i.ToString()] =
-                                    (ushort) (nudHeightOffset.Value + _Device["TableSpecification.MechanicalMargin"].Value + (ushort) (NP*(i + 1)));
+                                    (ushort) (nudHeightOffset.Value + _Device["TableSpecification.MechanicalMargin"].Value + (ushort) (favoriteSpacing*(i + 1)));
                         }
 
                         CurrentStep = nextstep;
@@ -734,24 +734,24 @@ namespace RemoteHandler
 
             btnNext.Enabled = false;
 
-            ushort tempc = 2500;
+            ushort testCurrent = 2500;
             ushort pwmlimit = 70;
             if (rbMidCurrent.Checked)
             {
-                tempc = 3500;
+                testCurrent = 3500;
                 pwmlimit = 120;
             }
             if (rbHighCurrent.Checked)
             {
-                tempc = 4500;
+                testCurrent = 4500;
                 pwmlimit = 180;
             }
 
 
-            _Device["TestSettings.Motor1.Current"].Value = tempc;
-            _Device["TestSettings.Motor2.Current"].Value = tempc;
-            _Device["TestSettings.Motor3.Current"].Value = tempc;
-            _Device["TestSettings.Motor4.Current"].Value = tempc;
+            _Device["TestSettings.Motor1.Current"].Value = testCurrent;
+            _Device["TestSettings.Motor2.Current"].Value = testCurrent;
+            _Device["TestSettings.Motor3.Current"].Value = testCurrent;
+            _Device["TestSettings.Motor4.Current"].Value = testCurrent;
 
             if (_MoveDirectionFlag)
             {
