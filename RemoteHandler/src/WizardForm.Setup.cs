@@ -359,7 +359,7 @@ namespace RemoteHandler
             _Tabpages.Add(this.tabAdmin);
 
 
-            Dictionary<string, int> items = new Dictionary<string, int>();
+            Dictionary<string, int> tabFieldTop = new Dictionary<string, int>();
             _TablefieldsControl = new List<NumericUpDownField>();
 
             // Only registers with a WizardTab get a field, in WizardItemOrder. Fields whose tab
@@ -370,74 +370,74 @@ namespace RemoteHandler
 
             foreach (LTCDevice.Register field in _Tablefields)
             {
-                NumericUpDownField F = new NumericUpDownField();
+                NumericUpDownField fieldControl = new NumericUpDownField();
 
-                F.Options = field.Options;
-                F.Ratio   = field.Ratio;                
-                F.Label   = field.Title;
-                F.Minimum = field.MinValue;
-                F.Maximum = field.MaxValue;
-                F.Unit    = field.Unit;
-                F.Width   = this.tablespecificationPanel.Width;
-                F.Anchor  = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right)));
-                F.FieldKey    = field.FullName;
-                F.Value       = field.Value;
+                fieldControl.Options = field.Options;
+                fieldControl.Ratio   = field.Ratio;                
+                fieldControl.Label   = field.Title;
+                fieldControl.Minimum = field.MinValue;
+                fieldControl.Maximum = field.MaxValue;
+                fieldControl.Unit    = field.Unit;
+                fieldControl.Width   = this.tablespecificationPanel.Width;
+                fieldControl.Anchor  = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right)));
+                fieldControl.FieldKey    = field.FullName;
+                fieldControl.Value       = field.Value;
 
-                F. ValueChanged+= new EventHandler(Field_ValueChanged);
+                fieldControl. ValueChanged+= new EventHandler(Field_ValueChanged);
 
                 // Fields are stacked 23 pixels apart within each tab. The first field on a tab
                 // sits at Y 0, and the third on the same tab sits at Y 46.
-                if (items.ContainsKey(field.WizardTab))
+                if (tabFieldTop.ContainsKey(field.WizardTab))
                 {
-                    items[field.WizardTab] += TablefieldstandardHeight;
+                    tabFieldTop[field.WizardTab] += TablefieldstandardHeight;
                 }
                 else
                 {
-                    items.Add(field.WizardTab, 0);
+                    tabFieldTop.Add(field.WizardTab, 0);
                 }
 
-                F.Location = new System.Drawing.Point()
+                fieldControl.Location = new System.Drawing.Point()
                 {
                     X = 0,
-                    Y = items[field.WizardTab]
+                    Y = tabFieldTop[field.WizardTab]
                 };
 
                 switch (field.WizardTab)
                 {
                     case "Safety":
-                        this.panelSafety.Controls.Add(F);
+                        this.panelSafety.Controls.Add(fieldControl);
                         // The "not supported" label disappears as soon as at least one safety
                         // field exists.
                         this.lblSafetyNotSupported.Visible = false;
                         break;
                     case "TakeReference":
-                        this.referenceModepanel.Controls.Add(F);
+                        this.referenceModepanel.Controls.Add(fieldControl);
                         break;
 
                     case "TableSpecification":
-                        this.tablespecificationPanel.Controls.Add(F);
+                        this.tablespecificationPanel.Controls.Add(fieldControl);
                         break;
                     case "Generic":
-                        this.genericSettingsPanel.Controls.Add(F);
+                        this.genericSettingsPanel.Controls.Add(fieldControl);
                         break;
                     case "I2t":
-                        this.i2tSettingPanel.Controls.Add(F);
+                        this.i2tSettingPanel.Controls.Add(fieldControl);
                         break;
                     case "Collision":
-                        this.collisionSettingPanel.Controls.Add(F);
+                        this.collisionSettingPanel.Controls.Add(fieldControl);
                         break;
                     case "User":
                         // Firmware below 10290 restricts ButtonMode to 0..1 and drops its options
                         // list.
                         if( (this._Device.FirmwareVersion <10290  ) && (field.FullName=="UserSettings.ButtonMode")  )
                         {
-                            F.Maximum = 1;
-                            F.Options = "";
+                            fieldControl.Maximum = 1;
+                            fieldControl.Options = "";
                         }
-                        this.userSettingPanel.Controls.Add(F);
+                        this.userSettingPanel.Controls.Add(fieldControl);
                         break;
                     case "Error":
-                        this.errorSettingPanel.Controls.Add(F);
+                        this.errorSettingPanel.Controls.Add(fieldControl);
                         break;
                 }
                 
@@ -446,13 +446,13 @@ namespace RemoteHandler
                 // it does not move this bound.
                 if (_Device.ParameterSetID >= 11)
                 {
-                    if ((F.FieldKey == "TableSpecification.MechanicalMarginTop") || (F.FieldKey == "TableSpecification.MechanicalMarginBottom"))
+                    if ((fieldControl.FieldKey == "TableSpecification.MechanicalMarginTop") || (fieldControl.FieldKey == "TableSpecification.MechanicalMarginBottom"))
                     {
-                        F.Minimum = -_Device["TableSpecification.CloseTargetDistance"].Value;
+                        fieldControl.Minimum = -_Device["TableSpecification.CloseTargetDistance"].Value;
                     }
                 }
 
-                _TablefieldsControl.Add(F);
+                _TablefieldsControl.Add(fieldControl);
             }
 
             _PIDs = new List<SliderControl>();
@@ -515,7 +515,7 @@ namespace RemoteHandler
                 }
             }
 
-            int DefaultOffset = 10;
+            int checkboxTop = 10;
             
             // Start is not in WizardAdmin, so it gets no checkbox. Each checkbox is 23 pixels
             // below the previous one, starting at 10.
@@ -527,7 +527,7 @@ namespace RemoteHandler
                 }
                 CheckBox tab = new CheckBox();
 
-                tab.Location = new System.Drawing.Point(10, DefaultOffset);
+                tab.Location = new System.Drawing.Point(10, checkboxTop);
                 tab.Size = new System.Drawing.Size(280, 17);
                 tab.Tag = s;
                 // The initial tick state comes from the access mask assigned above.
@@ -546,7 +546,7 @@ namespace RemoteHandler
                 }
 
                 this.panelAccessControl.Controls.Add(tab);
-                DefaultOffset += 23;
+                checkboxTop += 23;
             }
 
             // WizardMap must hold at least one step by this point, or indexing it throws
