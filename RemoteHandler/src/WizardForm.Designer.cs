@@ -879,7 +879,7 @@ namespace RemoteHandler
             this.rbRefRunDown.Size = new System.Drawing.Size(180, 20);
             this.rbRefRunDown.Tag = "0";
             this.rbRefRunDown.Text = "Down";
-            this.rbRefRunDown.CheckedChanged += new System.EventHandler(this.RbRefRunDown_CheckedChanged);
+            this.rbRefRunDown.CheckedChanged += new System.EventHandler(this.RbRefRun_CheckedChanged);
             // 
             // rbRefRunUp
             // 
@@ -887,7 +887,7 @@ namespace RemoteHandler
             this.rbRefRunUp.Size = new System.Drawing.Size(180, 20);
             this.rbRefRunUp.Tag = "1";
             this.rbRefRunUp.Text = "Up";
-            this.rbRefRunUp.CheckedChanged += new System.EventHandler(this.RbRefRunDown_CheckedChanged);
+            this.rbRefRunUp.CheckedChanged += new System.EventHandler(this.RbRefRun_CheckedChanged);
             // 
             // rbRefRunBoth
             // 
@@ -895,7 +895,7 @@ namespace RemoteHandler
             this.rbRefRunBoth.Size = new System.Drawing.Size(180, 20);
             this.rbRefRunBoth.Tag = "2";
             this.rbRefRunBoth.Text = "Both ways";
-            this.rbRefRunBoth.CheckedChanged += new System.EventHandler(this.RbRefRunDown_CheckedChanged);
+            this.rbRefRunBoth.CheckedChanged += new System.EventHandler(this.RbRefRun_CheckedChanged);
             // 
             // rbRefRunBothOnce
             // 
@@ -903,7 +903,7 @@ namespace RemoteHandler
             this.rbRefRunBothOnce.Size = new System.Drawing.Size(180, 20);
             this.rbRefRunBothOnce.Tag = "3";
             this.rbRefRunBothOnce.Text = "Both ways once";
-            this.rbRefRunBothOnce.CheckedChanged += new System.EventHandler(this.RbRefRunDown_CheckedChanged);
+            this.rbRefRunBothOnce.CheckedChanged += new System.EventHandler(this.RbRefRun_CheckedChanged);
             // 
             // groupBox15
             // 

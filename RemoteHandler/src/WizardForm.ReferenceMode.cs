@@ -9,7 +9,7 @@ namespace RemoteHandler
         /// Shared handler for the reference-run radio buttons; each button's Tag selects the
         /// Direction/TwoWayReference pair written to the device.
         /// </summary>
-        private void RbRefRunDown_CheckedChanged(object sender, EventArgs e)
+        private void RbRefRun_CheckedChanged(object sender, EventArgs e)
         {
             // Skips device writes while the form sets controls itself, so refreshing the UI does
             // not echo values back.
