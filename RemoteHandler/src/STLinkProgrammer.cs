@@ -708,8 +708,8 @@ namespace RemoteHandler
 
             // Big-endian 16-bit field from bytes 7 and 8, e.g. 0x01 and 0x2C give 256 + 44 = 300.
             // PCB version and build number below use the same high-byte-first layout.
-            Version = (int)(SelfDescriptor[7] << 8) + SelfDescriptor[8];
-            PCBVersion = (int)(SelfDescriptor[9] << 8) + SelfDescriptor[10];
+            Version = (SelfDescriptor[7] << 8) + SelfDescriptor[8];
+            PCBVersion = (SelfDescriptor[9] << 8) + SelfDescriptor[10];
             Paramset = (int)SelfDescriptor[11];
             MotorType = (int)SelfDescriptor[15];
             // Feature flags are stored as ASCII characters at odd offsets, so only the character
@@ -721,7 +721,7 @@ namespace RemoteHandler
             Wifi = SelfDescriptor[23] == '1';
             MotorTest = SelfDescriptor[25] == '1';
 
-            BuildNumber = (int)(SelfDescriptor[26] << 8) + SelfDescriptor[27];
+            BuildNumber = (SelfDescriptor[26] << 8) + SelfDescriptor[27];
 
             // Set last, so the file name is only shown and used once every descriptor check has
             // passed; a rejected file leaves the previously loaded firmware in place.
