@@ -945,12 +945,12 @@ namespace RemoteHandler
             // UI shows the new value.
             if (_Device["TableSpecification.ReferenceSpeedTarget"].Value == 15 && nudTransmissionRatio.Value > 30) {
                 _Device["TableSpecification.ReferenceSpeedTarget"].Value = 5;
-                (_TablefieldsControl.First(f => f.FieldKey == "TableSpecification.ReferenceSpeedTarget") as NumericUpDownField).Value = 5;
+                _TablefieldsControl.First(f => f.FieldKey == "TableSpecification.ReferenceSpeedTarget").Value = 5;
             }
 
             if (_Device["TableSpecification.SpeedTarget"].Value == 40 && nudTransmissionRatio.Value > 30) {
                 _Device["TableSpecification.SpeedTarget"].Value = 9;
-                (_TablefieldsControl.First(f => f.FieldKey == "TableSpecification.SpeedTarget") as NumericUpDownField).Value = 9;
+                _TablefieldsControl.First(f => f.FieldKey == "TableSpecification.SpeedTarget").Value = 9;
             }
 
             ApplySpecification();
