@@ -726,7 +726,7 @@ namespace RemoteHandler
             _Moving = true;
 
             _StartPosition = 32000;
-            _Device["SystemControl.SetPosition"].Value = (ushort) _StartPosition;
+            _Device["SystemControl.SetPosition"].Value = _StartPosition;
 
             // Both direction answers are cleared so the user has to report the direction of this
             // new move.
