@@ -379,7 +379,7 @@ namespace RemoteHandler
                 fieldControl.Maximum = field.MaxValue;
                 fieldControl.Unit    = field.Unit;
                 fieldControl.Width   = this.tablespecificationPanel.Width;
-                fieldControl.Anchor  = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right)));
+                fieldControl.Anchor  = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
                 fieldControl.FieldKey    = field.FullName;
                 fieldControl.Value       = field.Value;
 
