@@ -79,8 +79,7 @@ namespace RemoteHandler
             InitializeComponent();
             System.Drawing.Drawing2D.GraphicsPath gp = new System.Drawing.Drawing2D.GraphicsPath();
             gp.AddEllipse(0, 0, pbConnection.Width, pbConnection.Height);
-            Region rg = new Region(gp);
-            pbConnection.Region = rg;
+            pbConnection.Region = new Region(gp);
         }
 
         void RefreshConfig()
