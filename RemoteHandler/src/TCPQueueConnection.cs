@@ -320,8 +320,7 @@ namespace RemoteHandler
             }
             else
             {
-                String s = Encoding.UTF8.GetString(_Buffer, 0, bytesRead);
-                _AllReceivedFragments += s;
+                _AllReceivedFragments += Encoding.UTF8.GetString(_Buffer, 0, bytesRead);
                 // Text is gathered until the received data ends in a newline. Only then are all
                 // complete lines handed out together.
                 if (!_AllReceivedFragments.EndsWith("\n"))
