@@ -132,10 +132,7 @@ namespace RemoteHandler
             if (rr == null || rr.Length == 0)
                 return;
 
-            UInt16 readstart = rr.Start;
-            UInt16 readcount = rr.Length;
-
-            SendFc3(slaveid, readstart, readcount);
+            SendFc3(slaveid, rr.Start, rr.Length);
     
         }
 
