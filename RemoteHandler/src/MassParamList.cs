@@ -355,8 +355,7 @@ namespace RemoteHandler
             SaveFileDialog fd = new SaveFileDialog();
             fd.Title = "Save patch config";
             fd.DefaultExt = "ltc";
-            DialogResult result = fd.ShowDialog();
-            if (result != DialogResult.OK)
+            if (fd.ShowDialog() != DialogResult.OK)
                 return;
             d.Save(fd.FileName);
 
