@@ -698,8 +698,7 @@ namespace RemoteHandler
                 sfd.DefaultExt = "ltc";
                 sfd.Filter = "LTC Config file (.ltc)|*.ltc|LTC Config file (.xml)|*.xml";
 
-                var result = sfd.ShowDialog();
-                if (result != DialogResult.OK) return;
+                if (sfd.ShowDialog() != DialogResult.OK) return;
                 config.Save(sfd.FileName);
             }
         }
