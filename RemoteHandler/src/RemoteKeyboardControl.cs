@@ -119,7 +119,7 @@ namespace RemoteHandler
         private void _TimeOutTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             this.StopTimeoutTimer();
-            if (_Device["SystemControl.SystemMode"].Value == 8) Keyrelease(Device.Buttons.Stop);
+            if (_Device["SystemControl.SystemMode"].Value == (ushort)Device.SystemModes.PositionMode) Keyrelease(Device.Buttons.Stop);
         }
 
         /// <summary>
@@ -244,11 +244,11 @@ namespace RemoteHandler
             switch (button)
             {
                 case Device.Buttons.Up:
-                    _Device["Keyboard.PressEvent"].Value = 5;
+                    _Device["Keyboard.PressEvent"].Value = (ushort)Device.Buttons.Up;
                     PollData = "#R2002=5";
                     break;
                 case Device.Buttons.Down:
-                    _Device["Keyboard.PressEvent"].Value = 6;
+                    _Device["Keyboard.PressEvent"].Value = (ushort)Device.Buttons.Down;
                     PollData = "#R2002=6";
                     break;
                 case Device.Buttons.Favorite1:
