@@ -145,7 +145,7 @@ namespace RemoteHandler
 
 			// The PWM values are written before the mode is set, so the chosen motor starts at its
 			// level and the other motors stay at 0.
-			_Device["SystemControl.SystemMode"].Value = 3;
+			_Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.PwmTestMode;
 
 
 			// Stepping resumes from the device's stored calibration rather than the initial 130.
@@ -160,7 +160,7 @@ namespace RemoteHandler
 			timerCalibration.Stop();
 			// Mode 0 is written before saving, so the motor leaves the test mode whether the stop
 			// came from the button or from reaching tolerance.
-			_Device["SystemControl.SystemMode"].Value = 0;
+			_Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.Idle;
 			_Device.SaveSettings();
 		}
 
