@@ -25,7 +25,7 @@ namespace RemoteHandler
             _Device["TestSettings.Motor2.Direction"].Value = 1;
             _Device["TestSettings.Motor3.Direction"].Value = 1;
             _Device["TestSettings.Motor4.Direction"].Value = 1;
-            _Device["SystemControl.SystemMode"].Value = 5;
+            _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.SpeedTestMode;
         }
 
         // React on releasing the start movement button
@@ -33,7 +33,7 @@ namespace RemoteHandler
         {
             // Mode 0 stops the test movement on release. Focus moves to the end height so the user
             // can type it at once.
-            _Device["SystemControl.SystemMode"].Value = 0;
+            _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.Idle;
             nudEndHeight.Select();
             nudEndHeight.Focus();
         }
@@ -47,7 +47,7 @@ namespace RemoteHandler
             _Device["TestSettings.Motor2.Direction"].Value = 0;
             _Device["TestSettings.Motor3.Direction"].Value = 0;
             _Device["TestSettings.Motor4.Direction"].Value = 0;
-            _Device["SystemControl.SystemMode"].Value = 5;
+            _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.SpeedTestMode;
         }
 
         // Handle input in end height nudSpinner

@@ -328,10 +328,10 @@ namespace RemoteHandler
                     // ushort wraps if the result is below 0 or above 65535.
                     value = (ushort)(((value - _Device["NormalModeSettings.HeightOffset"].Value) * ratio) + 1);
 
-                    _Device["SystemControl.SystemMode"].Value = 0;
+                    _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.Idle;
                     // Writing 0 and then 8 makes the value change even when the mode was already
                     // 8, so the controller sees a fresh mode request.
-                    _Device["SystemControl.SystemMode"].Value = 8;
+                    _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.PositionMode;
                     break;
                 case "TableSpecification.AccelerationTime":
                         // Converts the acceleration time into start-mask ticks of
@@ -648,10 +648,10 @@ namespace RemoteHandler
                 case WizardSteps.ReferenceMode : //  Move from ReferenceMode
                         // Reference mode (8) is entered only if it is not already active, again
                         // writing 0 first to force a change.
-                        if (_Device["SystemControl.SystemMode"].Value != 8)
+                        if (_Device["SystemControl.SystemMode"].Value != (ushort)Device.SystemModes.PositionMode)
                         {
-                            _Device["SystemControl.SystemMode"].Value = 0;
-                            _Device["SystemControl.SystemMode"].Value = 8;
+                            _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.Idle;
+                            _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.PositionMode;
                         }
                         CurrentStep = nextstep;
                     break;
@@ -772,7 +772,7 @@ namespace RemoteHandler
 
             _MoveDirectionFlag = !_MoveDirectionFlag;
 
-            _Device["SystemControl.SystemMode"].Value = 0;
+            _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.Idle;
             _Device["SystemControl.TimedCurrentMode"].Value = pwmlimit; //  test mode
             grpDirections.Visible = true;
             rbDirectionDown.Enabled = true;
@@ -786,8 +786,8 @@ namespace RemoteHandler
         {
             // Writes mode 0 and then 7 so that mode 7 is always requested again, then holds press
             // event 6 until the mouse is released.
-            _Device["SystemControl.SystemMode"].Value = 0;
-            _Device["SystemControl.SystemMode"].Value = 7;
+            _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.Idle;
+            _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.ReferenceMode;
             _Device["Keyboard.PressEvent"].Value = 6;
         }
 
