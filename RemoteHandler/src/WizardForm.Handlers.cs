@@ -21,10 +21,10 @@ namespace RemoteHandler
             btnNext.Enabled = false;
             // Each motor direction is set before SystemMode 5. Writing the mode first would start
             // motion with whatever directions were left from before.
-            _Device["TestSettings.Motor1.Direction"].Value = 1;
-            _Device["TestSettings.Motor2.Direction"].Value = 1;
-            _Device["TestSettings.Motor3.Direction"].Value = 1;
-            _Device["TestSettings.Motor4.Direction"].Value = 1;
+            _Device["TestSettings.Motor1.Direction"].Value = (ushort)Device.Directions.Negative;
+            _Device["TestSettings.Motor2.Direction"].Value = (ushort)Device.Directions.Negative;
+            _Device["TestSettings.Motor3.Direction"].Value = (ushort)Device.Directions.Negative;
+            _Device["TestSettings.Motor4.Direction"].Value = (ushort)Device.Directions.Negative;
             _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.SpeedTestMode;
         }
 
@@ -43,10 +43,10 @@ namespace RemoteHandler
         {
             _Moving = true;
             btnNext.Enabled = false;
-            _Device["TestSettings.Motor1.Direction"].Value = 0;
-            _Device["TestSettings.Motor2.Direction"].Value = 0;
-            _Device["TestSettings.Motor3.Direction"].Value = 0;
-            _Device["TestSettings.Motor4.Direction"].Value = 0;
+            _Device["TestSettings.Motor1.Direction"].Value = (ushort)Device.Directions.Positive;
+            _Device["TestSettings.Motor2.Direction"].Value = (ushort)Device.Directions.Positive;
+            _Device["TestSettings.Motor3.Direction"].Value = (ushort)Device.Directions.Positive;
+            _Device["TestSettings.Motor4.Direction"].Value = (ushort)Device.Directions.Positive;
             _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.SpeedTestMode;
         }
 

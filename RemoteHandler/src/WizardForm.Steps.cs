@@ -755,18 +755,18 @@ namespace RemoteHandler
 
             if (_MoveDirectionFlag)
             {
-                _Device["TestSettings.Motor1.Direction"].Value = 1;
-                _Device["TestSettings.Motor2.Direction"].Value = 1;
-                _Device["TestSettings.Motor3.Direction"].Value = 1;
-                _Device["TestSettings.Motor4.Direction"].Value = 1;
+                _Device["TestSettings.Motor1.Direction"].Value = (ushort)Device.Directions.Negative;
+                _Device["TestSettings.Motor2.Direction"].Value = (ushort)Device.Directions.Negative;
+                _Device["TestSettings.Motor3.Direction"].Value = (ushort)Device.Directions.Negative;
+                _Device["TestSettings.Motor4.Direction"].Value = (ushort)Device.Directions.Negative;
                 _OurDirection = Device.Buttons.Up;
             }
             else
             {
-                _Device["TestSettings.Motor1.Direction"].Value = 0;
-                _Device["TestSettings.Motor2.Direction"].Value = 0;
-                _Device["TestSettings.Motor3.Direction"].Value = 0;
-                _Device["TestSettings.Motor4.Direction"].Value = 0;
+                _Device["TestSettings.Motor1.Direction"].Value = (ushort)Device.Directions.Positive;
+                _Device["TestSettings.Motor2.Direction"].Value = (ushort)Device.Directions.Positive;
+                _Device["TestSettings.Motor3.Direction"].Value = (ushort)Device.Directions.Positive;
+                _Device["TestSettings.Motor4.Direction"].Value = (ushort)Device.Directions.Positive;
                 _OurDirection = Device.Buttons.Down;
             }
 
