@@ -788,7 +788,7 @@ namespace RemoteHandler
             // event 6 until the mouse is released.
             _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.Idle;
             _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.ReferenceMode;
-            _Device["Keyboard.PressEvent"].Value = 6;
+            _Device["Keyboard.PressEvent"].Value = (ushort)Device.Buttons.Down;
         }
 
         private void btnReferenceMode_MouseUp(object sender, MouseEventArgs e)
