@@ -426,7 +426,7 @@ namespace RemoteHandler
             _ApplyChanges = false;
             // The changes flag is cleared first, so quitting afterwards does not prompt to save
             // again.
-            _Device["SystemControl.UserSettingsAction"].Value = 1;
+            _Device["SystemControl.UserSettingsAction"].Value = (ushort)Device.UserSettingsActions.Backup;
             MessageBox.Show("Configuration saved!", "Ready", MessageBoxButtons.OK,
                 MessageBoxIcon.Information);
 
