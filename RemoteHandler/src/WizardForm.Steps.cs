@@ -136,7 +136,7 @@ namespace RemoteHandler
                 long Netmask = (_Device["WifiSettings.NetmaskHI"].Value << 16) + _Device["WifiSettings.NetmaskLO"].Value;
                 long Gateway = (_Device["WifiSettings.GatewayHI"].Value << 16) + _Device["WifiSettings.GatewayLO"].Value;
 
-                rbStaticIP.Checked = _Device["WifiSettings.ConnectionType"].Value == 1;
+                rbStaticIP.Checked = _Device["WifiSettings.ConnectionType"].Value == (ushort)Device.ConnectionType.Static;
 
                 chkWifi.Checked = _Device["WifiSettings.WifiEnabled"].Value == 1;
                 chkWifi2.Checked = _Device["WifiSettings.WifiEnabled"].Value == 1;
@@ -153,8 +153,8 @@ namespace RemoteHandler
                 }
                     
 
-                rbStaticIP.Checked = _Device["WifiSettings.ConnectionType"].Value == 1;
-                rbDHCP.Checked = _Device["WifiSettings.ConnectionType"].Value == 0;
+                rbStaticIP.Checked = _Device["WifiSettings.ConnectionType"].Value == (ushort)Device.ConnectionType.Static;
+                rbDHCP.Checked = _Device["WifiSettings.ConnectionType"].Value == (ushort)Device.ConnectionType.DHCP;
                 txtIPAddress.Text = Device.ToAddr(Address);
                 txtNetMask.Text = Device.ToAddr(Netmask);
                 txtGateWay.Text = Device.ToAddr(Gateway);
@@ -228,7 +228,7 @@ namespace RemoteHandler
         private void btnApplyWifi_Click(object sender, EventArgs e)
         {
             _Device.SetIPAddresses(Device.ToInt(txtIPAddress.Text), Device.ToInt(txtNetMask.Text), Device.ToInt(txtGateWay.Text));
-            _Device["WifiSettings.ConnectionType"].Value = (ushort)(rbStaticIP.Checked ? 1 : 0);
+            _Device["WifiSettings.ConnectionType"].Value = (ushort)(rbStaticIP.Checked ? Device.ConnectionType.Static : Device.ConnectionType.DHCP);
 
             _Device.SSID = txtSSID.Text;
             _Device.PSK = txtPSK.Text;
