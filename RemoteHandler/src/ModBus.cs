@@ -115,12 +115,12 @@ namespace RemoteHandler
                 _Device.RegisterRanges.ForEach(r => ReadRegisterRange(r.SlaveID, r));  
         }
 
-        public void ReadRegisterRange(LTCDevice _Device, LTCDevice.RegisterRange rr)
+        public void ReadRegisterRange(LTCDevice device, LTCDevice.RegisterRange rr)
         {
-            if (rr == null || _Device == null)
+            if (rr == null || device == null)
                 return;
 
-            ReadRegisterRange(_Device.SlaveID, rr);
+            ReadRegisterRange(device.SlaveID, rr);
         }
 
 
@@ -132,10 +132,7 @@ namespace RemoteHandler
             if (rr == null || rr.Length == 0)
                 return;
 
-            UInt16 readstart = rr.Start;
-            UInt16 readcount = rr.Length;
-
-            SendFc3(slaveid, readstart, readcount);
+            SendFc3(slaveid, rr.Start, rr.Length);
     
         }
 

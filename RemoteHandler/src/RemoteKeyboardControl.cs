@@ -79,8 +79,7 @@ namespace RemoteHandler
             InitializeComponent();
             System.Drawing.Drawing2D.GraphicsPath gp = new System.Drawing.Drawing2D.GraphicsPath();
             gp.AddEllipse(0, 0, pbConnection.Width, pbConnection.Height);
-            Region rg = new Region(gp);
-            pbConnection.Region = rg;
+            pbConnection.Region = new Region(gp);
         }
 
         void RefreshConfig()
@@ -102,7 +101,7 @@ namespace RemoteHandler
             // Register handlers are attached before the connection opens so that no early register
             // update is missed.
             _Device = new Device(Device.WhoAmIs.LTC, 11);
-            _Device.RegisterChanged += LTCWifiControl_RegisterChanged;
+            _Device.RegisterChanged += _Device_RegisterChanged;
             _Device.Registers.ForEach(r =>
                 {
                     r.RegisterSetted += R_RegisterSetted;
@@ -120,7 +119,7 @@ namespace RemoteHandler
         private void _TimeOutTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             this.StopTimeoutTimer();
-            if (_Device["SystemControl.SystemMode"].Value == 8) Keyrelease(Device.Buttons.Stop);
+            if (_Device["SystemControl.SystemMode"].Value == (ushort)Device.SystemModes.PositionMode) Keyrelease(Device.Buttons.Stop);
         }
 
         /// <summary>
@@ -245,11 +244,11 @@ namespace RemoteHandler
             switch (button)
             {
                 case Device.Buttons.Up:
-                    _Device["Keyboard.PressEvent"].Value = 5;
+                    _Device["Keyboard.PressEvent"].Value = (ushort)Device.Buttons.Up;
                     PollData = "#R2002=5";
                     break;
                 case Device.Buttons.Down:
-                    _Device["Keyboard.PressEvent"].Value = 6;
+                    _Device["Keyboard.PressEvent"].Value = (ushort)Device.Buttons.Down;
                     PollData = "#R2002=6";
                     break;
                 case Device.Buttons.Favorite1:
@@ -319,7 +318,7 @@ namespace RemoteHandler
                 btnM4.BackColor = Color.Green;
         }
 
-        void LTCWifiControl_RegisterChanged(object sender, LTCDevice.Register.RegisterChangedEventArgs e)
+        void _Device_RegisterChanged(object sender, LTCDevice.Register.RegisterChangedEventArgs e)
         {
             // Register events can come before the control has a window handle, and BeginInvoke
             // throws without one, so those events are dropped.

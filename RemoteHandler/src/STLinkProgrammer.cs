@@ -686,8 +686,8 @@ namespace RemoteHandler
             // The marker is searched anywhere in the image, so the first match wins; a file with
             // the marker text but no valid descriptor behind it is only caught by the hardware
             // type check that follows.
-            int result = Helpers.Search(bytes, Encoding.ASCII.GetBytes("[LTCFW"));
-            if (result < 0)
+            int markerIndex = Helpers.Search(bytes, Encoding.ASCII.GetBytes("[LTCFW"));
+            if (markerIndex < 0)
             {
                 MessageBox.Show("This file is not LTC firmware", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -697,7 +697,7 @@ namespace RemoteHandler
             // below counts from the '[' of the marker. If the marker lies within 32 bytes of the
             // end of the image, Array.Copy throws.
             byte[] SelfDescriptor = new byte[32];
-            Array.Copy(bytes, result, SelfDescriptor, 0, 32);
+            Array.Copy(bytes, markerIndex, SelfDescriptor, 0, 32);
 
             byte hwType = SelfDescriptor[6];
             if (hwType != 0 && hwType != 4)
@@ -708,8 +708,8 @@ namespace RemoteHandler
 
             // Big-endian 16-bit field from bytes 7 and 8, e.g. 0x01 and 0x2C give 256 + 44 = 300.
             // PCB version and build number below use the same high-byte-first layout.
-            Version = (int)(SelfDescriptor[7] << 8) + SelfDescriptor[8];
-            PCBVersion = (int)(SelfDescriptor[9] << 8) + SelfDescriptor[10];
+            Version = (SelfDescriptor[7] << 8) + SelfDescriptor[8];
+            PCBVersion = (SelfDescriptor[9] << 8) + SelfDescriptor[10];
             Paramset = (int)SelfDescriptor[11];
             MotorType = (int)SelfDescriptor[15];
             // Feature flags are stored as ASCII characters at odd offsets, so only the character
@@ -721,7 +721,7 @@ namespace RemoteHandler
             Wifi = SelfDescriptor[23] == '1';
             MotorTest = SelfDescriptor[25] == '1';
 
-            BuildNumber = (int)(SelfDescriptor[26] << 8) + SelfDescriptor[27];
+            BuildNumber = (SelfDescriptor[26] << 8) + SelfDescriptor[27];
 
             // Set last, so the file name is only shown and used once every descriptor check has
             // passed; a rejected file leaves the previously loaded firmware in place.

@@ -21,11 +21,11 @@ namespace RemoteHandler
             btnNext.Enabled = false;
             // Each motor direction is set before SystemMode 5. Writing the mode first would start
             // motion with whatever directions were left from before.
-            _Device["TestSettings.Motor1.Direction"].Value = 1;
-            _Device["TestSettings.Motor2.Direction"].Value = 1;
-            _Device["TestSettings.Motor3.Direction"].Value = 1;
-            _Device["TestSettings.Motor4.Direction"].Value = 1;
-            _Device["SystemControl.SystemMode"].Value = 5;
+            _Device["TestSettings.Motor1.Direction"].Value = (ushort)Device.Directions.Negative;
+            _Device["TestSettings.Motor2.Direction"].Value = (ushort)Device.Directions.Negative;
+            _Device["TestSettings.Motor3.Direction"].Value = (ushort)Device.Directions.Negative;
+            _Device["TestSettings.Motor4.Direction"].Value = (ushort)Device.Directions.Negative;
+            _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.SpeedTestMode;
         }
 
         // React on releasing the start movement button
@@ -33,7 +33,7 @@ namespace RemoteHandler
         {
             // Mode 0 stops the test movement on release. Focus moves to the end height so the user
             // can type it at once.
-            _Device["SystemControl.SystemMode"].Value = 0;
+            _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.Idle;
             nudEndHeight.Select();
             nudEndHeight.Focus();
         }
@@ -43,11 +43,11 @@ namespace RemoteHandler
         {
             _Moving = true;
             btnNext.Enabled = false;
-            _Device["TestSettings.Motor1.Direction"].Value = 0;
-            _Device["TestSettings.Motor2.Direction"].Value = 0;
-            _Device["TestSettings.Motor3.Direction"].Value = 0;
-            _Device["TestSettings.Motor4.Direction"].Value = 0;
-            _Device["SystemControl.SystemMode"].Value = 5;
+            _Device["TestSettings.Motor1.Direction"].Value = (ushort)Device.Directions.Positive;
+            _Device["TestSettings.Motor2.Direction"].Value = (ushort)Device.Directions.Positive;
+            _Device["TestSettings.Motor3.Direction"].Value = (ushort)Device.Directions.Positive;
+            _Device["TestSettings.Motor4.Direction"].Value = (ushort)Device.Directions.Positive;
+            _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.SpeedTestMode;
         }
 
         // Handle input in end height nudSpinner
@@ -55,13 +55,13 @@ namespace RemoteHandler
         {
             ushort StartHeight = (ushort)nudStartHeight.Value;
             ushort EndHeight = (ushort)nudEndHeight.Value;
-            ushort Current = _Device["MotorDescriptor.Motor1.ActualPosition"].Value;
+            ushort position = _Device["MotorDescriptor.Motor1.ActualPosition"].Value;
 
             // The ratio is counts per millimetre. The position counter is set to 32000 at the
             // start height, so the counts travelled are |position − 32000|. For example, start 700
             // and end 1200 with position 44500 gives 12500 / 500 = 25.000.
             double RealLength = Math.Abs(EndHeight - StartHeight);
-            double BitLength = Math.Abs(Current - 32000);
+            double BitLength = Math.Abs(position - 32000);
 
             // A zero distance or zero count change would give a zero or infinite ratio. In that
             // case Next is disabled and the ratio field is left unchanged.
@@ -426,7 +426,7 @@ namespace RemoteHandler
             _ApplyChanges = false;
             // The changes flag is cleared first, so quitting afterwards does not prompt to save
             // again.
-            _Device["SystemControl.UserSettingsAction"].Value = 1;
+            _Device["SystemControl.UserSettingsAction"].Value = (ushort)Device.UserSettingsActions.Backup;
             MessageBox.Show("Configuration saved!", "Ready", MessageBoxButtons.OK,
                 MessageBoxIcon.Information);
 
@@ -470,9 +470,9 @@ namespace RemoteHandler
             // new setup is recentred to half the travel, and only if that half lies within the
             // spinner range.
             if (rbStartNew.Checked && nudMiddleSwitchPosition.Tag.ToString() != "1") {
-                var MyVal = (int)(nudMaxTravel.Value / 2);
-                if ((decimal)MyVal >= nudMiddleSwitchPosition.Minimum && (decimal)MyVal < nudMiddleSwitchPosition.Maximum) {
-                    nudMiddleSwitchPosition.Value = MyVal;
+                var halfTravel = (int)(nudMaxTravel.Value / 2);
+                if ((decimal)halfTravel >= nudMiddleSwitchPosition.Minimum && (decimal)halfTravel < nudMiddleSwitchPosition.Maximum) {
+                    nudMiddleSwitchPosition.Value = halfTravel;
                     nudMiddleSwitchPosition.Tag = "0";
                 }
             }
@@ -698,8 +698,7 @@ namespace RemoteHandler
                 sfd.DefaultExt = "ltc";
                 sfd.Filter = "LTC Config file (.ltc)|*.ltc|LTC Config file (.xml)|*.xml";
 
-                var result = sfd.ShowDialog();
-                if (result != DialogResult.OK) return;
+                if (sfd.ShowDialog() != DialogResult.OK) return;
                 config.Save(sfd.FileName);
             }
         }
@@ -945,12 +944,12 @@ namespace RemoteHandler
             // UI shows the new value.
             if (_Device["TableSpecification.ReferenceSpeedTarget"].Value == 15 && nudTransmissionRatio.Value > 30) {
                 _Device["TableSpecification.ReferenceSpeedTarget"].Value = 5;
-                (_TablefieldsControl.First(f => f.FieldKey == "TableSpecification.ReferenceSpeedTarget") as NumericUpDownField).Value = 5;
+                _TablefieldsControl.First(f => f.FieldKey == "TableSpecification.ReferenceSpeedTarget").Value = 5;
             }
 
             if (_Device["TableSpecification.SpeedTarget"].Value == 40 && nudTransmissionRatio.Value > 30) {
                 _Device["TableSpecification.SpeedTarget"].Value = 9;
-                (_TablefieldsControl.First(f => f.FieldKey == "TableSpecification.SpeedTarget") as NumericUpDownField).Value = 9;
+                _TablefieldsControl.First(f => f.FieldKey == "TableSpecification.SpeedTarget").Value = 9;
             }
 
             ApplySpecification();

@@ -136,7 +136,7 @@ namespace RemoteHandler
                 long Netmask = (_Device["WifiSettings.NetmaskHI"].Value << 16) + _Device["WifiSettings.NetmaskLO"].Value;
                 long Gateway = (_Device["WifiSettings.GatewayHI"].Value << 16) + _Device["WifiSettings.GatewayLO"].Value;
 
-                rbStaticIP.Checked = _Device["WifiSettings.ConnectionType"].Value == 1;
+                rbStaticIP.Checked = _Device["WifiSettings.ConnectionType"].Value == (ushort)Device.ConnectionType.Static;
 
                 chkWifi.Checked = _Device["WifiSettings.WifiEnabled"].Value == 1;
                 chkWifi2.Checked = _Device["WifiSettings.WifiEnabled"].Value == 1;
@@ -153,8 +153,8 @@ namespace RemoteHandler
                 }
                     
 
-                rbStaticIP.Checked = _Device["WifiSettings.ConnectionType"].Value == 1;
-                rbDHCP.Checked = _Device["WifiSettings.ConnectionType"].Value == 0;
+                rbStaticIP.Checked = _Device["WifiSettings.ConnectionType"].Value == (ushort)Device.ConnectionType.Static;
+                rbDHCP.Checked = _Device["WifiSettings.ConnectionType"].Value == (ushort)Device.ConnectionType.DHCP;
                 txtIPAddress.Text = Device.ToAddr(Address);
                 txtNetMask.Text = Device.ToAddr(Netmask);
                 txtGateWay.Text = Device.ToAddr(Gateway);
@@ -228,7 +228,7 @@ namespace RemoteHandler
         private void btnApplyWifi_Click(object sender, EventArgs e)
         {
             _Device.SetIPAddresses(Device.ToInt(txtIPAddress.Text), Device.ToInt(txtNetMask.Text), Device.ToInt(txtGateWay.Text));
-            _Device["WifiSettings.ConnectionType"].Value = (ushort)(rbStaticIP.Checked ? 1 : 0);
+            _Device["WifiSettings.ConnectionType"].Value = (ushort)(rbStaticIP.Checked ? Device.ConnectionType.Static : Device.ConnectionType.DHCP);
 
             _Device.SSID = txtSSID.Text;
             _Device.PSK = txtPSK.Text;
@@ -328,24 +328,24 @@ namespace RemoteHandler
                     // ushort wraps if the result is below 0 or above 65535.
                     value = (ushort)(((value - _Device["NormalModeSettings.HeightOffset"].Value) * ratio) + 1);
 
-                    _Device["SystemControl.SystemMode"].Value = 0;
+                    _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.Idle;
                     // Writing 0 and then 8 makes the value change even when the mode was already
                     // 8, so the controller sees a fresh mode request.
-                    _Device["SystemControl.SystemMode"].Value = 8;
+                    _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.PositionMode;
                     break;
                 case "TableSpecification.AccelerationTime":
                         // Converts the acceleration time into start-mask ticks of
                         // ControlLoopPrescaler*0.5 each. For example, 600 with prescaler 4 gives
                         // 600/2 = 300. A prescaler of 0 divides by zero in floating point, and the
                         // result is cast to ushort.
-                        ushort value2 = (ushort)(field.Value / (_Device["MotorDrive.Common.ControlLoopPrescaler"].Value * 0.5));
-                        _Device["MotorDrive.Motor1.MotorStartMaskTime"].Value = value2;
+                        ushort startMaskTime = (ushort)(field.Value / (_Device["MotorDrive.Common.ControlLoopPrescaler"].Value * 0.5));
+                        _Device["MotorDrive.Motor1.MotorStartMaskTime"].Value = startMaskTime;
                         // Only the Motor1 control is updated on screen. Motors 2 to 4 have no
                         // field and follow Motor1 on the device.
-                        _TablefieldsControl.First(t => t.FieldKey == "MotorDrive.Motor1.MotorStartMaskTime").Value = value2;
-                        _Device["MotorDrive.Motor2.MotorStartMaskTime"].Value = value2;
-                        _Device["MotorDrive.Motor3.MotorStartMaskTime"].Value = value2;
-                        _Device["MotorDrive.Motor4.MotorStartMaskTime"].Value = value2;
+                        _TablefieldsControl.First(t => t.FieldKey == "MotorDrive.Motor1.MotorStartMaskTime").Value = startMaskTime;
+                        _Device["MotorDrive.Motor2.MotorStartMaskTime"].Value = startMaskTime;
+                        _Device["MotorDrive.Motor3.MotorStartMaskTime"].Value = startMaskTime;
+                        _Device["MotorDrive.Motor4.MotorStartMaskTime"].Value = startMaskTime;
                     break;
                 // Motor1 is the master value: editing it copies the same value to motors 2, 3 and
                 // 4.
@@ -597,11 +597,11 @@ namespace RemoteHandler
                             // On a new setup the four favourites are spread at 1/5, 2/5, 3/5 and
                             // 4/5 of travel, above the height offset and the margin. For example,
                             // travel 500 gives steps of 100.
-                            double NP = (double)nudMaxTravel.Value / 5.0;
+                            double favoriteSpacing = (double)nudMaxTravel.Value / 5.0;
 
                             for (int i = 0; i < 4; i++)
                                 _Device.RuntimeDataStore["UserSettings.UserPosition" + i.ToString()] =
-                                    (ushort) (nudHeightOffset.Value + _Device["TableSpecification.MechanicalMargin"].Value + (ushort) (NP*(i + 1)));
+                                    (ushort) (nudHeightOffset.Value + _Device["TableSpecification.MechanicalMargin"].Value + (ushort) (favoriteSpacing*(i + 1)));
                         }
 
                         CurrentStep = nextstep;
@@ -648,10 +648,10 @@ namespace RemoteHandler
                 case WizardSteps.ReferenceMode : //  Move from ReferenceMode
                         // Reference mode (8) is entered only if it is not already active, again
                         // writing 0 first to force a change.
-                        if (_Device["SystemControl.SystemMode"].Value != 8)
+                        if (_Device["SystemControl.SystemMode"].Value != (ushort)Device.SystemModes.PositionMode)
                         {
-                            _Device["SystemControl.SystemMode"].Value = 0;
-                            _Device["SystemControl.SystemMode"].Value = 8;
+                            _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.Idle;
+                            _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.PositionMode;
                         }
                         CurrentStep = nextstep;
                     break;
@@ -726,7 +726,7 @@ namespace RemoteHandler
             _Moving = true;
 
             _StartPosition = 32000;
-            _Device["SystemControl.SetPosition"].Value = (ushort) _StartPosition;
+            _Device["SystemControl.SetPosition"].Value = _StartPosition;
 
             // Both direction answers are cleared so the user has to report the direction of this
             // new move.
@@ -734,45 +734,45 @@ namespace RemoteHandler
 
             btnNext.Enabled = false;
 
-            ushort tempc = 2500;
+            ushort testCurrent = 2500;
             ushort pwmlimit = 70;
             if (rbMidCurrent.Checked)
             {
-                tempc = 3500;
+                testCurrent = 3500;
                 pwmlimit = 120;
             }
             if (rbHighCurrent.Checked)
             {
-                tempc = 4500;
+                testCurrent = 4500;
                 pwmlimit = 180;
             }
 
 
-            _Device["TestSettings.Motor1.Current"].Value = tempc;
-            _Device["TestSettings.Motor2.Current"].Value = tempc;
-            _Device["TestSettings.Motor3.Current"].Value = tempc;
-            _Device["TestSettings.Motor4.Current"].Value = tempc;
+            _Device["TestSettings.Motor1.Current"].Value = testCurrent;
+            _Device["TestSettings.Motor2.Current"].Value = testCurrent;
+            _Device["TestSettings.Motor3.Current"].Value = testCurrent;
+            _Device["TestSettings.Motor4.Current"].Value = testCurrent;
 
             if (_MoveDirectionFlag)
             {
-                _Device["TestSettings.Motor1.Direction"].Value = 1;
-                _Device["TestSettings.Motor2.Direction"].Value = 1;
-                _Device["TestSettings.Motor3.Direction"].Value = 1;
-                _Device["TestSettings.Motor4.Direction"].Value = 1;
+                _Device["TestSettings.Motor1.Direction"].Value = (ushort)Device.Directions.Negative;
+                _Device["TestSettings.Motor2.Direction"].Value = (ushort)Device.Directions.Negative;
+                _Device["TestSettings.Motor3.Direction"].Value = (ushort)Device.Directions.Negative;
+                _Device["TestSettings.Motor4.Direction"].Value = (ushort)Device.Directions.Negative;
                 _OurDirection = Device.Buttons.Up;
             }
             else
             {
-                _Device["TestSettings.Motor1.Direction"].Value = 0;
-                _Device["TestSettings.Motor2.Direction"].Value = 0;
-                _Device["TestSettings.Motor3.Direction"].Value = 0;
-                _Device["TestSettings.Motor4.Direction"].Value = 0;
+                _Device["TestSettings.Motor1.Direction"].Value = (ushort)Device.Directions.Positive;
+                _Device["TestSettings.Motor2.Direction"].Value = (ushort)Device.Directions.Positive;
+                _Device["TestSettings.Motor3.Direction"].Value = (ushort)Device.Directions.Positive;
+                _Device["TestSettings.Motor4.Direction"].Value = (ushort)Device.Directions.Positive;
                 _OurDirection = Device.Buttons.Down;
             }
 
             _MoveDirectionFlag = !_MoveDirectionFlag;
 
-            _Device["SystemControl.SystemMode"].Value = 0;
+            _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.Idle;
             _Device["SystemControl.TimedCurrentMode"].Value = pwmlimit; //  test mode
             grpDirections.Visible = true;
             rbDirectionDown.Enabled = true;
@@ -786,9 +786,9 @@ namespace RemoteHandler
         {
             // Writes mode 0 and then 7 so that mode 7 is always requested again, then holds press
             // event 6 until the mouse is released.
-            _Device["SystemControl.SystemMode"].Value = 0;
-            _Device["SystemControl.SystemMode"].Value = 7;
-            _Device["Keyboard.PressEvent"].Value = 6;
+            _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.Idle;
+            _Device["SystemControl.SystemMode"].Value = (ushort)Device.SystemModes.ReferenceMode;
+            _Device["Keyboard.PressEvent"].Value = (ushort)Device.Buttons.Down;
         }
 
         private void btnReferenceMode_MouseUp(object sender, MouseEventArgs e)
