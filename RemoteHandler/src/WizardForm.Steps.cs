@@ -646,7 +646,7 @@ namespace RemoteHandler
                         CurrentStep = nextstep;
                     break;
                 case WizardSteps.ReferenceMode : //  Move from ReferenceMode
-                        // Reference mode (8) is entered only if it is not already active, again
+                        // Position mode (8) is entered only if it is not already active, again
                         // writing 0 first to force a change.
                         if (_Device["SystemControl.SystemMode"].Value != (ushort)Device.SystemModes.PositionMode)
                         {
