@@ -81,6 +81,55 @@ namespace Tests
             field.Controls.OfType<NumericUpDown>().First().Value = value;
         }
 
+        /// <summary>
+        /// After a test move (motor 1 goes up first; the simulated position stays 0, below the start
+        /// of 32000) the user answers Up, then corrects it to Down: the inversions follow the last
+        /// answer, taken from the settings the move ran with.
+        /// </summary>
+        [Theory]
+        [InlineData(3)]
+        [InlineData(4)]
+        public void AChangedDirectionAnswerSetsTheInversionsFromTheTestMove(int paramset)
+        {
+            using (var unit = Unit(paramset))
+            {
+                var device = Connect(unit, paramset);
+                Form wizard = paramset == 3 ? (Form)new LMCWizardForm() { WizardDevice = device } : new LMCV4WizardForm() { WizardDevice = device };
+                try
+                {
+                    wizard.Show();
+                    Pump(300);
+                    var tab = Control<TabControl>(wizard, "mainTab");
+                    tab.SelectedTab = tab.TabPages.Cast<TabPage>().First(p => (string)p.Tag == "Directions");
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(Control<Button>(wizard, "btnMoveALittleBit"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                    Control<RadioButton>(wizard, "rbDirectionUp").PerformClick();
+                    WaitFor(() => unit[device["MotorDrive.M1.InvertSenseDirection"].Address] == 1);
+                    Control<RadioButton>(wizard, "rbDirectionDown").PerformClick();
+                    WaitFor(() => unit[device["MotorDrive.M1.InvertDriveDirection"].Address] == 1 && unit[device["MotorDrive.M1.InvertSenseDirection"].Address] == 0);
+                    Pump(300);
+                    Assert.Equal(1, device["MotorDrive.M1.InvertDriveDirection"].Value);
+                    Assert.Equal(0, device["MotorDrive.M1.InvertSenseDirection"].Value);
+                }
+                finally
+                {
+                    wizard.Close();
+                    device.Channel.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void AGroupKeyOfFourPartsReadsTheGroupsFirstMotor()
+        {
+            var device = new Device(1, 4);
+            device["GenericSettings.MotorControlLoopCount"].Value = 2;
+            device["MotorSpecification.M2.GroupID"].Value = 1;
+            device.SetGroupRegister("MotorDrive.M2.Current.Kp", 15);
+            Assert.Equal(15, device["MotorDrive.M2.Current.Kp"].Value);
+            Assert.Equal(15, device.GetGroupRegister("MotorDrive.M2.Current.Kp"));
+        }
+
         [Fact]
         public void LMCV4WizardWalksItsPagesAndWritesTheSelectedMotor()
         {

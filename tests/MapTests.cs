@@ -146,7 +146,20 @@ namespace Tests
             var minimal = new Device.Restore(Path.Combine(dir, "minimal.ltc"));
             Assert.Equal(40, minimal.GetValue(config.Device["TableSpecification.SpeedTarget"].Address));
             Assert.False(minimal.PropertyExists(config.Device["SystemStatus.ErrorType"].Address));
+            // A unit name that XML cannot hold fails the save, and the file saved before stays.
+            config.Device["ControllerName.NameChar15"].Value = 0x4142;
+            Assert.ThrowsAny<Exception>(() => config.Save(Path.Combine(dir, "full.ltc")));
+            Assert.Equal(40, Reopen(Path.Combine(dir, "full.ltc"))["TableSpecification.SpeedTarget"].Value);
             Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void EnumValuesAndNamesShowAsTheirDescriptionsAndOtherTextAsItIs()
+        {
+            var converter = System.ComponentModel.TypeDescriptor.GetConverter(typeof(Device.SystemModes));
+            Assert.Equal("Low power", converter.ConvertTo(Device.SystemModes.LowPowerMode, typeof(string)));
+            Assert.Equal("Low power", converter.ConvertTo("LowPowerMode", typeof(string)));
+            Assert.Equal("Low power", converter.ConvertTo("Low power", typeof(string)));
         }
 
         [Fact]

@@ -49,18 +49,28 @@ namespace Tests
         [Fact]
         public void KeypadPressReachesTheUnitAndPolledValuesShow()
         {
+            var map = Path.GetTempFileName();
+            File.WriteAllText(map, Device.GetResourceTextFile("Device-I0-V11-Map.xml"));
             // MoveProgress 1: the unit reports a move, so the control keeps the key pressed.
-            using (var unit = new SimulatedUnit("--set 2000=720 --set 12000=1 --set 14006=3"))
+            using (var unit = new SimulatedUnit("--map \"" + map + "\" --set 2000=720 --set 10005=720 --set 12000=1 --set 14006=3 --set 26000=720"))
             {
                 var keypad = new RemoteKeyboardControl { Config = new ControlConfig { IPAddress = "127.0.0.1", Port = (ushort)unit.TextPort } };
                 var form = Host(keypad);
+                var preset = Find<Button>(keypad, "btnM1");
+                bool offThread = false;
+                preset.BackColorChanged += (sender, e) => offThread |= preset.InvokeRequired;
                 keypad.Connect();
                 Pump(() => Find<Label>(keypad, "txtHeight").Text == "720");
                 // The error type is read only by the poll of every second.
                 Pump(() => Find<Label>(keypad, "lblError").Visible);
+                // The height is that of preset 1, which lights up.
+                Pump(() => preset.BackColor == System.Drawing.Color.Green);
 
                 keypad.Keypress(Device.Buttons.Favorite2);
                 Pump(() => unit[2002] == 2);
+                // The move reported by the key's poll clears the preset, on the control's thread.
+                Pump(() => preset.BackColor == System.Drawing.SystemColors.Control);
+                Assert.False(offThread);
                 keypad.Keypress(Device.Buttons.Up);
                 Pump(() => unit[2002] == 5);
 
@@ -71,11 +81,19 @@ namespace Tests
                 keypad.Disconnect();
                 form.Close();
             }
+            File.Delete(map);
         }
 
         [Fact]
         public void LMCWifiControlShowsThePositionAndSendsTheMotorsKeyCommands()
         {
+            // A host name is no address the connection takes: it reports the failure.
+            var named = new ClientConnection("localhost", 15000);
+            bool failed = false;
+            named.DeviceFailedToConnectEvent += connection => failed = true;
+            named.OpenTCPConnection();
+            Assert.True(failed);
+
             var map = Path.GetTempFileName();
             File.WriteAllText(map, Device.GetResourceTextFile("Device-I1-V3-Map.xml"));
             // The control connects to port 15000 only.

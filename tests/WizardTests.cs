@@ -163,6 +163,22 @@ namespace Tests
         }
 
         [Fact]
+        public void AChangedDirectionAnswerSetsTheInversionsFromTheTestMove()
+        {
+            // The first test move goes up; the motors stay at 0, below the start of 32000.
+            var wizard = OpenWizard(0xFFFF);
+            Call(wizard, "btnMoveALittleBit_MouseDown", wizard, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Get<RadioButton>(wizard, "rbDirectionUp").Checked = true;
+            Assert.Equal(1, wizard.WizardDevice["MotorDrive.Motor2.InvertSenseDirection"].Value);
+            Get<RadioButton>(wizard, "rbDirectionDown").Checked = true;
+            Assert.Equal(1, wizard.WizardDevice["MotorDrive.Motor2.InvertDriveDirection"].Value);
+            Assert.Equal(0, wizard.WizardDevice["MotorDrive.Motor2.InvertSenseDirection"].Value);
+            Get<RadioButton>(wizard, "rbDirectionUp").Checked = true;
+            Assert.Equal(0, wizard.WizardDevice["MotorDrive.Motor2.InvertDriveDirection"].Value);
+            wizard.Close();
+        }
+
+        [Fact]
         public void AccessMaskChoosesThePagesAndTheAdminTicksChangeIt()
         {
             foreach (ushort all in new ushort[] { 0, 0xFFFF })

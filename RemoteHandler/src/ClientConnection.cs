@@ -81,12 +81,13 @@ namespace RemoteHandler
       {
         _SendFailCount = 0;
         _TCPClient = new TcpClient();
-        // IPAddress.Parse needs a literal IP address. A parse or connect error is swallowed, so no
-        // event is raised.
+        // IPAddress.Parse needs a literal IP address. A parse or connect error raises
+        // DeviceFailedToConnectEvent.
         _TCPClient.BeginConnect(IPAddress.Parse(_Hostname), _Port, new AsyncCallback(ConnectedCallback), _TCPClient);
       }
       catch (Exception)
       {
+        if (DeviceFailedToConnectEvent != null) DeviceFailedToConnectEvent(this);
       }
     }
 

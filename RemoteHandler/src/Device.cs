@@ -923,9 +923,9 @@ namespace RemoteHandler
 
         /// <summary>
         /// Reads a group-wide key from the first motor in the group. The key is rebuilt as
-        /// table.Mn.field from its first three parts. If the groups are not built, or the group is
-        /// empty, it reads the key as given. Unlike SetGroupRegister, it does not build the groups
-        /// itself.
+        /// table.Mn.field, the field being every part after the second. If the groups are not
+        /// built, or the group is empty, it reads the key as given. Unlike SetGroupRegister, it
+        /// does not build the groups itself.
         /// </summary>
         public ushort GetGroupRegister(string key)
         {
@@ -941,7 +941,7 @@ namespace RemoteHandler
                     {
                         if (pair.Key == channel && pair.Value.Count > 0)
                         {
-                            var getkey = splite[0] + ".M" + (pair.Value[0] + 1).ToString() + "." + splite[2];
+                            var getkey = splite[0] + ".M" + (pair.Value[0] + 1).ToString() + "." + string.Join(".", splite, 2, splite.Length - 2);
                             return this[getkey].Value;
                         }
                     }

@@ -196,11 +196,6 @@ namespace RemoteHandler
         /// <param name="filename"></param>
         public void Save(string filename, bool removeinfo)
         {
-            // The old file is deleted before serialising, so if serialisation throws the old file
-            // is already gone.
-            if (File.Exists(filename))
-                File.Delete(filename);
-
             DeviceConfiguration config; 
             if (removeinfo)
             {
@@ -272,6 +267,10 @@ namespace RemoteHandler
                 // values.
                 doc.SelectSingleNode("/DeviceConfiguration/Device/LTCDevice/Registers/Register[@Address='28062']").Attributes["Value"].Value = doc.SelectSingleNode("/DeviceConfiguration/Device/LTCDevice/Registers/Register[@Address='28018']").Attributes["Value"].Value;
             }
+            // The old file is deleted only once the new content is ready, so a failed serialisation
+            // keeps it.
+            if (File.Exists(filename))
+                File.Delete(filename);
             // UTF-8 with no byte order mark; the XML declaration produced from the StringBuilder
             // still says utf-16.
             using (TextWriter tw = new StreamWriter(filename, false, new UTF8Encoding(false)))

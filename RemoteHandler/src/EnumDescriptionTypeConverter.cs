@@ -32,7 +32,7 @@ namespace RemoteHandler
         public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
         {
             // A string going to string is taken as a field name and mapped to its description;
-            // GetField returns null for an unknown name and the next call then throws.
+            // a string that is no field name is returned as it is.
             return value is Enum && destinationType == typeof(string) ? GetEnumDescription((Enum)value) : value is string && destinationType == typeof(string) ? GetEnumDescription(EnumType, (string)value) : base.ConvertTo(context, culture, value, destinationType);
         }
 
@@ -56,6 +56,8 @@ namespace RemoteHandler
         public static string GetEnumDescription(Type value, string name)
         {
             FieldInfo fi = value.GetField(name);
+            if (fi == null)
+                return name;
             DescriptionAttribute[] attributes = (DescriptionAttribute[])fi.GetCustomAttributes(typeof(DescriptionAttribute), false);
             return attributes.Length > 0 ? attributes[0].Description : name;
         }

@@ -430,7 +430,8 @@ namespace RemoteHandler
             if (!rbDirectionDown.Checked && !rbDirectionUp.Checked) return false;
             int position = _Device[MotorDescriptor + "PositionLow"].Value;
             // If the chosen direction differs from the direction the motor was commanded to move,
-            // the drive inversion is toggled.
+            // the drive inversion of the test move is toggled; otherwise it is kept, so a changed
+            // answer sets both again from the test move's values.
             if ((rbDirectionUp.Checked && _OurDirection == Device.Buttons.Down) ||
                 (rbDirectionDown.Checked && _OurDirection == Device.Buttons.Up))
             {
@@ -442,6 +443,10 @@ namespace RemoteHandler
                 {
                     _Device.SetGroupRegister(MotorDrive + "InvertDriveDirection", 0);
                 }
+            }
+            else
+            {
+                _Device.SetGroupRegister(MotorDrive + "InvertDriveDirection", _InvertDriveDirection);
             }
 
             // If the position counted against the chosen direction, the sensor inversion is
@@ -457,10 +462,11 @@ namespace RemoteHandler
                     _Device.SetGroupRegister(MotorDrive + "InvertSenseDirection", 0);
                 }
             }
+            else
+            {
+                _Device.SetGroupRegister(MotorDrive + "InvertSenseDirection", _InvertSenseDirection);
+            }
             _Moving = false;
-            // Both flags are re-read so that a later test move toggles from the values now stored.
-            _InvertDriveDirection = _Device.GetGroupRegister(MotorDrive + "InvertDriveDirection");
-            _InvertSenseDirection = _Device.GetGroupRegister(MotorDrive + "InvertSenseDirection");
             _MoveDirectionFlag = true;
             return true;
         }
@@ -560,6 +566,9 @@ namespace RemoteHandler
             // After each press, further presses are blocked until the 2-second mask timer fires.
             if (!_EnableMoveALittlebit) return;
             _Moving = true;
+            // The inversions this move runs with; HandleDirections sets them from these values.
+            _InvertDriveDirection = _Device.GetGroupRegister(MotorDrive + "InvertDriveDirection");
+            _InvertSenseDirection = _Device.GetGroupRegister(MotorDrive + "InvertSenseDirection");
             _Device[MotorControl + "SetPosition"].Value = _StartPosition;
             rbDirectionUp.Checked = false;
             rbDirectionDown.Checked = false;

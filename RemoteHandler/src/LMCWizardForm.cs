@@ -241,22 +241,20 @@ namespace RemoteHandler
 
                   )
                 {
-                    // Toggles the stored setting instead of setting it absolutely, so the flip
-                    // applies to whatever inversion was in effect during the test move.
+                    // Flips the inversion that was in effect during the test move; a changed
+                    // answer sets it again from that same value.
                     if (_InvertDriveDirection == 0) _Device[MotorDrive+"InvertDriveDirection"].Value = 1;
                     else _Device[MotorDrive+"InvertDriveDirection"].Value = 0;
                 }
+                else _Device[MotorDrive+"InvertDriveDirection"].Value = _InvertDriveDirection;
                 if ((_StartPosition > curPos && rbDirectionUp.Checked)
                     || (_StartPosition < curPos && rbDirectionDown.Checked))
                 {
                     if (_InvertSenseDirection == 0) _Device[MotorDrive+"InvertSenseDirection"].Value = 1;
                     else _Device[MotorDrive+"InvertSenseDirection"].Value = 0;
                 }
+                else _Device[MotorDrive+"InvertSenseDirection"].Value = _InvertSenseDirection;
                 _Moving = false;
-                // The new inversion values are cached so that a second test move compares against
-                // them, not against the settings from before.
-                _InvertDriveDirection = _Device[MotorDrive + "InvertDriveDirection"].Value;
-                _InvertSenseDirection = _Device[MotorDrive + "InvertSenseDirection"].Value;
                 _MoveDirectionFlag = true;
                 
             
@@ -376,6 +374,9 @@ namespace RemoteHandler
         {
             if (!_EnableMoveALittlebit) return;
             _Moving = true;
+            // The inversions this move runs with; HandleDirections sets them from these values.
+            _InvertDriveDirection = _Device[MotorDrive + "InvertDriveDirection"].Value;
+            _InvertSenseDirection = _Device[MotorDrive + "InvertSenseDirection"].Value;
             
             // The position is reset to _StartPosition, so HandleDirections can compare the
             // position after the move against a known start.

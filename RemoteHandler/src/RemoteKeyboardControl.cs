@@ -343,9 +343,9 @@ namespace RemoteHandler
                     // written and polling goes back to idle.
                     if(e.Value == 1)
                     {
-                        this.ClearButtons();
                         this.BeginInvoke(new Action(() =>
                         {
+                            this.ClearButtons();
                             pbRun.Visible = true;
                         }));
                     }

@@ -707,7 +707,8 @@ namespace RemoteHandler
 
             // The drive direction is flipped for every motor when the direction the technician
             // reports differs from the button that was pressed. Each flag is toggled from its
-            // cached value, not from the current register.
+            // cached value, not from the current register, and otherwise set back to it, so a
+            // changed answer undoes the flip of the one before.
             if (((this.rbDirectionUp.Checked) && (_OurDirection == Device.Buttons.Down)) || ((this.rbDirectionDown.Checked) && (_OurDirection == Device.Buttons.Up)))
             {
                 foreach (int drv in this._InvertDriveDirection)
@@ -719,6 +720,14 @@ namespace RemoteHandler
                     i++;
                 }
             }
+            else
+            {
+                foreach (int drv in this._InvertDriveDirection)
+                {
+                    _Device["MotorDrive.Motor" + i.ToString() + ".InvertDriveDirection"].Value = (ushort)drv;
+                    i++;
+                }
+            }
 
             i = 1;
 
@@ -726,7 +735,8 @@ namespace RemoteHandler
             {
                 // Sense is flipped per motor when its position moved against the reported
                 // direction. For example, with a start of 1000, motor 2 at 900 and Up reported,
-                // that motor's sense is toggled. An unchanged position toggles nothing.
+                // that motor's sense is toggled. An unchanged position toggles nothing and sets
+                // the cached value back.
                 if (((_StartPosition > pos[i-1]) && (this.rbDirectionUp.Checked)) ||
                    ((_StartPosition < pos[i - 1]) && (this.rbDirectionDown.Checked)))
                 {
@@ -735,6 +745,8 @@ namespace RemoteHandler
                     else
                         _Device["MotorDrive.Motor" + i.ToString() + ".InvertSenseDirection"].Value = 0;
                 }
+                else
+                    _Device["MotorDrive.Motor" + i.ToString() + ".InvertSenseDirection"].Value = (ushort)sense;
                 i++;
             }
 
