@@ -126,6 +126,9 @@ namespace Tests
             config.Device["TableSpecification.SpeedTarget"].Value = 40;
             config.Device["SystemStatus.ErrorType"].Value = 5;
             config.Device.SSID = "lab";
+            // The last register of a text may hold two characters, high byte first.
+            config.Device["ControllerName.NameChar15"].Value = 0x4142;
+            config.Device["WifiSettings.PSKChar31"].Value = 0x4344;
             config.Metadata.Customer = "ACME";
             // Firmware 40040 build 100: the file carries motor 1's sense direction for motor 3.
             config.Device["SelfDescriptor.FirmwareVersion"].Value = 40040;
@@ -140,16 +143,14 @@ namespace Tests
             Assert.Equal(40, full["TableSpecification.SpeedTarget"].Value);
             Assert.Equal(5, full["SystemStatus.ErrorType"].Value);
             Assert.Equal("lab", full.SSID);
+            Assert.Equal("AB", full.ControllerName);
+            Assert.Equal("CD", full.PSK);
             Assert.Equal(1, full["MotorDrive.Motor3.InvertSenseDirection"].Value);
             Assert.Equal("ACME", DeviceConfiguration.Open(Path.Combine(dir, "full.ltc")).Metadata.Customer);
             // The minimal file keeps the configuration tables only.
             var minimal = new Device.Restore(Path.Combine(dir, "minimal.ltc"));
             Assert.Equal(40, minimal.GetValue(config.Device["TableSpecification.SpeedTarget"].Address));
             Assert.False(minimal.PropertyExists(config.Device["SystemStatus.ErrorType"].Address));
-            // A unit name that XML cannot hold fails the save, and the file saved before stays.
-            config.Device["ControllerName.NameChar15"].Value = 0x4142;
-            Assert.ThrowsAny<Exception>(() => config.Save(Path.Combine(dir, "full.ltc")));
-            Assert.Equal(40, Reopen(Path.Combine(dir, "full.ltc"))["TableSpecification.SpeedTarget"].Value);
             Directory.Delete(dir, true);
         }
 

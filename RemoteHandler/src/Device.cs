@@ -363,9 +363,10 @@ namespace RemoteHandler
         {
             get  {
                 // Each register normally holds one byte. A value above 0xFF is read as two bytes,
-                // high byte first. The buffer is UTF-8 decoded and padding zeros are trimmed from
+                // high byte first; the buffer has one byte more than the registers for the second
+                // byte of the last one. It is UTF-8 decoded and padding zeros are trimmed from
                 // both ends.
-                byte[] ssidchars = new byte[32];
+                byte[] ssidchars = new byte[33];
                 ushort character = 0;
                 for (int i = 0; i < WifiTextLenght; i++)
                 {
@@ -403,7 +404,7 @@ namespace RemoteHandler
         {
             get
             {
-                byte[] pskChars = new byte[32];
+                byte[] pskChars = new byte[33];
                 ushort character = 0;
                 for (int i = 0; i < WifiTextLenght; i++)
                 {
@@ -440,8 +441,8 @@ namespace RemoteHandler
             get
             {
                 // Unlike SSID and PSK, the controller name always uses 16 registers, whatever the
-                // parameter set.
-                var controllerChars = new byte[16];
+                // parameter set; the buffer has room for two bytes in the last one.
+                var controllerChars = new byte[17];
 
                 ushort character = 0;
                 for (int i = 0; i < 16; i++)
